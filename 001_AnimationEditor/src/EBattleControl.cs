@@ -1,0 +1,5 @@
+public enum EBattleControl
+{
+    BattleControl_Auto,
+    BattleControl_Assist,
+};

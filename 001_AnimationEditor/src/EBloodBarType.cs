@@ -1,0 +1,7 @@
+public enum EBloodBarType
+{
+    Enemy,
+    EnemyBoss,
+    Friend,
+	ControlHero,
+};

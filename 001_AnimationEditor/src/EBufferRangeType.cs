@@ -1,0 +1,7 @@
+public enum EBufferRangeType
+{
+    EBRT_Single,
+    EBRT_Round,
+    EBRT_Sector,
+    EBRT_Rect
+};

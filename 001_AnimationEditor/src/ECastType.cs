@@ -1,0 +1,6 @@
+public enum ECastType
+{
+    ECast_Normal,
+    ECast_Active,
+    ECast_Passive,
+};

@@ -1,0 +1,72 @@
+using LogicModule;
+using Battle;
+
+using System;
+
+using UnityEngine;
+using DustInTheWind.ConfusionCore;
+
+/// <summary>
+/// Wandering monster whose gold is paid out in proportion to damage taken, with the remainder
+/// dropped on death.
+/// </summary>
+public class GoldMonster : Monster
+{
+	private int indexx;
+    public GoldMonster(long _UID, int iMonstetid)
+        : base(_UID, iMonstetid)
+    {
+        UnitType = EUnitType.GoldMonster;
+		monsterType = EMonsterType.EMonster_GoldMonster;
+    }
+
+	public override void Instance()
+	{
+		base.Instance ();
+		Idle_timemax = 1f;
+
+		gold = Singleton<BattleLogic>.Instance.GetGoldMonsterGold ();
+	}
+
+	private int gold;
+	private int goldtemp;
+
+	public override void updateThink(float fCurrtime)
+	{
+		base.updateThink (fCurrtime);
+		// indexx parity makes a new wander decision only on every other think tick.
+		if (m_currentAIBeahvior == EAIBehavior.Idle && indexx % 2 == 0 && getLifeState () != ELifeState.Move)
+		{
+			Idle_timemax = BattleFuncion.GetRandom (1, 4);
+			Rotation = Quaternion.Euler (new Vector3 (0, BattleFuncion.GetRandom (-180, 180), 0));
+			Vector3 pos = RootTrans.TransformPoint (Vector3.forward * 4);
+			// Keeps wandering within about 10 units of tempPosition by heading back toward it when
+			// the random point strays too far.
+			if (Vector3.Distance (tempPosition, pos) > 10) {
+				Vector3 v1 = Vector3.Normalize (tempPosition - pos);
+				pos = Position + v1 * 4;
+			}
+
+
+			ChangeAIBehavior (EAIBehavior.Move);
+			AIMoveTo (pos);
+		}
+		indexx++;
+	}
+
+	public override void OnDie ()
+	{
+		base.OnDie ();
+		// Drops whatever truncation and overkill left unpaid, so the total dropped equals gold.
+		int value = gold - goldtemp;
+		Singleton<BattleLogic>.Instance.CreateDropGold (value, VBodyPoint.position);
+	}
+
+	public override void OnDecHp (int value)
+	{
+		// Share equals damage over MaxHP, e.g. 100 gold with a 250 hit on 1000 MaxHP drops 25.
+		int goldTemp = (int)(gold * value * 1f / MaxHP);
+		goldtemp += goldTemp;
+		Singleton<BattleLogic>.Instance.CreateDropGold (goldTemp, VBodyPoint.position);
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class SceneLoadTool : MonoBehaviour {
+
+    void OnLevelWasLoaded(int level)
+    {
+    }
+}
