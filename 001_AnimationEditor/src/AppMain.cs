@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using ProtoBuf;
 
-using Debugger;
 
 [ Serializable ]
 public class AppMain : MonoBehaviour

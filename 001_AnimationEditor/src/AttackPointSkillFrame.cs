@@ -1,9 +1,5 @@
-using GameFramework;
-using GameFramework.Event;
 using System.Collections.Generic;
 using Thrift.Protocol;
-using common.ttypes;
-using CsProto;
 using AnimationEditor;
 using UnityEngine;
 

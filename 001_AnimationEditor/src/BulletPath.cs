@@ -1,12 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameData;
 using Common;
-using Games.LogicObj;
-using Games;
-using Games.GlobeDefine;
-using Games.Events;
-using Games.GameData;
 
 using AnimationEditor;
 

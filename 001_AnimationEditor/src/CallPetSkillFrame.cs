@@ -1,11 +1,6 @@
-using GameFramework;
-using GameFramework.Event;
 using System.Collections.Generic;
 using Thrift.Protocol;
-using common.ttypes;
-using CsProto;
 using UnityEngine;
-using HLODSystem;
 using LuaInterface;
 using AnimationEditor;
 

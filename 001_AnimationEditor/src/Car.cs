@@ -1,5 +1,3 @@
-using LogicModule;
-using DustInTheWind.ConfusionCore;
 
 
 

@@ -2,9 +2,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using GameFramework;
-using CsProto;
-using GameFramework.Event;
 using AnimationEditor;
 
 

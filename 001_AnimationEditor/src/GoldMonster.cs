@@ -1,10 +1,7 @@
-using LogicModule;
-using Battle;
 
 using System;
 
 using UnityEngine;
-using DustInTheWind.ConfusionCore;
 
 /// <summary>
 /// Wandering monster whose gold is paid out in proportion to damage taken, with the remainder

@@ -1,6 +1,3 @@
-using Battle;
-using LogicModule;
-using DustInTheWind.ConfusionCore;
 
 using UnityEngine;
 

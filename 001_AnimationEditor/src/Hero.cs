@@ -1,9 +1,6 @@
-using Games.GlobeDefine;
 using System.Collections.Generic;
 using UnityEngine;
-using GameCore;
 using UnityEngine.UI;
-using FighterSyncProtoDll;
 using System.Linq;
 using System.IO;
 

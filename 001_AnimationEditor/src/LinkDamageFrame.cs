@@ -1,12 +1,7 @@
-using GameFramework;
-using GameFramework.Event;
 using System.Collections.Generic;
 using Thrift.Protocol;
-using common.ttypes;
-using CsProto;
 using UnityEngine;
 using System;
-using HLODSystem;
 using LuaInterface;
 using AnimationEditor;
 

@@ -1,4 +1,3 @@
-using NpcManager;
 using UnityEngine;
 
 public class LogicBattleScene : LogicSceneBase

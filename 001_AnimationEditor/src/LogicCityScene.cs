@@ -1,8 +1,6 @@
 using UnityEngine;
-using DataTemplate;
 using System.Collections;
 using System.Collections.Generic;
-using DataTable;
 using LuaInterface;
 
 public class LogicCityScene : LogicSceneBase

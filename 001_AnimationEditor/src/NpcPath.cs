@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Security.Cryptography;
-using BehaviorAPI;
 
 /// <summary>
 /// One class drives two unit kinds: an escort that walks pointList once and waits at points tied to

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using AnimationEditor;
-using Games.GlobalDefine;
-using GameUI.Form;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using AnimationEditor;
-using Games.GlobalDefine;
 
 public class PlaySoundSkillFrame : ModelAnimEffFrame
 {

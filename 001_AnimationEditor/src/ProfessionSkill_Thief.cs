@@ -9,11 +9,7 @@ using com.lordalia.project1.clientdata;
 using com.lordalia.project1;
 using com.lordalia.project1.logicsystem.buff;
 using com.lordalia.project1.bornpoint;
-using com.lordalia.lib;
-using com.garsabex.userinfoprotobuf;
-using com.lordalia.grgs;
 using com.lordalia.project1.extra;
-using com.lordalia.daldelio.gwlib;
 using LuaFramework;
 
 /// <summary>

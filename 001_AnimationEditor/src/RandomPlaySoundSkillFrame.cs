@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using AnimationEditor;
-using Games.GlobalDefine;
 
 /// <summary>
 /// Picks a random index into the sound group; with RandomSilence the range has one extra slot past

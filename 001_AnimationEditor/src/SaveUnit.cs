@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Security.Cryptography;
-using BehaviorAPI;
 
 /// <summary>
 /// A captive marker: when its HP reaches zero it frees the unit whose UID is saveUnitUID and turns

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using AnimationEditor;
-using Table;
 
 /// <summary>
 /// Grows or shrinks the unit's root transform uniformly along a configured curve once its frame

@@ -1,7 +1,6 @@
 using UnityEngine;
 using AnimationEditor;
 using System.Collections.Generic;
-using Table;
 
 /// <summary>
 /// Holds per-mask timing data, but every frame hook here is empty, so this frame has no visible

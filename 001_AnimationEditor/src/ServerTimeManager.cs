@@ -105,9 +105,9 @@ public class ServerTimeManager : Singleton<ServerTimeManager> {
     /// <returns></returns>
     private int CaculateWeekDay(int y, int m, int d)
     {
-        // January and February are counted as months 13 and 14 of the formula.
-        if (m == 1) m = 13;
-        if (m == 2) m = 14;
+        // January and February are counted as months 13 and 14 of the previous year.
+        if (m == 1) { m = 13; y--; }
+        if (m == 2) { m = 14; y--; }
         // Returns 1 (Monday) to 7 (Sunday). Example: 2024-03-01 gives 2524 % 7 + 1 = 5, a Friday.
         int week = (d + 2 * m + 3 * (m + 1) / 5 + y + y / 4 - y / 100 + y / 400) % 7 + 1;
         return week;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Table;
 
 /// <summary>
 /// Only registers its frame time on the skill at construction; it never triggers, so no runtime

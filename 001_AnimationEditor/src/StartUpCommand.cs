@@ -1,6 +1,5 @@
 using LuaFramework;
 using System.Net.Sockets;
-using thrift;
 
 public class StartUpCommand : ControllerCommand
 {

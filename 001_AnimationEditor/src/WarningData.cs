@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using ESkillRangeType = Config.ESkillRangeType;
 
 /// <summary>
 /// 警告区，如为扇形时 value1 = 半径，value2 = 夹角（默认0，不启用，若非零则为360度）

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using AnimationEditor;
-using Table;
 
 /// <summary>
 /// Keeps its config and attacker, but every hook is empty, so no trail is drawn from here.
