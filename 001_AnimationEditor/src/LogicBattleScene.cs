@@ -308,15 +308,3 @@ public class LogicBattleScene : LogicSceneBase
     }
 }
 
-/// <summary>
-/// 基础技能点击信息
-/// </summary>
-public class ClickInfo
-{
-    public float time;
-    public Vector3 clickPoint;
-    /// <summary>
-    /// 1 为单击 2 为双击
-    /// </summary>
-    public int m_count = 0;
-}

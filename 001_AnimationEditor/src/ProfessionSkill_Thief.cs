@@ -1,15 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using com.lordalia.project1.logicsystem;
-using com.lordalia.project1.projectdata.unitconfig;
-using com.lordalia.project1.stage;
-using com.lordalia.project1.common.config;
-using com.lordalia.project1.clientdata;
-using com.lordalia.project1;
-using com.lordalia.project1.logicsystem.buff;
-using com.lordalia.project1.bornpoint;
-using com.lordalia.project1.extra;
 using LuaFramework;
 
 /// <summary>

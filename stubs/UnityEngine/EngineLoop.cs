@@ -37,6 +37,7 @@ namespace UnityEngine
         public static void Step()
         {
             Time.Advance(FixedStep);
+            OnFrameStart();
             RunStarts();
             RunFixedUpdates();
             CallOnAll("Update");
@@ -91,7 +92,12 @@ namespace UnityEngine
             quitMessageSent = false;
             Application.isQuitting = false;
             Time.Reset();
+            OnReset();
         }
+
+        static partial void OnFrameStart();
+
+        static partial void OnReset();
 
         internal static void Register(MonoBehaviour behaviour)
         {

@@ -1,0 +1,71 @@
+// Stand-in for ToLua's LuaFileUtils: finds and reads .lua files on disk in its search paths.
+using System.Collections.Generic;
+using System.IO;
+
+namespace LuaInterface
+{
+    public class LuaFileUtils
+    {
+        protected static LuaFileUtils instance = null;
+        public bool beZip = false;
+        private readonly List<string> searchPaths = new List<string>();
+
+        public LuaFileUtils()
+        {
+            instance = this;
+        }
+
+        public static LuaFileUtils Instance
+        {
+            get
+            {
+                if (instance == null)
+                {
+                    instance = new LuaFileUtils();
+                }
+                return instance;
+            }
+        }
+
+        public void AddSearchPath(string path)
+        {
+            if (!searchPaths.Contains(path))
+            {
+                searchPaths.Add(path);
+            }
+        }
+
+        public virtual byte[] ReadFile(string fileName)
+        {
+            string path = FindFile(fileName);
+            return path == null ? null : File.ReadAllBytes(path);
+        }
+
+        // "a.b" and "a.b.lua" both mean a/b.lua under one of the search paths.
+        internal string FindFile(string fileName)
+        {
+            if (string.IsNullOrEmpty(fileName))
+            {
+                return null;
+            }
+            if (Path.IsPathRooted(fileName) && File.Exists(fileName))
+            {
+                return fileName;
+            }
+            if (fileName.EndsWith(".lua"))
+            {
+                fileName = fileName.Substring(0, fileName.Length - 4);
+            }
+            fileName = fileName.Replace('.', '/') + ".lua";
+            foreach (string dir in searchPaths)
+            {
+                string path = Path.Combine(dir, fileName);
+                if (File.Exists(path))
+                {
+                    return path;
+                }
+            }
+            return null;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the A* Pathfinding Project's Path (named only as a callback parameter type).
+namespace Pathfinding
+{
+    public class Path
+    {
+    }
+}

@@ -1,0 +1,42 @@
+// Stand-in for UnityEngine's AssetBundle (plain .NET: a bundle over a real file's bytes; text files give a TextAsset, anything else named placeholders).
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+    public partial class AssetBundle : Object
+    {
+        private readonly byte[] data;
+        private readonly string assetName;
+        private Object main;
+
+        internal AssetBundle(string fileName, byte[] bytes)
+        {
+            name = fileName;
+            assetName = Path.GetFileNameWithoutExtension(fileName);
+            data = bytes ?? new byte[0];
+        }
+
+        public Object mainAsset
+        {
+            get
+            {
+                if (main == null && !destroyed)
+                {
+                    main = TextAsset.LooksLikeText(data) ? new TextAsset(assetName, data) : new GameObject(assetName, false);
+                }
+                return main;
+            }
+        }
+
+        public void Unload(bool unloadAllLoadedObjects)
+        {
+            if (unloadAllLoadedObjects && main != null)
+            {
+                DestroyImmediate(main);
+            }
+            main = null;
+            destroyed = true;
+        }
+    }
+}
