@@ -17,7 +17,7 @@ public class RepelConfig
     public RepelConfig(AttackPointFrameConfig cfg)
     {
         m_CurveStyle = cfg.MoveCurveStyle;
-        m_DurTime = cfg.Time;
+        m_DurTime = (float)cfg.Time;
         m_CurveH = new AnimationCurve();
         m_CurveV = new AnimationCurve();
         if (null != cfg.CurveHorizon)
@@ -25,7 +25,7 @@ public class RepelConfig
             for (int i = 0; i < cfg.CurveHorizon.Count; i++)
             {
                 CurveKey key = cfg.CurveHorizon[i];
-                m_CurveH.AddKey(new Keyframe(key.Time, key.Value, key.InTangent, key.OutTangent));
+                m_CurveH.AddKey(new Keyframe((float)key.Time, (float)key.Value, (float)key.InTangent, (float)key.OutTangent));
             }
         }
 
@@ -34,7 +34,7 @@ public class RepelConfig
             for (int i = 0; i < cfg.CurveVertical.Count; i++)
             {
                 CurveKey key = cfg.CurveVertical[i];
-                m_CurveV.AddKey(new Keyframe(key.Time, key.Value, key.InTangent, key.OutTangent));
+                m_CurveV.AddKey(new Keyframe((float)key.Time, (float)key.Value, (float)key.InTangent, (float)key.OutTangent));
 
             }
         }
@@ -71,7 +71,7 @@ public class AttackPointSkillFrame : ModelAnimEffFrame
                                           null != m_Config.DamagePos ? m_Config.DamagePos.GetVector3() : Vector3.zero,
                                           null != m_Config.DamageScale ? m_Config.DamageScale.GetVector3() : Vector3.one,
                                           null != m_Config.DamageRot ? m_Config.DamageRot.GetVector3() : Vector3.zero,
-                                          m_Config.DamageDurtime, m_Config.DamageSound, m_Config.DamageShakeTime,
+                                          (float)m_Config.DamageDurtime, m_Config.DamageSound, (float)m_Config.DamageShakeTime,
                                           null != m_Config.DamageShakeRange ? m_Config.DamageShakeRange.GetVector3() : Vector3.zero, 0, 0f);
         }
     }

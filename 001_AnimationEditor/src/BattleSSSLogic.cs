@@ -593,7 +593,7 @@ public class BattleSSSLogic : Singleton<BattleSSSLogic>
             }
         }
         // Only hero deaths of the Default unit type affect the team-size objectives 8 and 7.
-        if (unit.GetFactionType() == EFactionType.Faction_hero && unit.UnitType == EUnitType.Default)
+        if (unit.GetFactionType() == EFactionType.Faction_hero && unit.UnitType == EUnitType.Hero)
         {
             int sssType = checkSSSType(8);
             if (sssType >= 0)
@@ -659,7 +659,7 @@ public class BattleSSSLogic : Singleton<BattleSSSLogic>
     void handleSaveunit(object obj)
     {
         Unit unit = (Unit)obj;
-        if (unit.UnitType == EUnitType.Default)
+        if (unit.UnitType == EUnitType.Hero)
         {
             int sssType = checkSSSType(5);
             if (sssType >= 0)

@@ -31,7 +31,7 @@ public class BattleTestFightDataManager : Singleton<BattleTestFightDataManager>
         for (int i = 0; i < Singleton<BattleLogic>.Instance.battleUnitList.Count; i++)
         {
             Unit unit = Singleton<BattleLogic>.Instance.battleUnitList[i];
-            if (unit.UnitType != BmUnitTypeDefine.EUnitType.X_Leader)
+            if (unit.UnitType != EUnitType.Hero)
                 continue;
             if (unit.GetFactionType() == EFactionType.Faction_hero)
             {
@@ -167,7 +167,7 @@ public class BattleTestFightDataManager : Singleton<BattleTestFightDataManager>
         for (int i = 0; i < Singleton<BattleLogic>.Instance.battleUnitList.Count; i++)
         {
             Unit unit = Singleton<BattleLogic>.Instance.battleUnitList[i];
-            if (unit.UnitType != BmUnitTypeDefine.EUnitType.X_Leader)
+            if (unit.UnitType != EUnitType.Hero)
                 continue;
 
             if (unit.GetFactionType() == EFactionType.Faction_hero)

@@ -746,7 +746,7 @@ public class Buff : BuffBase
                     // left does the carrier gain Value1 and drop this buff.
                     if (tempUit != carrier)
                     {
-                        if (tempUit.GetFactionType() == carrier.GetFactionType() && (int)EUnitType.UnitType_Hero == (int)tempUit.UnitType && (!tempUit.isDeath()))
+                        if (tempUit.GetFactionType() == carrier.GetFactionType() && (int)EUnitType.Hero == (int)tempUit.UnitType && (!tempUit.isDeath()))
                         {
                             bnoUnit = true;
                             break;
@@ -762,7 +762,7 @@ public class Buff : BuffBase
         }
         else if (BuffType==EBuffType.EBuffType_FriendDieMakeWenYI)
         {
-            if (unit.GetFactionType()==carrier.GetFactionType()  && (int)EUnitType.UnitType_Hero== (int)unit.UnitType)
+            if (unit.GetFactionType()==carrier.GetFactionType()  && (int)EUnitType.Hero== (int)unit.UnitType)
             {
                 List<Unit> temp = null;
                 if (carrier.GetFactionType() == EFactionType.Faction_hero)
@@ -789,7 +789,7 @@ public class Buff : BuffBase
         }
         else if (BuffType == EBuffType.EBuffType_RevivalFriend)
         {
-            if (unit.GetFactionType() == carrier.GetFactionType() && unit!=carrier && (int)EUnitType.UnitType_Hero == (int)unit.UnitType && !unitlist.Contains(unit))
+            if (unit.GetFactionType() == carrier.GetFactionType() && unit!=carrier && (int)EUnitType.Hero == (int)unit.UnitType && !unitlist.Contains(unit))
             {
                 // Value1 is a chance out of 10000. unitlist keeps each ally from being revived by
                 // this buff more than once.

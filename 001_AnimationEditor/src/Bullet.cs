@@ -279,7 +279,7 @@ public class Bullet
 				shooter.AddAttack += extDemage;
 			}
 			//从shooter身上找 子弹强化效果   暗杀者的普通技能用子弹伤害代替
-			if (skillType == ECastType.ECT_ACTIVE)
+			if (skillType == ECastType.ECast_Active)
 			{
 				List<Buff> buffs = shooter.buffManager.GetBuffbyType(EBuffType.EBuffType_BulletInHead);
 				if (buffs.Count > 0)
@@ -311,7 +311,7 @@ public class Bullet
 				shooter.AddAttack -= extDemage;
 
 			
-			if (skillType == ECastType.ECT_ACTIVE && CurResult.Type != EDamageType.Miss)
+			if (skillType == ECastType.ECast_Active && CurResult.Type != EDamageType.Miss)
 			{
 				//近战攻击或者射击时可能触发伤害Buff的.
 				List<Buff> attackBuffList = shooter.buffManager.GetBuffbyType(EBuffType.EBuffType_AttackEffect);

@@ -21,7 +21,7 @@ public class Car : Monster
 
 		// The loot config must yield at least two ids; otherwise both stay 0 and only an error is
 		// logged.
-		int[] ids = Singleton<Battle.GameToLuaInterface>.Instance.GetLootConfigDataID (Singleton<BattleLogic>.Instance.sceneConfig.Reward_loot_id2);
+		int[] ids = Singleton<GameToLuaInterface>.Instance.GetLootConfigDataID (Singleton<BattleLogic>.Instance.sceneConfig.Reward_loot_id2);
 
 		if(ids.Length < 2){
 			UnityEngine.Debug.LogError("@@@  打手玩法掉落配置错误");

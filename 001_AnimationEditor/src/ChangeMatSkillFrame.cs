@@ -184,7 +184,7 @@ public class ChangeMatSkillFrame : ModelAnimEffFrame
         {
             // For example, with fade in 0.2, hold 1 and fade out 0.3, the fade out runs from 1.2
             // to 1.5 seconds.
-            float fFadeOutStart = fLerpStartTime + m_Config.FadeInTime + m_Config.Durtime;
+            float fFadeOutStart = fLerpStartTime + (float)m_Config.FadeInTime + (float)m_Config.Durtime;
             if (fCurDur >= fFadeOutStart)
             {
                 Color endColor = m_oldColor;

@@ -71,11 +71,11 @@ public class DamageData
             }
             else//资源已经加载好
             {
-                GameFramework.Singleton<ResourceManager>.Instance.CreateResource(
+                Singleton<ResourceManager>.Instance.CreateResource(
                     m_szEffName,
                     delegate(int resid, object param)
                     {
-                        m_EffectObj = GameFramework.Singleton<ResourceManager>.Instance.GetResource(m_szEffName) as GameObject;
+                        m_EffectObj = Singleton<ResourceManager>.Instance.GetResource(m_szEffName) as GameObject;
                         if (null != m_EffectObj)
                         {
                             PlayParticle(rootTrans);

@@ -33,7 +33,7 @@ public class DamageEffSkillFrame : ModelAnimEffFrame
                m_Config.Pos.GetVector3(),
                m_Config.Scale.GetVector3(),
                m_Config.Rot.GetVector3(),
-               m_Config.Durtime,
+               (float)m_Config.Durtime,
                string.Empty,
                0,
                Vector3.zero,

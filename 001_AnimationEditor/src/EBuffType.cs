@@ -204,4 +204,6 @@ public enum EBuffType
 
     //HP比例控制添加BUFF
     EBuffType_HPLimitAddBuff,
+
+    EBuffType_ADDHP,
 };

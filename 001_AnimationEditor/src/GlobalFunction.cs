@@ -426,6 +426,31 @@ public static class GlobalFunction
         return Application.version;
     }
 
+    /// <summary>
+    /// Reads a hex colour "RRGGBB" or "RRGGBBAA" (an optional leading '#'); white when it does not
+    /// parse.
+    /// </summary>
+    public static bool TryParse(string value, out Color color)
+    {
+        color = Color.white;
+        if (string.IsNullOrEmpty(value))
+        {
+            return false;
+        }
+        string hex = value.TrimStart('#');
+        uint rgba;
+        if ((hex.Length != 6 && hex.Length != 8) || !uint.TryParse(hex, System.Globalization.NumberStyles.HexNumber, null, out rgba))
+        {
+            return false;
+        }
+        if (hex.Length == 6)
+        {
+            rgba = (rgba << 8) | 0xFF;
+        }
+        color = new Color(((rgba >> 24) & 0xFF) / 255f, ((rgba >> 16) & 0xFF) / 255f, ((rgba >> 8) & 0xFF) / 255f, (rgba & 0xFF) / 255f);
+        return true;
+    }
+
     public static Boolean IsNumeric(String value)
     {
         // Accepts an optional sign, digits, at most one dot, then digits, and both digit runs may

@@ -20,6 +20,14 @@ public enum EGuildCombatStatus
     EGuildCombat_FightSpaceTime = 9,//受到时空仪影响
     EGuildCombat_FightCover = 10,//受到伪装器影响
     EGuildCombat_Dizzy=11,//受到眩晕影响
+    Operation = 12,//操作中
+    Drum = 13,//敲鼓
+    Bell = 14,//敲钟
+    Battery = 15,//炮台
+    IndependentGate = 16,//独立门
+    QiangDuo = 17,//抢夺
+    InBattery = 18,//在炮台中
+    Relive = 19,//复活
 }
 /// <summary>
 /// 工会战格子操作类型

@@ -468,7 +468,7 @@ public class Hero : Unit,DeepClone
                     {
                         effect = "st067_s_effectpkg";
                     }
-                    else if(m_HeroConfig.Quality==(int)EQualityType.EQUALITY_ORANGE)
+                    else if(m_HeroConfig.Quality==(int)EQualityType.EQuality_Orange)
                     {
                         effect = "st067_ss_effectpkg";
                     }
@@ -485,7 +485,7 @@ public class Hero : Unit,DeepClone
                             
                             go.transform.parent = this.RootTrans;
 
-                            go.transform.InitializeTransform();
+                            BattleFuncion.InitializeTransform(go.transform);
                             
                             
                         });

@@ -52,7 +52,7 @@ public class LogicBattleScene : LogicSceneBase
     /// </summary>
     public override void Active()
     {
-        Data.SceneConfig config = Singleton<DataManager>.Instance.GetSceneConfigData(StageID);
+        SceneConfig config = Singleton<DataManager>.Instance.GetSceneConfigData(StageID);
         if (config == null)
         {
             Debug.LogError("SceneConfig==null StageID= " + StageID);

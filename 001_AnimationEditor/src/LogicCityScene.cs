@@ -54,7 +54,7 @@ public class LogicCityScene : LogicSceneBase
         // below.
         if (terrainData.GameCamera != null)
         {
-            GlobalScripts.Instance.mGameCamera.xAngel = terrainData.GameCamera.AngelX;
+            GlobalScripts.Instance.mGameCamera.xAngel = (float)terrainData.GameCamera.AngelX;
         }
 
         GlobalScripts.Instance.mGameCamera.maxDistance = 20;

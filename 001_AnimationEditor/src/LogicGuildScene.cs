@@ -355,7 +355,7 @@ public class LogicGuildScene : LogicSceneBase
     Vector3 lastJoyPositionSend = Vector3.zero;
     void On_JoystickMoveEnd(MovingJoystick move)
     {
-        if (MyMoveHero == null || !MyMoveHero.BOpenSceneCanMove || MyMoveHero.getLifeState() == ELifeState.behit)
+        if (MyMoveHero == null || !MyMoveHero.BOpenSceneCanMove || MyMoveHero.getLifeState() == ELifeState.Attacked)
         {
             return;
         }
@@ -365,7 +365,7 @@ public class LogicGuildScene : LogicSceneBase
 
     void On_JoystickMove(MovingJoystick move)
     {
-        if (MyMoveHero == null || !MyMoveHero.BOpenSceneCanMove || MyMoveHero.getLifeState() == ELifeState.behit)
+        if (MyMoveHero == null || !MyMoveHero.BOpenSceneCanMove || MyMoveHero.getLifeState() == ELifeState.Attacked)
         {
             return;
         }
@@ -496,7 +496,7 @@ public class LogicGuildScene : LogicSceneBase
     {
         if (UICamera.isUISelected)
             return;
-        if (MyMoveHero == null || !MyMoveHero.BOpenSceneCanMove || MyMoveHero.getLifeState() == ELifeState.behit)
+        if (MyMoveHero == null || !MyMoveHero.BOpenSceneCanMove || MyMoveHero.getLifeState() == ELifeState.Attacked)
         {
             return;
         }
@@ -1098,7 +1098,7 @@ public class LogicGuildScene : LogicSceneBase
             {
                 u.setLifeState(ELifeState.Caiji);
             }
-            else if (status == (int)EGuildCombatStatus.Idle)
+            else if (status == (int)EGuildCombatStatus.EGuildCombat_Normal)
             {
                 u.setLifeState(ELifeState.Idle);
                 u.buffManager.RemoveBuffEffect("st060_juedou_effectpkg", EBufferPointType.EBPT_Head);
@@ -1106,7 +1106,7 @@ public class LogicGuildScene : LogicSceneBase
                 u.buffManager.RemoveBuffEffect("st059_die_effectpkg", EBufferPointType.EBPT_Foot);
                 u.buffManager.RemoveBuffEffect("st_006_xuanyun_effectpkg", EBufferPointType.EBPT_Head);
             }
-            else if (status == (int)EGuildCombatStatus.PK)
+            else if (status == (int)EGuildCombatStatus.EGuildCombat_PK)
             {
                 u.setLifeState(ELifeState.Idle);
                 u.buffManager.AddBuffEffect("st060_juedou_effectpkg", EBufferPointType.EBPT_Head);
@@ -1116,11 +1116,11 @@ public class LogicGuildScene : LogicSceneBase
                 u.setLifeState(ELifeState.Idle);
                 u.buffManager.AddBuffEffect("st060_dunpai_effectpkg", EBufferPointType.EBPT_Head);
             }
-            else if (status == (int)EGuildCombatStatus.Die)
+            else if (status == (int)EGuildCombatStatus.EGuildCombat_Dead)
             {
                 u.setLifeState(ELifeState.Idle);
             }
-            else if (status == (int)EGuildCombatStatus.Xuanyun)
+            else if (status == (int)EGuildCombatStatus.EGuildCombat_Dizzy)
             {
                 u.setLifeState(ELifeState.Idle);
                 u.buffManager.AddBuffEffect("st_006_xuanyun_effectpkg", EBufferPointType.EBPT_Head);
@@ -1142,7 +1142,7 @@ public class LogicGuildScene : LogicSceneBase
         // the server sends Idle.
         if (UID == MyMoveHero.UID)
         {
-            if (status == (int)EGuildCombatStatus.Idle)
+            if (status == (int)EGuildCombatStatus.EGuildCombat_Normal)
             {
                 MyMoveHero.BOpenSceneCanMove = true;
             }

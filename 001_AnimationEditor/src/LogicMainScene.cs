@@ -911,7 +911,7 @@ public class LogicMainScene : LogicSceneBase
             hero.VisibelBloodBar(false);
             hero.setLifeState(ELifeState.HeroShow);
             hero.RootTrans.LookAt(cameralookobj.position);
-        });
+        }, null);
 
         mainShowHeroList.Add(hero);
     }

@@ -49,8 +49,8 @@ public class LogicOpenScene : LogicSceneBase
         GlobalScripts.Instance.mGameCamera.damping = 4f;
         if (null != terrainData.GameCamera)
         {
-            GlobalScripts.Instance.mGameCamera.xAngel = terrainData.GameCamera.AngelX;
-            GlobalScripts.Instance.mGameCamera.yAngel = terrainData.GameCamera.AngelY;
+            GlobalScripts.Instance.mGameCamera.xAngel = (float)terrainData.GameCamera.AngelX;
+            GlobalScripts.Instance.mGameCamera.yAngel = (float)terrainData.GameCamera.AngelY;
         }
 
         GlobalScripts.Instance.mGameCamera.maxDistance = 20f;
@@ -202,7 +202,7 @@ public class LogicOpenScene : LogicSceneBase
     public bool BInSafe()
     {
         // A dead hero is always treated as safe, wherever it is.
-        if (MyMoveHero.getLifeState() == ELifeState.Die)
+        if (MyMoveHero.getLifeState() == ELifeState.Disapper)
             return true;
         if (Vector3.Distance(MyMoveHero.Position, SafePos) < safeDistance)
         {
@@ -426,7 +426,7 @@ public class LogicOpenScene : LogicSceneBase
         }
         // Input only moves the hero when it is allowed to move and alive. UI touches were already
         // filtered out above.
-        if (MyMoveHero != null&& MyMoveHero.BOpenSceneCanMove&& MyMoveHero.getLifeState() != ELifeState.Die)
+        if (MyMoveHero != null&& MyMoveHero.BOpenSceneCanMove&& MyMoveHero.getLifeState() != ELifeState.Disapper)
         {
             if (Input.GetMouseButtonDown(0))//第一个鼠标按下点击
             {
@@ -707,7 +707,7 @@ public class LogicOpenScene : LogicSceneBase
     void On_JoystickMoveEnd(MovingJoystick move)
     {
         // Ending a joystick move sets the hero idle, but only if it may move and is alive.
-        if (MyMoveHero == null || MyMoveHero.BOpenSceneCanMove == false || MyMoveHero.getLifeState() == ELifeState.Die)
+        if (MyMoveHero == null || MyMoveHero.BOpenSceneCanMove == false || MyMoveHero.getLifeState() == ELifeState.Disapper)
         {
             return;
         }
@@ -716,7 +716,7 @@ public class LogicOpenScene : LogicSceneBase
 
     void On_JoystickMove(MovingJoystick move)
     {
-        if (MyMoveHero == null  || MyMoveHero.BOpenSceneCanMove == false || MyMoveHero.getLifeState() == ELifeState.Die)
+        if (MyMoveHero == null  || MyMoveHero.BOpenSceneCanMove == false || MyMoveHero.getLifeState() == ELifeState.Disapper)
         {
             return;
         }
@@ -1325,8 +1325,8 @@ public class LogicOpenScene : LogicSceneBase
             GlobalScripts.Instance.mGameCamera.damping = 4f;
             if (null != terrainData.GameCamera)
             {
-                GlobalScripts.Instance.mGameCamera.xAngel = terrainData.GameCamera.AngelX;
-                GlobalScripts.Instance.mGameCamera.yAngel = terrainData.GameCamera.AngelY;
+                GlobalScripts.Instance.mGameCamera.xAngel = (float)terrainData.GameCamera.AngelX;
+                GlobalScripts.Instance.mGameCamera.yAngel = (float)terrainData.GameCamera.AngelY;
             }
             GlobalScripts.Instance.mGameCamera.maxDistance = 20f;
             GlobalScripts.Instance.mGameCamera.distance = 12f;

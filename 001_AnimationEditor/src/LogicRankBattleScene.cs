@@ -40,8 +40,8 @@ public class LogicRankBattleScene : LogicSceneBase
         GlobalScripts.Instance.mGameCamera.damping = 4;
         if (terrainData.GameCamera != null)
         {
-            GlobalScripts.Instance.mGameCamera.xAngel = terrainData.GameCamera.AngelX;
-            GlobalScripts.Instance.mGameCamera.yAngel = terrainData.GameCamera.AngelY;
+            GlobalScripts.Instance.mGameCamera.xAngel = (float)terrainData.GameCamera.AngelX;
+            GlobalScripts.Instance.mGameCamera.yAngel = (float)terrainData.GameCamera.AngelY;
         }
         GlobalScripts.Instance.mGameCamera.maxDistance = 20;
         GlobalScripts.Instance.mGameCamera.distance = 12;
@@ -184,7 +184,7 @@ public class LogicRankBattleScene : LogicSceneBase
     public bool BInSafe()
     {
         // A dead hero counts as inside the safe zone.
-        if (MyMoveHero.getLifeState() == ELifeState.Death)
+        if (MyMoveHero.getLifeState() == ELifeState.Disapper)
         {
             return true;
         }
@@ -375,7 +375,7 @@ public class LogicRankBattleScene : LogicSceneBase
     {
         if (UICamera.isUISelected)
             return;
-        if (MyMoveHero == null || !MyMoveHero.BOpenSceneCanMove || MyMoveHero.getLifeState() == ELifeState.Death)
+        if (MyMoveHero == null || !MyMoveHero.BOpenSceneCanMove || MyMoveHero.getLifeState() == ELifeState.Disapper)
         {
             return;
         }
@@ -643,7 +643,7 @@ public class LogicRankBattleScene : LogicSceneBase
     }
     void On_JoystickMoveEnd(MovingJoystick move)
     {
-        if (MyMoveHero == null || !MyMoveHero.BOpenSceneCanMove || MyMoveHero.getLifeState() == ELifeState.Death)
+        if (MyMoveHero == null || !MyMoveHero.BOpenSceneCanMove || MyMoveHero.getLifeState() == ELifeState.Disapper)
         {
             return;
         }
@@ -651,7 +651,7 @@ public class LogicRankBattleScene : LogicSceneBase
     }
     void On_JoystickMove(MovingJoystick move)
     {
-        if (MyMoveHero == null || !MyMoveHero.BOpenSceneCanMove || MyMoveHero.getLifeState() == ELifeState.Death)
+        if (MyMoveHero == null || !MyMoveHero.BOpenSceneCanMove || MyMoveHero.getLifeState() == ELifeState.Disapper)
         {
             return;
         }
@@ -1203,8 +1203,8 @@ public class LogicRankBattleScene : LogicSceneBase
             GlobalScripts.Instance.mGameCamera.damping = 4;
             if (terrainData.GameCamera != null)
             {
-                GlobalScripts.Instance.mGameCamera.xAngel = terrainData.GameCamera.AngelX;
-                GlobalScripts.Instance.mGameCamera.yAngel = terrainData.GameCamera.AngelY;
+                GlobalScripts.Instance.mGameCamera.xAngel = (float)terrainData.GameCamera.AngelX;
+                GlobalScripts.Instance.mGameCamera.yAngel = (float)terrainData.GameCamera.AngelY;
             }
             GlobalScripts.Instance.mGameCamera.maxDistance = 20;
             GlobalScripts.Instance.mGameCamera.distance = 12;

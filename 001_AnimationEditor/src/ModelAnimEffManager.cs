@@ -262,7 +262,7 @@ public class ModelAnimEffect
         {
             return 0;
         }
-        return m_SkillFrameData.Skilltime;
+        return (float)m_SkillFrameData.Skilltime;
     }
 
     public List<Unit> GetTarget()
@@ -317,7 +317,7 @@ public class ModelAnimEffect
 
         for (int i = 0; i <= iAniIndex; i++)
         {
-            fTotalTime += m_SkillFrameData.AniDatalist[i].Durtime;
+            fTotalTime += (float)m_SkillFrameData.AniDatalist[i].Durtime;
         }
 
         return fTotalTime;
@@ -391,7 +391,7 @@ public class ModelAnimEffect
             {
                 ModelAnimEffFrame frame = ModelAnimEffFrame.CreateSkillFrame(this, m_SkillFrameData.FrameDatalist[i], m_SrcUnit, m_SkillFrameData);
                 m_lstFrames.Add(frame);
-                if (m_SkillFrameData.FrameDatalist[i].Type == ESkillFrameType.SkillLogicState)
+                if (m_SkillFrameData.FrameDatalist[i].Type == (int)ESkillFrameType.SkillLogicState)
                 {
                     // Inserting at the front keeps logic-state frames in data order, so index 0 is
                     // always the earliest one left.
@@ -684,9 +684,9 @@ public class ModelAnimEffect
             }
             frame.Update(fRunTime);
 
-            // A frame moves Ready to Excute to Finish, at most one step per update, and each step
+            // A frame moves None to Excute to Finish, at most one step per update, and each step
             // needs its own time test.
-            if (frame.IsTrigger(fRunTime) && ModelAnimEffFrame.EModelAnimEffState.Ready == frame.GetFrameState())
+            if (frame.IsTrigger(fRunTime) && ModelAnimEffFrame.EModelAnimEffState.None == frame.GetFrameState())
             {
                 frame.SetFrameState(ModelAnimEffFrame.EModelAnimEffState.Excute);
                 frame.Execute();

@@ -266,12 +266,12 @@ public class PlayParticleSkillFrame : ModelAnimEffFrame
 		if (AniEditStartUp.bAnimationEditor)
 		{
 		}
-		else if (Singleton<ResourceManager>.GetInstance().GetResource(this.m_Config.EffectName, null, false, false) == null)
+		else if (Singleton<ResourceManager>.Instance.GetResource(this.m_Config.EffectName) == null)
 		{
-			Singleton<ResourceManager>.GetInstance().CreateResource(this.m_Config.EffectName, delegate(int resid, object param)
+			Singleton<ResourceManager>.Instance.CreateResource(this.m_Config.EffectName, delegate(int resid, object param)
 			{
 				this.PlayParticle(vPos, vScale, vRot, vDuringTime);
-			}, null, null, false, false, null, false);
+			}, null, null);
 		}
 		else
 		{
@@ -286,7 +286,7 @@ public class PlayParticleSkillFrame : ModelAnimEffFrame
 		}
 		else
 		{
-			this.m_EffectObj = Singleton<ResourceManager>.GetInstance().GetResource(this.m_Config.EffectName, null, false, false);
+			this.m_EffectObj = Singleton<ResourceManager>.Instance.GetResource(this.m_Config.EffectName);
 		}
 		// m_EffectObj is only assigned outside the editor, so in the editor it must already be set
 		// or nothing plays.
@@ -366,7 +366,7 @@ public class PlayParticleSkillFrame : ModelAnimEffFrame
 							gameObject = BattleFuncion.GetEffectObj(name);
 							if (gameObject == null)
 							{
-								UnityEngine.Object resource = Singleton<ResourceManager>.GetInstance().GetResource(this.m_Config.EffectName, null, false, false);
+								UnityEngine.Object resource = Singleton<ResourceManager>.Instance.GetResource(this.m_Config.EffectName);
 								if (resource == null)
 								{
 									Debug.LogError("PlayParticleSkillFrame  eff   == null  请检查 EffectName=" + this.m_Config.EffectName);

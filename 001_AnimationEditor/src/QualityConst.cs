@@ -20,5 +20,7 @@ public enum EQualityType
 	EQuality_Purple,	//    紫色
 	EQuality_Orange,	//    橙色
 	EQuality_Red,		//    红色
+	EQUALITY_GOLD,	//    金色
+	EQUALITY_REDGOLD,	//    红金
 	EQuality_Max,
 }

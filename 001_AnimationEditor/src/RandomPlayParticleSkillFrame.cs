@@ -166,14 +166,14 @@ public class RandomPlayParticleSkillFrame : ModelAnimEffFrame
 		else
 		{
 			// Always goes through the asynchronous load, even if the resource is already cached.
-			Singleton<ResourceManager>.GetInstance().CreateResource(this.m_Config.EffectName, delegate(int resid, object param)
+			Singleton<ResourceManager>.Instance.CreateResource(this.m_Config.EffectName, delegate(int resid, object param)
 			{
-				this.m_EffectObj = Singleton<ResourceManager>.GetInstance().GetResource(this.m_Config.EffectName, null, false, false) as GameObject;
+				this.m_EffectObj = Singleton<ResourceManager>.Instance.GetResource(this.m_Config.EffectName) as GameObject;
 				if (null != this.m_EffectObj)
 				{
 					this.PlayParticle(vPos, vScale, vRot);
 				}
-			}, null, null, false, false, null, false);
+			}, null, null);
 		}
 	}
 
@@ -184,7 +184,7 @@ public class RandomPlayParticleSkillFrame : ModelAnimEffFrame
 		}
 		else
 		{
-			this.m_EffectObj = Singleton<ResourceManager>.GetInstance().GetResource(this.m_Config.EffectName, null, false, false);
+			this.m_EffectObj = Singleton<ResourceManager>.Instance.GetResource(this.m_Config.EffectName);
 		}
 		if (null == this.m_EffectObj)
 		{

@@ -102,7 +102,7 @@ public class Skill : SkillBase
         {
             for (int i = 0; i < skillFrame.FrameDatalist.Count; i++)
             {
-                if (skillFrame.FrameDatalist[i].Type == (int)EAniEffType.Type_TriggerPoint)
+                if (skillFrame.FrameDatalist[i].Type == (int)ESkillFrameType.AttackPoint)
                 {
                     // MaxLogicNum counts the trigger points in the frame data. Per-hit damage and
                     // heal values are divided by it.
@@ -113,7 +113,7 @@ public class Skill : SkillBase
 
         for (int i = 0; i < skillConfig.Skill_type_list.Count; i++)
         {
-            if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_AddBuffWithBurnEvent)
+            if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_ADDBurningEvent)
             {
                 isNeedEvnet = true;
                 eventValue1 = skillConfig.Skill_value1[i];
@@ -122,29 +122,29 @@ public class Skill : SkillBase
                 // increase eventTimes.
                 Singleton<GameEventMgr>.Instance.RegisterEvent(GlobalVariable.Event_skill_buff_add, handleBurningEvent);
             }
-            else if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_UnitDie)
+            else if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_DieEvent)
             {
                 isNeedEvnet = true;
                 eventValue1 = skillConfig.Skill_value1[i];
                 eventValue2 = skillConfig.Skill_value2[i];
                 Singleton<GameEventMgr>.Instance.RegisterEvent(GlobalVariable.Event_unit_die, handleDieEvent);
             }
-            else if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_AddBuffWithKillBeheadEvent)
+            else if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_DieBehead)
             {
                 isNeedEvnet = true;
                 Singleton<GameEventMgr>.Instance.RegisterEvent(GlobalVariable.Event_unit_die, handleDieBeheadEvent);
             }
-            else if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_AddBuffWithMissEvent)
+            else if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_MissEvent)
             {
                 isNeedEvnet = true;
                 eventValue1 = skillConfig.Skill_value1[i];
                 Singleton<GameEventMgr>.Instance.RegisterEvent(GlobalVariable.Event_skill_miss, handleMissEvent);
             }
-            else if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_TargetAim)
+            else if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_AimState)
             {
                 AimState = skillConfig.Skill_value1[i];
             }
-            else if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_DecTeamLeaderSkillCD)
+            else if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_IfLeaderCDhalf)
             {
                 if (player.BTeamLader)
                 {
@@ -158,7 +158,7 @@ public class Skill : SkillBase
             {
                 bxiru = true;
             }
-            else if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_ShowResult)
+            else if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_NeedBuffEvent)
             {
                 isNeedEvnet = true;
                 eventValue1 = skillConfig.Skill_value1[i];
@@ -177,7 +177,7 @@ public class Skill : SkillBase
             {
                 List<string> names = skillFrame.GetAssetName();
 
-                if (player.UnitType == EUnitType.CrowdHero)
+                if (player.UnitType == EUnitType.Hero)
                 {
                     if (names != null)
                     {
@@ -236,9 +236,9 @@ public class Skill : SkillBase
     public void ReleaseParticle()
     {
 
-        // Release mirrors the full preload done only for CrowdHero units. Other units' effects are
+        // Release mirrors the full preload done only for Hero units. Other units' effects are
         // not destroyed here.
-        if (skillFrame != null && player.UnitType == EUnitType.CrowdHero)
+        if (skillFrame != null && player.UnitType == EUnitType.Hero)
         {
             List<string> names = skillFrame.GetAssetName();
             if (names != null)
@@ -610,7 +610,7 @@ public class Skill : SkillBase
                     {
 
                         AniFrameData uiF = skillFrame.FrameDatalist[i];
-                        if (uiF.Type == (int)EAniEffType.Type_TriggerPoint && uiF.AttackPointFrame.SeekType != (int)ESkillRangeType.EBRT_Single)
+                        if (uiF.Type == (int)ESkillFrameType.AttackPoint && uiF.AttackPointFrame.SeekType != (int)ESkillRangeType.EBRT_Single)
                         {
                             WarningData data = new WarningData();
                             data.type = (ESkillRangeType)uiF.AttackPointFrame.SeekType;
@@ -697,21 +697,21 @@ public class Skill : SkillBase
 
         for (int i = 0; i < skillConfig.Skill_type_list.Count; i++)
         {
-            if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_RefreshCDByTargetDie)
+            if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_DieUnitCleanCD)
             {
                 Singleton<GameEventMgr>.Instance.UnRegisterEvent(GlobalVariable.Event_unit_die, handleDieEventCleanCD);
                 break;
             }
-            else if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_Revival)
+            else if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_ReviveSelf)
             {
                 player.BRevival = false;
             }
-            else if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_RandomCritRefreshSkillCD)
+            else if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_CritEventCleanCD)
             {
                 Singleton<GameEventMgr>.Instance.UnRegisterEvent(GlobalVariable.Event_skill_Crit, handleCritEnvent);
                 break;
             }
-            else if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_BreakRefreshCD)
+            else if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_RefreshCDPoJia)
             {
                 if (player.AttackTarget != null && !player.AttackTarget.isDeath())
                 {
@@ -771,7 +771,7 @@ public class Skill : SkillBase
         // limit passes wins, and its rate is not rolled.
         for (int i = 0; i < skillConfig.Skill_type_list.Count; i++)
         {
-            if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_TriggerSkillByStage)
+            if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_ChangeSKill)
             {
                 int randomPct = skillConfig.Skill_rate_list[i];
                 int changeSkillID = skillConfig.Skill_value1[i];
@@ -813,7 +813,7 @@ public class Skill : SkillBase
     {
         for (int i = 0; i < skillConfig.Skill_type_list.Count; i++)
         {
-            if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_SpeedToEnemy)
+            if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_MoveSkill)
             {
 				if (player.AttackTarget == null)
 				{
@@ -840,7 +840,7 @@ public class Skill : SkillBase
                 eventid = GlobalVariable.Event_skill_Crit;
                 Singleton<GameEventMgr>.Instance.RegisterEvent(GlobalVariable.Event_skill_Crit, HandleSkillEvent);
             }
-            else if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_RushToTarget)
+            else if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_Forward)
             {
                 float range = skillConfig.Skill_value1[i] * GlobalVariable.METRE_CHANGE;
                 Vector3 v = Vector3.Normalize(player.AttackTarget.Position - player.Position);
@@ -926,16 +926,16 @@ public class Skill : SkillBase
                 player.m_ModelAniMoveDes = nextPos;
                 player.m_UnitSkillPos = player.Position;
             }
-            else if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_RefreshCDByTargetDie)
+            else if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_DieUnitCleanCD)
             {
                 Singleton<GameEventMgr>.Instance.RegisterEvent(GlobalVariable.Event_unit_die, handleDieEventCleanCD);
                 break;
             }
-            else if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_Revival)
+            else if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_ReviveSelf)
             {
                 player.BRevival = true; //处于复活状态
             }
-            else if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_RandomCritRefreshSkillCD)
+            else if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_CritEventCleanCD)
             {
                 // The four refresh charges are refilled only when more than CDMaxTime - 1 seconds
                 // have passed since the last refill. With a 10 s cooldown, that is at least 9 s.
@@ -1049,7 +1049,7 @@ public class Skill : SkillBase
         for (int i = 0; i < skillConfig.Skill_type_list.Count; i++)
         {
             ESkillType iEffType_Type = (ESkillType)skillConfig.Skill_type_list[i];
-            if (iEffType_Type == ESkillType.ESkillType_NULL)
+            if (iEffType_Type == ESkillType.ESkillType_Null)
             {
                 continue;
             }
@@ -1092,7 +1092,7 @@ public class Skill : SkillBase
                                 player.AttackTarget = player;
                                 for (int a = 0; a < targetList.Count; a++)
                                 {
-                                    if (targetList[a].UnitType == EUnitType.CrowdHero)
+                                    if (targetList[a].UnitType == EUnitType.Hero)
                                     {
                                         Singleton<BattleSSSLogic>.Instance.BoomDamage();
                                         break;
@@ -1355,7 +1355,7 @@ public class Skill : SkillBase
                                 doubleUnit.BdoubleSelf = true;
                                 doubleUnit.VisibelBloodBar(false);
                                 Singleton<BattleLogic>.Instance.AddBattleUnit(doubleUnit);
-                            });
+                            }, null);
                         }
                         break;
                     case ESkillType.ESkillType_Shapeshift:
@@ -1477,7 +1477,7 @@ public class Skill : SkillBase
                                 float maxDis = 0;
                                 for (int j = 0; j < targetlist.Count; j++)
                                 {
-                                    if (targetlist[j].UnitType == EUnitType.CrowdHero || targetlist[j].UnitType == EUnitType.Monster)
+                                    if (targetlist[j].UnitType == EUnitType.Hero || targetlist[j].UnitType == EUnitType.Monster)
                                     {
                                         float dis1 = Vector3.Distance(targetlist[j].Position, player.Position);
                                         // Swaps places with the farthest hero or monster in range
@@ -1610,7 +1610,7 @@ public class Skill : SkillBase
                                     doubleUnit.State_SeekTargetOff = true;
 
                                     Singleton<BattleLogic>.Instance.AddBattleUnit(doubleUnit);
-                                });
+                                }, null);
                             }
                         }
                         break;
@@ -1985,7 +1985,7 @@ public class Skill : SkillBase
                                 doubleUnit.State_SeekTargetOff = true;
 
                                 doubleUnit.VisibelBloodBar(false);
-                            });
+                            }, null);
                         }
                         break;
                     case ESkillType.ESkillType_KillLessHp:
@@ -2009,7 +2009,7 @@ public class Skill : SkillBase
                             {
                                 Unit unit = Singleton<BattleLogic>.Instance.battleUnitList[j];
 
-                                if (unit.isDeath() || unit.UnitType != EUnitType.CrowdHero)
+                                if (unit.isDeath() || unit.UnitType != EUnitType.Hero)
                                     continue;
 
                                 if (unit.GetFactionType() != player.GetFactionType() || unit == player)

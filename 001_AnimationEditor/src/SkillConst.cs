@@ -153,4 +153,5 @@ public enum ESkillType
 	ESkillType_LastLogicDamage,
 	ESkillType_SummonMonsterSeekOffTowBuff,
 	ESkillType_BigFrozenAOE,
+	ESkillType_Xiru,
 }

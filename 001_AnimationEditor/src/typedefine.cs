@@ -27,6 +27,7 @@ public enum EUnitType
     GoldMonster, //金砖怪
     OpenMonster, //召唤怪
     PayConfig,  //充值配置表
+    CrowdHero,  //群体英雄
     Max,
 }
 
@@ -38,6 +39,8 @@ public enum EFactionType
 	Faction_null,//非阵营类单位
 	Faction_hero,//
 	Faction_enemy,//
+	Faction_machine,//机械
+	EFactionType_UnAttackable,//不可攻击
 }
 
 public enum EDamageType
@@ -48,6 +51,7 @@ public enum EDamageType
 	Normal,	
 	Miss,
 	Crit,
+	ETDType_Skill,
 }
 
 public enum ETargetType

@@ -1,6 +1,7 @@
-// Stand-in for ToLua's LuaFileUtils: finds and reads .lua files on disk in its search paths.
+// Stand-in for ToLua's LuaFileUtils: finds and reads .lua files in added bundles (zip mode) and on disk in its search paths.
 using System.Collections.Generic;
 using System.IO;
+using UnityEngine;
 
 namespace LuaInterface
 {
@@ -9,6 +10,7 @@ namespace LuaInterface
         protected static LuaFileUtils instance = null;
         public bool beZip = false;
         private readonly List<string> searchPaths = new List<string>();
+        private readonly Dictionary<string, AssetBundle> zipMap = new Dictionary<string, AssetBundle>();
 
         public LuaFileUtils()
         {
@@ -35,8 +37,27 @@ namespace LuaInterface
             }
         }
 
+        public void AddSearchBundle(string name, AssetBundle bundle)
+        {
+            zipMap[name] = bundle;
+        }
+
+        // In zip mode a bundle whose main text asset is named after the file serves it first.
         public virtual byte[] ReadFile(string fileName)
         {
+            if (beZip)
+            {
+                string assetName = fileName.EndsWith(".lua") ? fileName.Substring(0, fileName.Length - 4) : fileName;
+                assetName = assetName.Substring(assetName.LastIndexOfAny(new char[] { '.', '/' }) + 1);
+                foreach (AssetBundle bundle in zipMap.Values)
+                {
+                    TextAsset text = bundle.mainAsset as TextAsset;
+                    if (text != null && (text.name == assetName || text.name == assetName + ".lua"))
+                    {
+                        return text.bytes;
+                    }
+                }
+            }
             string path = FindFile(fileName);
             return path == null ? null : File.ReadAllBytes(path);
         }

@@ -97,7 +97,15 @@ namespace UnityEngine
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
             this.url = url;
-            Task.Run(() => Fetch(url, postData, headers));
+            // A local file is read at once; HTTP runs in the background.
+            if (url != null && IsLocal(url))
+            {
+                Fetch(url, postData, headers).GetAwaiter().GetResult();
+            }
+            else
+            {
+                Task.Run(() => Fetch(url, postData, headers));
+            }
         }
 
         private string url;

@@ -85,6 +85,29 @@ namespace AnimationEditor
 			return names;
 		}
 
+		public List<string> GetAssetName() {
+			List<string> names = new List<string>();
+			if (_frameDatalist == null) {
+				return names;
+			}
+			foreach (AniFrameData frame in _frameDatalist) {
+				if (frame.__isset.playParticleFrame && frame.PlayParticleFrame != null && !string.IsNullOrEmpty(frame.PlayParticleFrame.EffectName)) {
+					names.Add(frame.PlayParticleFrame.EffectName);
+				}
+				if (frame.__isset.playParticleGroupFrame && frame.PlayParticleGroupFrame != null && frame.PlayParticleGroupFrame.PlayParticleGroup != null) {
+					foreach (PlayParticleFrameConfig item in frame.PlayParticleGroupFrame.PlayParticleGroup) {
+						if (!string.IsNullOrEmpty(item.EffectName)) {
+							names.Add(item.EffectName);
+						}
+					}
+				}
+				if (frame.__isset.damageEffectFrame && frame.DamageEffectFrame != null && !string.IsNullOrEmpty(frame.DamageEffectFrame.EffectName)) {
+					names.Add(frame.DamageEffectFrame.EffectName);
+				}
+			}
+			return names;
+		}
+
 		public void Read (TProtocol iprot)
 		{
 			iprot.IncrementRecursionDepth();

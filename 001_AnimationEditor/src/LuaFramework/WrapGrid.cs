@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace LuaFramework
+{
+    /// <summary>
+    /// 界面组件，只由脚本（Lua）通过其包装使用
+    /// </summary>
+    public class WrapGrid : MonoBehaviour
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// 界面组件，只由脚本（Lua）通过其包装使用
+/// </summary>
+public class UIBulletScreenMono : MonoBehaviour
+{
+}

@@ -1,0 +1,50 @@
+using UnityEngine;
+
+/// <summary>
+/// 数字滚动标签：显示的数字每帧向 AimNum 靠近 Speed，直到相等
+/// </summary>
+public class UILabelCount : MonoBehaviour
+{
+    public int AimNum = 0;     //目标数字
+    public int Speed = 1;      //每帧变化量
+
+    private UILabel labelText;
+    private int curNum = 0;
+
+    void Start()
+    {
+        labelText = gameObject.GetComponent<UILabel>();
+        // Starts from the number the label already shows, so a first AimNum rolls from there.
+        if (!int.TryParse(labelText.text, out curNum))
+        {
+            curNum = 0;
+        }
+        AimNum = curNum;
+    }
+
+    void Update()
+    {
+        if (curNum == AimNum)
+        {
+            return;
+        }
+
+        if (curNum < AimNum)
+        {
+            curNum += Speed;
+            if (curNum > AimNum)
+            {
+                curNum = AimNum;
+            }
+        }
+        else
+        {
+            curNum -= Speed;
+            if (curNum < AimNum)
+            {
+                curNum = AimNum;
+            }
+        }
+        labelText.text = curNum.ToString();
+    }
+}

@@ -1,0 +1,47 @@
+using UnityEngine;
+using Xunit;
+
+[Collection("engine")]
+public class DataManagerTests
+{
+    private static void PumpAssets(int frames)
+    {
+        for (int i = 0; i < frames; i++)
+        {
+            Singleton<AssetManager>.Instance.Update();
+        }
+    }
+
+    [Fact]
+    public void LoadAllDataParsesEveryTableAndCallsBackOnce()
+    {
+        ResourceManager.isUseBundle = false;
+        int calls = 0;
+        Singleton<DataManager>.Instance.LoadAllData(param => calls++);
+        PumpAssets(2);
+
+        DataManager data = Singleton<DataManager>.Instance;
+        Assert.Equal(1, calls);
+        Assert.Equal("弓箭手", data.GetHeroData(1001).Name);
+        Assert.Equal(2, data.GetModelBaseDataByName("kulou").Id);
+        Assert.Equal(5, data.GetSkillData(10001).Atk_range);
+        Assert.Equal(1.0, data.GetAniEditorData(10001).Skilltime);
+        Assert.Equal(1, data.GetTerrainData(1).GroupPathPointList.Count);
+        Assert.Equal("決定", data.GetJaLanguageByCN("确定"));
+        Assert.Equal(string.Empty, data.GetJaLanguageByCN("未知"));
+        Assert.Null(data.GetBuffData(999));
+    }
+
+    [Fact]
+    public void EditorDataLoaderReadsTheFiveTablesFromAFolder()
+    {
+        EditorDataLoader.TXT_DATA_PATH = Application.dataPath + "/Resources/ResTxt";
+        EditorDataLoader.LoadData();
+
+        Assert.Equal("gongjianshou_modelpkg", EditorDataLoader.ModelData.GetData(1).Model);
+        Assert.Equal(20001, EditorDataLoader.MonsterData.GetData(2001).Skill_normal);
+        Assert.Equal(10002, EditorDataLoader.SkillData.GetData(10002).Id);
+        Assert.Equal("digong_01_mappkg", EditorDataLoader.SceneData.GetData(1).Res_loc);
+        Assert.Equal(2, EditorDataLoader.TerrainData.GetData(1).GroupMonsterbornDataList[0].MonsterbornDataList.Count);
+    }
+}
