@@ -49,6 +49,7 @@ public class AppMain : MonoBehaviour
         ResourceManager.isUseBundle = true;
         LuaFramework.AppConst.LuaBundleMode = true;
         GlobalVariable.isResourcePath = false;
+        AppFacade.Instance.StartUp();
         
 	}
 

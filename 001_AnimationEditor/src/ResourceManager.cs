@@ -80,11 +80,25 @@ public class ResourceManager : Singleton<ResourceManager>
     }
 
     /// <summary>
+    /// AssetManager calls back before it files a finished bundle, so a callback finds it among the
+    /// loading ones.
+    /// </summary>
+    private LoadAssetInfo GetLoadedInfo(string name)
+    {
+        LoadAssetInfo info = Singleton<AssetManager>.Instance.GetLocalAssetFinsishInfo(name);
+        if (info == null)
+        {
+            info = Singleton<AssetManager>.Instance.GetLocalAssetLoadingInfo(name);
+        }
+        return info;
+    }
+
+    /// <summary>
     /// The loaded object, null until its load has finished.
     /// </summary>
     public Object GetResource(string name)
     {
-        LoadAssetInfo info = Singleton<AssetManager>.Instance.GetLocalAssetFinsishInfo(name);
+        LoadAssetInfo info = GetLoadedInfo(name);
         if (info == null)
         {
             return null;
@@ -108,7 +122,7 @@ public class ResourceManager : Singleton<ResourceManager>
 
     public AssetBundle GetResourceBundle(string name)
     {
-        LoadAssetInfo info = Singleton<AssetManager>.Instance.GetLocalAssetFinsishInfo(name);
+        LoadAssetInfo info = GetLoadedInfo(name);
         if (info == null || info.www == null)
         {
             return null;
@@ -121,7 +135,7 @@ public class ResourceManager : Singleton<ResourceManager>
     /// </summary>
     public byte[] GetBytesResource(string name)
     {
-        LoadAssetInfo info = Singleton<AssetManager>.Instance.GetLocalAssetFinsishInfo(name);
+        LoadAssetInfo info = GetLoadedInfo(name);
         if (info == null)
         {
             return null;

@@ -1,0 +1,143 @@
+// Plays Unity's part: creates the scene objects the game expects and pumps frames.
+//   dotnet run --project host -- game [frames]
+//   dotnet run --project host -- editor <model name> <skill id>
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public static class Program
+{
+    public static int Main(string[] args)
+    {
+        string mode = args.Length > 0 ? args[0] : "game";
+        if (mode == "game")
+        {
+            return Game(args.Length > 1 ? int.Parse(args[1]) : 300);
+        }
+        if (mode == "editor" && args.Length > 2)
+        {
+            return Editor(args[1], int.Parse(args[2]));
+        }
+        Console.WriteLine("usage: game [frames] | editor <model name> <skill id>");
+        return 2;
+    }
+
+    // The scene's global object: the game camera under "GlobalScripts".
+    private static void CreateGlobalScripts()
+    {
+        GameObject root = new GameObject("GlobalScripts");
+        GameObject camera = new GameObject("GameCamera");
+        camera.transform.parent = root.transform;
+        camera.AddComponent<Camera>();
+        camera.AddComponent<GameCamera>();
+        root.AddComponent<GlobalScripts>();
+    }
+
+    // The scene object "AppMain" with its component, then frames until Application.Quit or the count.
+    private static int Game(int frames)
+    {
+        CreateGlobalScripts();
+        int errors = 0;
+        Application.logMessageReceived += (text, stack, type) =>
+        {
+            if (type == LogType.Error || type == LogType.Exception)
+            {
+                errors++;
+            }
+        };
+        GameObject main = new GameObject("AppMain");
+        main.AddComponent<AppMain>();
+        int ran = EngineLoop.Run(frames);
+        Console.WriteLine("[host] MainGame started on " + MainGame.Instance.MainObject.name);
+        Console.WriteLine("[host] language table: 确定 -> " + Singleton<DataManager>.Instance.GetJaLanguageByCN("确定"));
+        Console.WriteLine("[host] Lua VM: " + (AppFacade.Instance.GetManager<LuaFramework.LuaManager>("LuaScriptMgr") != null ? "running" : "not started"));
+        Console.WriteLine("[host] game ran " + ran + " frames, " + errors + " errors");
+        return errors == 0 ? 0 : 1;
+    }
+
+    // What the editor window does: load the tables, create the editor objects, put a unit of the
+    // model on stage and play the skill on it.
+    private static int Editor(string modelName, int skillId)
+    {
+        EditorDataLoader.TXT_DATA_PATH = Application.dataPath + "/Resources/ResTxt";
+        EditorDataLoader.LoadData();
+        CreateGlobalScripts();
+        new GameObject("AniEditStartUp").AddComponent<AniEditStartUp>();
+        new GameObject("AniEditScript").AddComponent<AniEditScript>();
+
+        ModelBaseConfig model = EditorDataLoader.ModelData.GetData(modelName);
+        if (model == null)
+        {
+            Console.WriteLine("[host] no model named " + modelName);
+            return 1;
+        }
+        HeroConfig unitConfig = EditorDataLoader.MonsterData.GetData().Data.Find(row => row.Modelbase_id == model.Id);
+        if (unitConfig == null)
+        {
+            Console.WriteLine("[host] no unit uses model " + modelName);
+            return 1;
+        }
+        SkillConfig skill = EditorDataLoader.SkillData.GetData(skillId);
+        if (skill == null)
+        {
+            Console.WriteLine("[host] no skill with id " + skillId);
+            return 1;
+        }
+
+        bool tablesLoaded = false;
+        Singleton<DataManager>.Instance.LoadAllData(param => tablesLoaded = true);
+        for (int i = 0; i < 10 && !tablesLoaded; i++)
+        {
+            EngineLoop.Step();
+        }
+
+        Monster unit = new Monster(1, unitConfig.Id);
+        bool onStage = false;
+        unit.LoadInstanceResrouces(param =>
+        {
+            unit.Instance();
+            onStage = true;
+        }, null);
+        for (int i = 0; i < 30 && !onStage; i++)
+        {
+            EngineLoop.Step();
+        }
+        if (!onStage)
+        {
+            Console.WriteLine("[host] unit of model " + modelName + " did not load");
+            return 1;
+        }
+        Console.WriteLine("[host] unit " + unitConfig.Name + " (model " + model.Model + ") on stage at " + unit.Position);
+
+        unit.InitAnimData(skill.Skillbaseid);
+        AnimationEditor.SkillFrameData data = unit.GetSkillEditorData(skill.Skillbaseid);
+        if (data == null)
+        {
+            Console.WriteLine("[host] skill " + skillId + " has no frame data");
+            return 1;
+        }
+        AniEditStartUp.EditorCurrUseSkillID = skillId;
+        bool finished = false;
+        int instance = ModelAnimEffManager.Instance.UseSkill(unit, skillId, data,
+            (id, param) => Console.WriteLine("[host] " + Time.time.ToString("F2") + "s attack point of skill " + id),
+            id =>
+            {
+                finished = true;
+                Console.WriteLine("[host] " + Time.time.ToString("F2") + "s skill " + id + " finished");
+            },
+            new List<Unit>());
+        string anim = null;
+        for (int i = 0; i < 600 && !finished; i++)
+        {
+            EngineLoop.Step();
+            ModelAnimEffect effect = ModelAnimEffManager.Instance.GetSkill(instance);
+            if (effect != null && effect.GetCurrAnimName() != anim)
+            {
+                anim = effect.GetCurrAnimName();
+                Console.WriteLine("[host] " + Time.time.ToString("F2") + "s animation " + anim);
+            }
+        }
+        Console.WriteLine(finished ? "[host] skill played to its end" : "[host] skill did not finish");
+        return finished ? 0 : 1;
+    }
+}
