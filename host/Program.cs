@@ -49,7 +49,16 @@ public static class Program
         main.AddComponent<AppMain>();
         int ran = EngineLoop.Run(frames);
         Console.WriteLine("[host] MainGame started on " + MainGame.Instance.MainObject.name);
-        Console.WriteLine("[host] language table: 确定 -> " + Singleton<DataManager>.Instance.GetJaLanguageByCN("确定"));
+        string language;
+        try
+        {
+            language = "确定 -> " + Singleton<DataManager>.Instance.GetJaLanguageByCN("确定");
+        }
+        catch (NullReferenceException)
+        {
+            language = "not loaded";
+        }
+        Console.WriteLine("[host] language table: " + language);
         Console.WriteLine("[host] Lua VM: " + (AppFacade.Instance.GetManager<LuaFramework.LuaManager>("LuaScriptMgr") != null ? "running" : "not started"));
         Console.WriteLine("[host] game ran " + ran + " frames, " + errors + " errors");
         return errors == 0 ? 0 : 1;

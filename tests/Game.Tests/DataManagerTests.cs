@@ -44,4 +44,26 @@ public class DataManagerTests
         Assert.Equal("digong_01_mappkg", EditorDataLoader.SceneData.GetData(1).Res_loc);
         Assert.Equal(2, EditorDataLoader.TerrainData.GetData(1).GroupMonsterbornDataList[0].MonsterbornDataList.Count);
     }
+
+    [Fact]
+    public void MissingTableIsReportedAndNeverCalledBack()
+    {
+        ResourceManager.isUseBundle = false;
+        string logged = null;
+        Application.LogCallback listener = (text, stack, type) =>
+        {
+            if (type == LogType.Error)
+            {
+                logged = text;
+            }
+        };
+        Application.logMessageReceived += listener;
+        bool called = false;
+        Singleton<ResourceManager>.Instance.CreateResource("missing_txtpkg", (id, param) => called = true, "missing_txtpkg");
+        PumpAssets(2);
+        Application.logMessageReceived -= listener;
+
+        Assert.False(called);
+        Assert.Equal("ResTxt/missing_txtpkg: Load resource error!!!", logged);
+    }
 }
