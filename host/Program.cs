@@ -33,10 +33,35 @@ public static class Program
         root.AddComponent<GlobalScripts>();
     }
 
+    // The scene's NGUI root: the UI camera with the panel parent, the tip parent and the
+    // open/close scale tween templates (tweenGroup 0 and 1) that PanelManager copies.
+    private static void CreateUIRoot()
+    {
+        GameObject root = new GameObject("UIRoot_uipkg");
+        root.AddComponent<UIRoot>();
+        GameObject camera = new GameObject("Camera");
+        camera.transform.parent = root.transform;
+        camera.AddComponent<Camera>();
+        new GameObject("UIParent").transform.parent = camera.transform;
+        new GameObject("UITips").transform.parent = camera.transform;
+        GameObject effect = new GameObject("normalUIEffect");
+        effect.transform.parent = camera.transform;
+        TweenScale open = effect.AddComponent<TweenScale>();
+        open.from = new Vector3(0.8f, 0.8f, 1f);
+        open.duration = 0.2f;
+        open.enabled = false;
+        TweenScale close = effect.AddComponent<TweenScale>();
+        close.tweenGroup = 1;
+        close.to = new Vector3(0.8f, 0.8f, 1f);
+        close.duration = 0.2f;
+        close.enabled = false;
+    }
+
     // The scene object "AppMain" with its component, then frames until Application.Quit or the count.
     private static int Game(int frames)
     {
         CreateGlobalScripts();
+        CreateUIRoot();
         int errors = 0;
         Application.logMessageReceived += (text, stack, type) =>
         {

@@ -77,9 +77,15 @@ public class LuaEventManager : Singleton<LuaEventManager>
             List<LuaFunction> list = registedEvent[eventID];
             for (int i = 0; i < list.Count; ++i)
             {
-                if (list[i] != null)
+                LuaFunction func = list[i];
+                if (func != null)
                 {
-                    list[i].Call(data);
+                    func.Call(data);
+                }
+                // A listener that removed itself moved the next one into its place.
+                if (i >= list.Count || list[i] != func)
+                {
+                    --i;
                 }
             }
         }

@@ -4,7 +4,22 @@ public class Singleton_LuaEventManagerWrap
 	{
 		L.BeginClass(typeof(Singleton<LuaEventManager>), typeof(System.Object), null);
 		L.RegFunction("__tostring", new LuaInterface.LuaCSFunction(Lua_ToString));
+		L.RegVar("Instance", new LuaInterface.LuaCSFunction(get_Instance), null);
 		L.EndClass();
+	}
+
+	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	private static int get_Instance(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.Push(L, Singleton<LuaEventManager>.Instance);
+			return 1;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]

@@ -5,7 +5,39 @@ public class UIInputWrap
 		L.BeginClass(typeof(UIInput), typeof(UnityEngine.MonoBehaviour), null);
 		L.RegFunction("__eq", new LuaInterface.LuaCSFunction(op_Equality));
 		L.RegFunction("__tostring", new LuaInterface.LuaCSFunction(Lua_ToString));
+		L.RegVar("value", new LuaInterface.LuaCSFunction(get_value), new LuaInterface.LuaCSFunction(set_value));
 		L.EndClass();
+	}
+
+	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	private static int get_value(System.IntPtr L)
+	{
+		try
+		{
+			UIInput obj = (UIInput)LuaInterface.ToLua.ToObject(L, 1);
+			LuaInterface.LuaDLL.lua_pushstring(L, obj.value);
+			return 1;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	private static int set_value(System.IntPtr L)
+	{
+		try
+		{
+			UIInput obj = (UIInput)LuaInterface.ToLua.ToObject(L, 1);
+			string arg0 = LuaInterface.ToLua.CheckString(L, 2);
+			obj.value = arg0;
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]

@@ -5,7 +5,39 @@ public class UILabelWrap
 		L.BeginClass(typeof(UILabel), typeof(UIWidget), null);
 		L.RegFunction("__eq", new LuaInterface.LuaCSFunction(op_Equality));
 		L.RegFunction("__tostring", new LuaInterface.LuaCSFunction(Lua_ToString));
+		L.RegVar("text", new LuaInterface.LuaCSFunction(get_text), new LuaInterface.LuaCSFunction(set_text));
 		L.EndClass();
+	}
+
+	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	private static int get_text(System.IntPtr L)
+	{
+		try
+		{
+			UILabel obj = (UILabel)LuaInterface.ToLua.ToObject(L, 1);
+			LuaInterface.LuaDLL.lua_pushstring(L, obj.text);
+			return 1;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	private static int set_text(System.IntPtr L)
+	{
+		try
+		{
+			UILabel obj = (UILabel)LuaInterface.ToLua.ToObject(L, 1);
+			string arg0 = LuaInterface.ToLua.CheckString(L, 2);
+			obj.text = arg0;
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]

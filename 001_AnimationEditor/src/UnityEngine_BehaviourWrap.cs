@@ -5,7 +5,39 @@ public class UnityEngine_BehaviourWrap
 		L.BeginClass(typeof(UnityEngine.Behaviour), typeof(UnityEngine.Component), null);
 		L.RegFunction("__eq", new LuaInterface.LuaCSFunction(op_Equality));
 		L.RegFunction("__tostring", new LuaInterface.LuaCSFunction(Lua_ToString));
+		L.RegVar("enabled", new LuaInterface.LuaCSFunction(get_enabled), new LuaInterface.LuaCSFunction(set_enabled));
 		L.EndClass();
+	}
+
+	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	private static int get_enabled(System.IntPtr L)
+	{
+		try
+		{
+			UnityEngine.Behaviour obj = (UnityEngine.Behaviour)LuaInterface.ToLua.ToObject(L, 1);
+			LuaInterface.LuaDLL.lua_pushboolean(L, obj.enabled);
+			return 1;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	private static int set_enabled(System.IntPtr L)
+	{
+		try
+		{
+			UnityEngine.Behaviour obj = (UnityEngine.Behaviour)LuaInterface.ToLua.ToObject(L, 1);
+			bool arg0 = LuaInterface.LuaDLL.luaL_checkboolean(L, 2);
+			obj.enabled = arg0;
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]

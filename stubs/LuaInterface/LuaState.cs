@@ -355,9 +355,40 @@ return {
             {
                 PushRef(l, t.reference);
             }
+            else if (o is UnityEngine.Vector3 v3)
+            {
+                PushFields(l, "x", v3.x, "y", v3.y, "z", v3.z);
+            }
+            else if (o is UnityEngine.Vector2 v2)
+            {
+                PushFields(l, "x", v2.x, "y", v2.y);
+            }
+            else if (o is UnityEngine.Vector4 v4)
+            {
+                PushFields(l, "x", v4.x, "y", v4.y, "z", v4.z, "w", v4.w);
+            }
+            else if (o is UnityEngine.Quaternion q)
+            {
+                PushFields(l, "x", q.x, "y", q.y, "z", q.z, "w", q.w);
+            }
+            else if (o is UnityEngine.Color c)
+            {
+                PushFields(l, "r", c.r, "g", c.g, "b", c.b, "a", c.a);
+            }
             else
             {
                 PushObject(l, o);
+            }
+        }
+
+        // Unity's math structs reach Lua as tables of their fields, as ToLua's Lua-side types are.
+        private static void PushFields(Lua l, params object[] pairs)
+        {
+            l.CreateTable(0, pairs.Length / 2);
+            for (int i = 0; i < pairs.Length; i += 2)
+            {
+                l.PushNumber((float)pairs[i + 1]);
+                l.SetField(-2, (string)pairs[i]);
             }
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's EventDelegate (plain .NET: a stored callback added to a listener list).
+// Stand-in for NGUI's EventDelegate (plain .NET: a stored callback added to a listener list, run by Execute).
 using System;
 using System.Collections.Generic;
 
@@ -18,5 +18,27 @@ public class EventDelegate
         EventDelegate del = new EventDelegate(callback);
         list.Add(del);
         return del;
+    }
+
+    public bool Execute()
+    {
+        if (mCallback == null)
+        {
+            return false;
+        }
+        mCallback();
+        return true;
+    }
+
+    public static void Execute(List<EventDelegate> list)
+    {
+        if (list == null)
+        {
+            return;
+        }
+        foreach (EventDelegate del in list.ToArray())
+        {
+            del.Execute();
+        }
     }
 }

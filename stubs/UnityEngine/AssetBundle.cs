@@ -29,6 +29,22 @@ namespace UnityEngine
             }
         }
 
+        // Built art (UI, models, effects, scenes ...): not tables, scripts or version files.
+        internal static bool IsArt(string path)
+        {
+            string extension = Path.GetExtension(path).ToLowerInvariant();
+            string lower = Path.GetFileNameWithoutExtension(path).ToLowerInvariant();
+            return (extension == ".assetbundle" || extension == ".unity3d")
+                && !lower.EndsWith("_txtpkg") && !lower.EndsWith("_luapkg") && !lower.EndsWith("_versionpkg");
+        }
+
+        internal static AssetBundle Placeholder(string fileName)
+        {
+            AssetBundle placeholder = new AssetBundle(fileName, null);
+            placeholder.main = new GameObject(placeholder.assetName, false);
+            return placeholder;
+        }
+
         public void Unload(bool unloadAllLoadedObjects)
         {
             if (unloadAllLoadedObjects && main != null)

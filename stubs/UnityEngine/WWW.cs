@@ -208,6 +208,12 @@ namespace UnityEngine
                     {
                         result = await File.ReadAllBytesAsync(path, cancel.Token);
                     }
+                    else if (AssetBundle.IsArt(path))
+                    {
+                        // A missing art bundle gives a bundle whose main asset is a blank placeholder.
+                        result = new byte[0];
+                        bundle = AssetBundle.Placeholder(Path.GetFileName(path));
+                    }
                     else
                     {
                         failure = "Couldn't open file " + path;
