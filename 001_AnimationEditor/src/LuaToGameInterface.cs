@@ -1545,7 +1545,7 @@ public class LuaToGameInterface : Singleton<LuaToGameInterface>
 
     public void RegisterRepeatLocalPush(int id, string title, string content, int hour, int minute, int week,long interval)
 	{
-		LocalPushManager.GetInstance().RegisterRepeatLocalPush(id, title, content, hour, minute, week,  -1); 
+		LocalPushManager.GetInstance().RegisterRepeatLocalPush(id, title, content, hour, minute, week, interval); 
     }
 
     public string NumberToThousand(int str)

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine's Debug and LogType (plain .NET, no engine; logs go to standard output).
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -76,20 +77,27 @@ namespace UnityEngine
             LogException(exception);
         }
 
+        // Lines drawn so far (start, end), kept as state; nothing is rendered.
+        public static readonly List<KeyValuePair<Vector3, Vector3>> DrawnLines = new List<KeyValuePair<Vector3, Vector3>>();
+
         public static void DrawLine(Vector3 start, Vector3 end)
         {
+            DrawnLines.Add(new KeyValuePair<Vector3, Vector3>(start, end));
         }
 
         public static void DrawLine(Vector3 start, Vector3 end, Color color)
         {
+            DrawLine(start, end);
         }
 
         public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration)
         {
+            DrawLine(start, end);
         }
 
         public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration, bool depthTest)
         {
+            DrawLine(start, end);
         }
 
         public static void DrawRay(Vector3 start, Vector3 dir)

@@ -76,6 +76,11 @@ namespace UnityEngine
             {
                 return null;
             }
+            // A texture or icon asked for without a type is a texture, as in Unity.
+            if (type == typeof(Object) && (lower.EndsWith("_texpkg") || lower.EndsWith("_iconpkg")))
+            {
+                return Placeholder(name, typeof(Texture2D));
+            }
             return Placeholder(name, type);
         }
 

@@ -95,3 +95,68 @@ public class DebugEditorTextTests
         Object.Destroy(holder);
     }
 }
+
+[Collection("engine")]
+public class DebugToolTests : System.IDisposable
+{
+    private readonly bool useBundle;
+
+    public DebugToolTests()
+    {
+        WidgetGameStart.Ensure();
+        useBundle = ResourceManager.isUseBundle;
+        ResourceManager.isUseBundle = false;
+        bool loaded = false;
+        Singleton<DataManager>.Instance.LoadAllData(param => loaded = true);
+        for (int i = 0; i < 10 && !loaded; i++)
+        {
+            EngineLoop.Step();
+        }
+    }
+
+    public void Dispose()
+    {
+        ResourceManager.isUseBundle = useBundle;
+    }
+
+    [Fact]
+    public void BulletEditDrivesBulletsOnTheFixedStep()
+    {
+        GameObject editor = new GameObject("BulletEdit");
+        editor.AddComponent<BulletEdit>();
+        GameObject aim = new GameObject("aim");
+        aim.transform.position = new Vector3(0, 0, 50);
+        Bullet bullet = Singleton<BulletManager>.Instance.CreateBulletID(Vector3.zero, aim.transform, 1);
+        EngineLoop.Run(3);
+        Assert.NotNull(bullet.bulletTransform);
+        float z = bullet.bulletTransform.position.z;
+
+        EngineLoop.Run(10);
+        Assert.True(bullet.bulletTransform.position.z > z);
+        Singleton<BulletManager>.Instance.RemoveBullet(bullet);
+        Object.Destroy(editor);
+        Object.Destroy(aim);
+        EngineLoop.Step();
+    }
+
+    [Fact]
+    public void TestResourcePrintsTheSkillTimes()
+    {
+        GameObject go = new GameObject("TestResource");
+        TestResource test = go.AddComponent<TestResource>();
+        System.IO.TextWriter console = System.Console.Out;
+        System.IO.StringWriter output = new System.IO.StringWriter();
+        System.Console.SetOut(output);
+        try
+        {
+            test.PrintTxtData();
+        }
+        finally
+        {
+            System.Console.SetOut(console);
+        }
+        Assert.Contains("10001  ----- >>>>1", output.ToString());
+        Object.Destroy(go);
+        EngineLoop.Step();
+    }
+}

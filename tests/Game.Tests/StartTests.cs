@@ -25,7 +25,7 @@ public class StartTests
 
     private static string gameOutput;
 
-    private static string StartGame()
+    internal static string StartGame()
     {
         if (gameOutput == null)
         {

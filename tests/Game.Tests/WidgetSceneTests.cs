@@ -95,4 +95,57 @@ public class WidgetSceneTests
         }
         EngineLoop.Step();
     }
+
+    [Fact]
+    public void EditorOrbitCameraFollowsItsLookObject()
+    {
+        GameObject hero = new GameObject("editorhero");
+        hero.transform.position = new Vector3(2, 0, 3);
+        GameObject camObject = new GameObject("EditorCamera");
+        camObject.AddComponent<Camera>();
+        camObject.transform.rotation = Quaternion.Euler(30, 90, 0);
+        MouseFollowRotation orbit = camObject.AddComponent<MouseFollowRotation>();
+        EngineLoop.Step();
+
+        orbit.SetCameraLookObj(hero.transform);
+        Assert.NotNull(hero.GetComponent<TestMove>());
+        Assert.False(orbit.EditMode);
+        orbit.distance = 50;
+        EngineLoop.Run(120);
+
+        // Yaw 90 and pitch 30 from the placed rotation; the distance clamped to 30.
+        Vector3 expected = Quaternion.Euler(30, 90, 0) * new Vector3(0, 0, -30) + hero.transform.position;
+        Assert.Equal(expected.x, camObject.transform.position.x, 1);
+        Assert.Equal(expected.y, camObject.transform.position.y, 1);
+        Assert.Equal(30f, orbit.distance);
+        Object.Destroy(hero);
+        Object.Destroy(camObject);
+        EngineLoop.Step();
+    }
+
+    [Fact]
+    public void OffscreenRenderSetsUpItsHelperCameras()
+    {
+        GameObject camObject = new GameObject("MainCamera");
+        camObject.SetActive(false);
+        Camera main = camObject.AddComponent<Camera>();
+        main.cullingMask = -1;
+        OffscreenSP offscreen = camObject.AddComponent<OffscreenSP>();
+        offscreen.blendShader = Shader.Find("Custom/Blend");
+        camObject.SetActive(true);
+        EngineLoop.Step();
+
+        Assert.Equal(0, main.cullingMask);
+        Camera pre = camObject.transform.FindChild("PreCamera").GetComponent<Camera>();
+        Assert.False(pre.enabled);
+        Assert.Same(offscreen.preTexture, pre.targetTexture);
+        int hidden = (1 << LayerMask.NameToLayer("SpecialEffect")) | (1 << LayerMask.NameToLayer("UI"));
+        Assert.Equal(~hidden, pre.cullingMask);
+        Assert.Equal(1 << LayerMask.NameToLayer("Terrain"), offscreen.midCamera.cullingMask);
+        Assert.NotNull(camObject.transform.FindChild("SPCamera"));
+        offscreen.SetLuminance(0.5f);
+
+        Object.Destroy(camObject);
+        EngineLoop.Step();
+    }
 }

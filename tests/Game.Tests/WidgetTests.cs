@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -8,7 +7,7 @@ public static class WidgetGameStart
 {
     public static void Ensure()
     {
-        typeof(StartTests).GetMethod("StartGame", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        StartTests.StartGame();
     }
 }
 
