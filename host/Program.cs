@@ -30,6 +30,10 @@ public static class Program
         camera.transform.parent = root.transform;
         camera.AddComponent<Camera>();
         camera.AddComponent<GameCamera>();
+        // The screen-dark pass of the game camera with its blend shaders.
+        OffscreenSP offscreen = camera.AddComponent<OffscreenSP>();
+        offscreen.blendShader = Shader.Find("Hidden/BlendBlack");
+        offscreen.blendShaderWhite = Shader.Find("Hidden/BlendWhite");
         root.AddComponent<GlobalScripts>();
     }
 
@@ -38,6 +42,7 @@ public static class Program
     private static void CreateUIRoot()
     {
         GameObject root = new GameObject("UIRoot_uipkg");
+        UnityEngine.Object.DontDestroyOnLoad(root);
         root.AddComponent<UIRoot>();
         GameObject camera = new GameObject("Camera");
         camera.transform.parent = root.transform;
@@ -90,12 +95,14 @@ public static class Program
     }
 
     // What the editor window does: load the tables, create the editor objects, put a unit of the
-    // model on stage and play the skill on it.
+    // model on stage with a second one as its target and play the skill on it, printing what each
+    // skill frame does to the stage.
     private static int Editor(string modelName, int skillId)
     {
         EditorDataLoader.TXT_DATA_PATH = Application.dataPath + "/Resources/ResTxt";
         EditorDataLoader.LoadData();
         CreateGlobalScripts();
+        OffscreenSP offscreen = GlobalScripts.Instance.mGameCamera.GetComponent<OffscreenSP>();
         new GameObject("AniEditStartUp").AddComponent<AniEditStartUp>();
         new GameObject("AniEditScript").AddComponent<AniEditScript>();
 
@@ -125,7 +132,67 @@ public static class Program
             EngineLoop.Step();
         }
 
-        Monster unit = new Monster(1, unitConfig.Id);
+        Monster unit = PutOnStage(1, unitConfig.Id, Vector3.zero);
+        Monster target = PutOnStage(2, unitConfig.Id, new Vector3(0, 0, 5));
+        if (unit == null || target == null)
+        {
+            Console.WriteLine("[host] unit of model " + modelName + " did not load");
+            return 1;
+        }
+        Console.WriteLine("[host] unit " + unitConfig.Name + " (model " + model.Model + ") on stage at " + unit.Position + ", target at " + target.Position);
+        List<Unit> targets = new List<Unit> { target };
+        AniScriptManager.Instance.SetTargets(targets);
+
+        unit.InitAnimData(skill.Skillbaseid);
+        AnimationEditor.SkillFrameData data = unit.GetSkillEditorData(skill.Skillbaseid);
+        if (data == null)
+        {
+            Console.WriteLine("[host] skill " + skillId + " has no frame data");
+            return 1;
+        }
+        AniEditStartUp.EditorCurrUseSkillID = skillId;
+        bool loaded = false;
+        new SkillResUint().EditLoadData(data, param => loaded = true);
+        for (int i = 0; i < 30 && !loaded; i++)
+        {
+            EngineLoop.Step();
+        }
+        Console.WriteLine("[host] skill " + skillId + " resources " + (loaded ? "loaded" : "not loaded"));
+        bool finished = false;
+        int instance = ModelAnimEffManager.Instance.UseSkill(unit, skillId, data,
+            (id, param) => Console.WriteLine("[host] " + Time.time.ToString("F2") + "s attack point of skill " + id),
+            id =>
+            {
+                finished = true;
+                Console.WriteLine("[host] " + Time.time.ToString("F2") + "s skill " + id + " finished");
+            },
+            targets);
+
+        // What the scene view would show: the frames' states and every change on the stage.
+        Dictionary<string, string> seen = new Dictionary<string, string>();
+        List<string> clips = new List<string>(data.GetAnimNameList());
+        clips.Add("underattack");
+        clips.Add("idle");
+        ModelAnimEffect effect = ModelAnimEffManager.Instance.GetSkill(instance);
+        List<ModelAnimEffFrame> frames = effect != null ? new List<ModelAnimEffFrame>(effect.GetFrames()) : new List<ModelAnimEffFrame>();
+        Watch(seen, unit, target, offscreen, frames, clips, true);
+        for (int i = 0; i < 600 && !finished; i++)
+        {
+            EngineLoop.Step();
+            Watch(seen, unit, target, offscreen, frames, clips, true);
+        }
+        for (int i = 0; i < 60; i++)
+        {
+            EngineLoop.Step();
+            Watch(seen, unit, target, offscreen, frames, clips, true);
+        }
+        Console.WriteLine(finished ? "[host] skill played to its end" : "[host] skill did not finish");
+        return finished ? 0 : 1;
+    }
+
+    private static Monster PutOnStage(long uid, int configId, Vector3 position)
+    {
+        Monster unit = new Monster(uid, configId);
         bool onStage = false;
         unit.LoadInstanceResrouces(param =>
         {
@@ -138,40 +205,89 @@ public static class Program
         }
         if (!onStage)
         {
-            Console.WriteLine("[host] unit of model " + modelName + " did not load");
-            return 1;
+            return null;
         }
-        Console.WriteLine("[host] unit " + unitConfig.Name + " (model " + model.Model + ") on stage at " + unit.Position);
+        unit.Position = position;
+        return unit;
+    }
 
-        unit.InitAnimData(skill.Skillbaseid);
-        AnimationEditor.SkillFrameData data = unit.GetSkillEditorData(skill.Skillbaseid);
-        if (data == null)
+    // Prints each value of the stage that changed since the last call.
+    private static void Watch(Dictionary<string, string> seen, Unit unit, Unit target, OffscreenSP offscreen, List<ModelAnimEffFrame> frames, List<string> clips, bool print)
+    {
+        Dictionary<string, string> now = new Dictionary<string, string>();
+        foreach (ModelAnimEffFrame frame in frames)
         {
-            Console.WriteLine("[host] skill " + skillId + " has no frame data");
-            return 1;
-        }
-        AniEditStartUp.EditorCurrUseSkillID = skillId;
-        bool finished = false;
-        int instance = ModelAnimEffManager.Instance.UseSkill(unit, skillId, data,
-            (id, param) => Console.WriteLine("[host] " + Time.time.ToString("F2") + "s attack point of skill " + id),
-            id =>
+            if (frame != null)
             {
-                finished = true;
-                Console.WriteLine("[host] " + Time.time.ToString("F2") + "s skill " + id + " finished");
-            },
-            new List<Unit>());
-        string anim = null;
-        for (int i = 0; i < 600 && !finished; i++)
-        {
-            EngineLoop.Step();
-            ModelAnimEffect effect = ModelAnimEffManager.Instance.GetSkill(instance);
-            if (effect != null && effect.GetCurrAnimName() != anim)
-            {
-                anim = effect.GetCurrAnimName();
-                Console.WriteLine("[host] " + Time.time.ToString("F2") + "s animation " + anim);
+                now["frame " + frame.GetType().Name + " at " + frame.FrameData.Time.ToString("F2") + "s"] = frame.GetFrameState().ToString();
             }
         }
-        Console.WriteLine(finished ? "[host] skill played to its end" : "[host] skill did not finish");
-        return finished ? 0 : 1;
+        now["time scale"] = Time.timeScale.ToString("F2");
+        now["screen dark"] = (offscreen.blackBackGround ? "black" : "") + (offscreen.whiteBackGround ? "white" : "");
+        Describe(now, "", GlobalScripts.Instance.transform, clips);
+        Describe(now, "caster ", unit.RootTrans, clips);
+        Describe(now, "target ", target.RootTrans, clips);
+        foreach (KeyValuePair<string, string> item in now)
+        {
+            string before;
+            if (!seen.TryGetValue(item.Key, out before) || before != item.Value)
+            {
+                if (print)
+                {
+                    Console.WriteLine("[host] " + Time.time.ToString("F2") + "s " + item.Key + ": " + item.Value);
+                }
+                seen[item.Key] = item.Value;
+            }
+        }
+        foreach (string key in new List<string>(seen.Keys))
+        {
+            if (!now.ContainsKey(key))
+            {
+                if (print)
+                {
+                    Console.WriteLine("[host] " + Time.time.ToString("F2") + "s " + key + ": gone");
+                }
+                seen.Remove(key);
+            }
+        }
+    }
+
+    // An object and its children: active flag, layer, place, scale, animation and material colour.
+    private static void Describe(Dictionary<string, string> into, string prefix, Transform trans, List<string> clips)
+    {
+        if (trans == null)
+        {
+            return;
+        }
+        string path = prefix + trans.name;
+        string text = (trans.gameObject.activeSelf ? "shown" : "hidden") + " layer " + trans.gameObject.layer
+            + " at " + trans.localPosition.ToString("F1") + " scale " + trans.localScale.ToString("F1");
+        Animation animation = trans.GetComponent<Animation>();
+        if (animation != null)
+        {
+            foreach (string name in clips)
+            {
+                if (animation.IsPlaying(name))
+                {
+                    text += " playing " + name + " x" + animation[name].speed.ToString("F1");
+                }
+            }
+        }
+        Renderer renderer = trans.GetComponent<Renderer>();
+        if (renderer != null && renderer.sharedMaterials != null)
+        {
+            foreach (Material material in renderer.sharedMaterials)
+            {
+                if (material != null)
+                {
+                    text += " material " + (material.shader != null ? material.shader.name : "") + " " + material.GetColor("_Color");
+                }
+            }
+        }
+        into[path] = text;
+        for (int i = 0; i < trans.childCount; i++)
+        {
+            Describe(into, path + "/", trans.GetChild(i), clips);
+        }
     }
 }

@@ -85,12 +85,16 @@ public class AniScriptManager : Singleton<AniScriptManager>
     private float fBeginShakeTime = 0f;
 
     /// <summary>
-    /// Per-frame tick: pull effects first, then fades, then the pending camera reset.
+    /// Per-frame tick: pull and push effects first, then fades, bullet paths and link chains, then
+    /// the pending camera reset.
     /// </summary>
     public void OnUpdate()
     {
         UpdateAttractData();
+        UpdateRepelData();
         UpdateModelAlphaData();
+        UpdateBulletData();
+        UpdateLinkChainData();
 
         UpdateShakeCamera();
     }

@@ -1212,7 +1212,7 @@ public class BattleLogic : Singleton<BattleLogic>
                 continue;
             }
             float dis = unit.m_modelRadius + u.m_modelRadius;
-            if (GlobalFunction.XZSqrMagnitude(u.Position, pos) < dis * dis)
+            if (GlobalFunction.XZSqrMagnitude(u.Position, pos) < dis)
             {
                 return true;
             }

@@ -123,7 +123,7 @@ public class BossPlayProfessionSkillAI: Singleton<BossPlayProfessionSkillAI>
                                 {
                                     BattleFuncion.ShowEffect("st_005_toubu_effectpkg", units[x].VHeadPoint, true, 3.0f);
                                     BattleFuncion.ShowEffect("st_005_zishen_effectpkg", units[x].VFootPoint, false, 3.0f);
-                                    units[x].buffManager.AddBuff(405002001);
+                                    units[x].buffManager.AddBuff(45002001);
                                 }
                                 break;
                             }

@@ -361,12 +361,12 @@ public class DownLoadHelper : MonoBehaviour
                 num += 1;
                 string fileName = Path.GetFileName(theEntry.Name);
 
-                string outputFileName = theEntry.Name;
+                string outputFileName = Path.Combine(outFile, theEntry.Name);
                 ProgessPercent = tmpPercent + (1f * (float)num / dirCounts * (1 - tmpPercent));
                 curFile++;
 
                 onProgressCallback("インストール:" + "(" + curFile.ToString() + "件/" + dirCounts.ToString() + ")件 :  ", ProgessPercent);
-                if (!IsInsideWorkingDirectory(outputFileName))
+                if (!IsInsideFolder(outputFileName, outFile))
                 {
                     Debug.LogError("UnZip skip entry outside target: " + theEntry.Name);
                     continue;
@@ -441,9 +441,9 @@ public class DownLoadHelper : MonoBehaviour
     {
     }
 
-    private static bool IsInsideWorkingDirectory(string path)
+    private static bool IsInsideFolder(string path, string folder)
     {
-        string baseDir = Path.GetFullPath(Directory.GetCurrentDirectory());
+        string baseDir = Path.GetFullPath(folder);
         if (!baseDir.EndsWith(Path.DirectorySeparatorChar.ToString()))
         {
             baseDir += Path.DirectorySeparatorChar;

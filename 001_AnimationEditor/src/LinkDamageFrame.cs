@@ -107,6 +107,11 @@ public class LinkDamageFrame : ModelAnimEffFrame
 
     public override void Execute()
     {
+        // 编辑器没有服务器下发目标, 用模拟的目标演示
+        if (AniEditStartUp.bAnimationEditor)
+        {
+            Singleton<AniScriptManager>.Instance.AddLinkTarget(true, Singleton<AniScriptManager>.Instance.m_LinkDamageGuid, false, SimulateRecvTargetList(), Vector3.zero);
+        }
     }
 
     public override bool IsFinish(float fRealTime)

@@ -590,20 +590,13 @@ public class LinkPath
             }
         }
 
-        // In the editor build no resource is loaded here, so SetBeginState never runs and
-        // m_Playing stays false.
-        if (AniEditStartUp.bAnimationEditor)
-        {
-        }
-        else
-        {
-            // Loading is asynchronous, so playback starts in the callback, not in this call.
-            Singleton<ResourceManager>.Instance.CreateResource(effectName, (int resid, System.Object param) =>
-                {
-                    m_effectObj = Singleton<ResourceManager>.Instance.GetResource(effectName) as GameObject;
-                    SetBeginState();
-                }, null, null);
-        }
+        // Loading is asynchronous, so playback starts in the callback, not in this call; the
+        // editor loads the same way.
+        Singleton<ResourceManager>.Instance.CreateResource(effectName, (int resid, System.Object param) =>
+            {
+                m_effectObj = Singleton<ResourceManager>.Instance.GetResource(effectName) as GameObject;
+                SetBeginState();
+            }, null, null);
     }
 
     private void SetBeginState()

@@ -181,6 +181,10 @@ public class LoginSceneLogic : LogicSceneBase
     public override void Update()
     {
         base.Update();
+        // GameManager updates the scene while its map is still loading; the role and maps are
+        // found in OnInit.
+        if (!isInit)
+            return;
 
         // The role walks toward negative z at 0.8 units per second, so the two map copies are
         // moved behind it in turn to make the scrolling look endless.

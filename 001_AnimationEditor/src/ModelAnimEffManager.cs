@@ -122,10 +122,16 @@ public class ModelAnimEffManager
             return;
         }
         int max = m_lstSkill.Count;
-        // Walks backwards so RemoveAt(i) never shifts an entry that has not been visited yet this
+        // Walks backwards so a removal never shifts an entry that has not been visited yet this
         // frame.
         for (int i = max - 1; i >= 0; i--)
         {
+            // A skill's callbacks can remove skills (Unit.StopUseSkill) while this pass runs, so
+            // the index is checked again and entries are dropped by reference.
+            if (i >= m_lstSkill.Count)
+            {
+                continue;
+            }
             ModelAnimEffect skill = m_lstSkill[i];
             if (null == skill)
             {
@@ -139,7 +145,7 @@ public class ModelAnimEffManager
             if (ModelAnimEffect.EModelAnimEffectState.Stop == state)
             {
                 skill.Destory();
-                m_lstSkill.RemoveAt(i);
+                m_lstSkill.Remove(skill);
                 continue;
             }
             // Finished means run time reached the total skill time; a looping skill restarts from
@@ -154,7 +160,7 @@ public class ModelAnimEffManager
                 {
                     skill.OnNormalFinish();
                     skill.Destory();
-                    m_lstSkill.RemoveAt(i);
+                    m_lstSkill.Remove(skill);
                 }
             }
             else
@@ -263,6 +269,11 @@ public class ModelAnimEffect
             return 0;
         }
         return (float)m_SkillFrameData.Skilltime;
+    }
+
+    public List<ModelAnimEffFrame> GetFrames()
+    {
+        return m_lstFrames;
     }
 
     public List<Unit> GetTarget()

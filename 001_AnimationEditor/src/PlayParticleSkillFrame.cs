@@ -265,6 +265,8 @@ public class PlayParticleSkillFrame : ModelAnimEffFrame
 	{
 		if (AniEditStartUp.bAnimationEditor)
 		{
+			// 编辑器里技能资源已由 SkillResUint.EditLoadData 预先加载
+			this.PlayParticle(vPos, vScale, vRot, vDuringTime);
 		}
 		else if (Singleton<ResourceManager>.Instance.GetResource(this.m_Config.EffectName) == null)
 		{
@@ -283,13 +285,12 @@ public class PlayParticleSkillFrame : ModelAnimEffFrame
 	{
 		if (AniEditStartUp.bAnimationEditor)
 		{
+			this.m_EffectObj = Singleton<ResourceManager>.Instance.GetResource(this.m_Config.EffectName);
 		}
 		else
 		{
 			this.m_EffectObj = Singleton<ResourceManager>.Instance.GetResource(this.m_Config.EffectName);
 		}
-		// m_EffectObj is only assigned outside the editor, so in the editor it must already be set
-		// or nothing plays.
 		if (null == this.m_EffectObj)
 		{
 			Debug.LogError("技能特效资源  == null  " + this.m_Config.EffectName);

@@ -162,6 +162,8 @@ public class RandomPlayParticleSkillFrame : ModelAnimEffFrame
 	{
 		if (AniEditStartUp.bAnimationEditor)
 		{
+			// 编辑器里技能资源已由 SkillResUint.EditLoadData 预先加载
+			this.PlayParticle(vPos, vScale, vRot);
 		}
 		else
 		{
@@ -181,6 +183,7 @@ public class RandomPlayParticleSkillFrame : ModelAnimEffFrame
 	{
 		if (AniEditStartUp.bAnimationEditor)
 		{
+			this.m_EffectObj = Singleton<ResourceManager>.Instance.GetResource(this.m_Config.EffectName) as GameObject;
 		}
 		else
 		{

@@ -1129,9 +1129,16 @@ public class Unit : Life
     #endregion
 
     #region AI
+    /// <summary>
+    /// 开关AI; 打开时还没有行为的单位开始思考
+    /// </summary>
     public void SetAiState(bool bAuto)
     {
         autoAI = bAuto;
+        if (bAuto && m_currentAIBeahvior == EAIBehavior.Null && !isDeath())
+        {
+            ChangeAIBehavior(EAIBehavior.Think);
+        }
     }
 
     public bool GetAiState()

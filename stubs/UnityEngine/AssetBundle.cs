@@ -41,7 +41,8 @@ namespace UnityEngine
         internal static AssetBundle Placeholder(string fileName)
         {
             AssetBundle placeholder = new AssetBundle(fileName, null);
-            placeholder.main = new GameObject(placeholder.assetName, false);
+            string lower = placeholder.assetName.ToLowerInvariant();
+            placeholder.main = lower.EndsWith("_soundpkg") || lower.EndsWith("_musicpkg") ? Resources.Placeholder(placeholder.assetName, typeof(AudioClip)) : new GameObject(placeholder.assetName, false);
             return placeholder;
         }
 

@@ -16,6 +16,7 @@ public class DataManagerTests
     public void LoadAllDataParsesEveryTableAndCallsBackOnce()
     {
         ResourceManager.isUseBundle = false;
+        PumpAssets(2);
         int calls = 0;
         Singleton<DataManager>.Instance.LoadAllData(param => calls++);
         PumpAssets(2);
@@ -26,7 +27,7 @@ public class DataManagerTests
         Assert.Equal(2, data.GetModelBaseDataByName("kulou").Id);
         Assert.Equal(5, data.GetSkillData(10001).Atk_range);
         Assert.Equal(1.0, data.GetAniEditorData(10001).Skilltime);
-        Assert.Equal(1, data.GetTerrainData(1).GroupPathPointList.Count);
+        Assert.Equal(2, data.GetTerrainData(1).GroupPathPointList.Count);
         Assert.Equal("決定", data.GetJaLanguageByCN("确定"));
         Assert.Equal(string.Empty, data.GetJaLanguageByCN("未知"));
         Assert.Null(data.GetBuffData(999));

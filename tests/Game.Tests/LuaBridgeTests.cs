@@ -9,24 +9,11 @@ public class LuaBridgeTests
 {
     internal static readonly string LuaDir = Path.Combine(AppContext.BaseDirectory, "Lua");
 
-    // The game start as the host runs it; a game another test already started is reused.
+    // The game start as the host runs it, shared by the tests that need it.
     internal static LuaManager StartGame()
     {
+        StartTests.StartGame();
         LuaManager lua = AppFacade.Instance.GetManager<LuaManager>("LuaScriptMgr");
-        if (lua == null)
-        {
-            TextWriter console = Console.Out;
-            Console.SetOut(new StringWriter());
-            try
-            {
-                Program.Main(new[] { "game", "30" });
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
-            lua = AppFacade.Instance.GetManager<LuaManager>("LuaScriptMgr");
-        }
         lua.GetLuaState().AddSearchPath(LuaDir);
         return lua;
     }

@@ -58,6 +58,8 @@ public class StartTests
         Assert.Null(lua.CallFunction("Game.Missing"));
 
         bool reloaded = false;
+        // Lua packages come from bundles, as AppMain.Start leaves the resource mode.
+        ResourceManager.isUseBundle = true;
         lua.ReLoadLuabundle(() => reloaded = true);
         lua.ReloadVersion();
         for (int i = 0; i < 5 && !reloaded; i++)

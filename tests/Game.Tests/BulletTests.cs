@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+[Collection("engine")]
+public class BulletTests : IDisposable
+{
+    private readonly bool useBundle = ResourceManager.isUseBundle;
+
+    // 离开战斗: 释放战斗, 时间缩放和资源加载方式复原
+    public void Dispose()
+    {
+        Singleton<BattleLogic>.Instance.BattleEnd();
+        Time.timeScale = 1f;
+        ResourceManager.isUseBundle = useBundle;
+        for (int i = 0; i < 2; i++)
+        {
+            EngineLoop.Step();
+        }
+    }
+
+    [Fact]
+    public void BulletFliesToItsTargetAndHits()
+    {
+        BattleLogic battle = BattleTests.StartBattle();
+        Unit hero = battle.m_currentControlHero;
+        Unit enemy = battle.battleUnitList.Find(u => u.GetFactionType() == EFactionType.Faction_enemy);
+        hero.SetAiState(false);
+        enemy.SetAiState(false);
+        hero.Position = enemy.Position - new Vector3(0, 0, 6);
+        long hp = enemy.HP;
+
+        Bullet bullet = Singleton<BulletManager>.Instance.CreateBulletID(hero, enemy, 1, hero.Position + Vector3.up);
+        for (int i = 0; i < 120 && enemy.HP == hp; i++)
+        {
+            EngineLoop.Step();
+        }
+
+        Console.WriteLine("[battle] bullet 1 hit, enemy hp " + hp + " -> " + enemy.HP);
+        Assert.True(enemy.HP < hp);
+    }
+
+    [Fact]
+    public void ArcingBulletRisesOnItsPathAndHitsWhereItLands()
+    {
+        BattleLogic battle = BattleTests.StartBattle();
+        Unit hero = battle.m_currentControlHero;
+        Unit enemy = battle.battleUnitList.Find(u => u.GetFactionType() == EFactionType.Faction_enemy);
+        hero.SetAiState(false);
+        enemy.SetAiState(false);
+        hero.Position = enemy.Position - new Vector3(0, 0, 6);
+        long hp = enemy.HP;
+
+        Bullet bullet = Singleton<BulletManager>.Instance.CreateBulletID(hero, enemy, 2, hero.Position + Vector3.up);
+        float highest = 0f;
+        for (int i = 0; i < 120 && enemy.HP == hp; i++)
+        {
+            EngineLoop.Step();
+            if (bullet.bulletTransform != null)
+            {
+                highest = Mathf.Max(highest, bullet.bulletTransform.position.y);
+            }
+        }
+
+        Assert.True(highest > 1.5f);
+        Assert.True(enemy.HP < hp);
+        Assert.False(bullet.bulletTransform.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void BulletWithoutATargetFliesStraightAndHitsOnlyWhatIsInItsWay()
+    {
+        BattleLogic battle = BattleTests.StartBattle();
+        Unit hero = battle.m_currentControlHero;
+        List<Unit> enemies = battle.battleUnitList.FindAll(u => u.GetFactionType() == EFactionType.Faction_enemy);
+        hero.SetAiState(false);
+        enemies.ForEach(u => u.SetAiState(false));
+        Unit inTheWay = enemies[0];
+        long hp = inTheWay.HP;
+
+        // 正前方的敌人被打中, 偏出 5 米的子弹飞过最大距离后收回池中
+        Bullet hit = Singleton<BulletManager>.Instance.CreateBulletID(hero, null, 1, inTheWay.Position - new Vector3(0, 0, 6) + Vector3.up);
+        Bullet miss = Singleton<BulletManager>.Instance.CreateBulletID(hero, null, 1, inTheWay.Position + new Vector3(-8, 0, -6) + Vector3.up);
+        for (int i = 0; i < 120 && (hit.bulletTransform == null || hit.bulletTransform.gameObject.activeSelf || miss.bulletTransform.gameObject.activeSelf); i++)
+        {
+            EngineLoop.Step();
+        }
+
+        Assert.True(inTheWay.HP < hp);
+        Assert.False(miss.bulletTransform.gameObject.activeSelf);
+        Assert.True(miss.bulletTransform.position.z > inTheWay.Position.z);
+    }
+}

@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using Pathfinding;
+using UnityEngine;
+using Xunit;
+
+[Collection("engine")]
+public class PathTests : IDisposable
+{
+    private readonly bool useBundle = ResourceManager.isUseBundle;
+
+    // 离开战斗: 释放战斗, 时间缩放和资源加载方式复原
+    public void Dispose()
+    {
+        Singleton<BattleLogic>.Instance.BattleEnd();
+        Time.timeScale = 1f;
+        ResourceManager.isUseBundle = useBundle;
+        for (int i = 0; i < 2; i++)
+        {
+            EngineLoop.Step();
+        }
+    }
+
+    [Fact]
+    public void EscortNpcWalksItsPathToTheEnd()
+    {
+        BattleLogic battle = BattleTests.StartBattle();
+        battle.CreateTriggerMonster(2, true);
+        for (int i = 0; i < 5; i++)
+        {
+            EngineLoop.Step();
+        }
+        Unit npc = battle.GetBattleUnit(3);
+        Assert.IsType<NpcPath>(npc);
+        Assert.Equal(EFactionType.Faction_hero, npc.GetFactionType());
+        for (int i = 0; i < 400 && Vector3.Distance(npc.Position, new Vector3(2, 0, 2)) > 0.5f; i++)
+        {
+            EngineLoop.Step();
+        }
+        Console.WriteLine("[battle] escort npc " + npc.UID + " at " + npc.Position);
+        Assert.True(Vector3.Distance(npc.Position, new Vector3(2, 0, 2)) <= 0.5f);
+        for (int i = 0; i < 100; i++)
+        {
+            EngineLoop.Step();
+        }
+        // 走到终点后停下
+        Vector3 end = npc.Position;
+        for (int i = 0; i < 20; i++)
+        {
+            EngineLoop.Step();
+        }
+        Assert.Equal(end, npc.Position);
+    }
+
+    [Fact]
+    public void ReachInfoListsTheGridsWalkableNodes()
+    {
+        BattleLogic battle = BattleTests.StartBattle();
+        MapNodeReachInfo info = new MapNodeReachInfo(AstarPath.active.graphs[0]);
+        GridGraph grid = (GridGraph)AstarPath.active.graphs[0];
+
+        Assert.Equal(grid.Width, info.MapWidth);
+        Assert.Equal(grid.nodes.Length, info.NodeList.Count);
+        Assert.Equal(grid.nodes[0].position.x * 0.001f, info.FirstNodePos.x, 3);
+        for (int i = 0; i < grid.nodes.Length; i++)
+        {
+            Assert.Equal(grid.nodes[i].Walkable ? 1 : 0, info.NodeList[i]);
+        }
+        Assert.Contains(1, info.NodeList);
+    }
+}
