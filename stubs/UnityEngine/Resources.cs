@@ -76,10 +76,14 @@ namespace UnityEngine
             {
                 return null;
             }
-            // A texture or icon asked for without a type is a texture, as in Unity.
+            // A texture, icon or sound asked for without a type gets a placeholder of its kind.
             if (type == typeof(Object) && (lower.EndsWith("_texpkg") || lower.EndsWith("_iconpkg")))
             {
                 return Placeholder(name, typeof(Texture2D));
+            }
+            if (type == typeof(Object) && (lower.EndsWith("_soundpkg") || lower.EndsWith("_musicpkg")))
+            {
+                return Placeholder(name, typeof(AudioClip));
             }
             return Placeholder(name, type);
         }
