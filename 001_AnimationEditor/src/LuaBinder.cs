@@ -38,7 +38,6 @@ public static class LuaBinder
 		LuaToGameInterfaceWrap.Register(L);
 		LuaEventManagerWrap.Register(L);
 		HeroBodyRenderWrap.Register(L);
-		LineMono2Wrap.Register(L);
 		UILabelCountWrap.Register(L);
 		HeroAttributeWrap.Register(L);
 		UILabelTimeCountWrap.Register(L);
