@@ -6,22 +6,8 @@ using UnityEngine;
 using Xunit;
 
 [Collection("engine")]
-public class TriggerTests : IDisposable
+public class TriggerTests : LeaveBattle
 {
-    private readonly bool useBundle = ResourceManager.isUseBundle;
-
-    // 离开战斗: 释放战斗, 时间缩放和资源加载方式复原
-    public void Dispose()
-    {
-        Singleton<BattleLogic>.Instance.BattleEnd();
-        Time.timeScale = 1f;
-        ResourceManager.isUseBundle = useBundle;
-        for (int i = 0; i < 2; i++)
-        {
-            EngineLoop.Step();
-        }
-    }
-
     [Fact]
     public void TriggersFireWhenTheHeroWalksInAndOut()
     {
