@@ -1,5 +1,5 @@
 // Plays Unity's part: creates the scene objects the game expects and pumps frames.
-//   dotnet run --project host -- game [frames]
+//   dotnet run --project host -- game [frames] [lua script ...]
 //   dotnet run --project host -- editor <model name> <skill id>
 using System;
 using System.Collections.Generic;
@@ -12,13 +12,14 @@ public static class Program
         string mode = args.Length > 0 ? args[0] : "game";
         if (mode == "game")
         {
-            return Game(args.Length > 1 ? int.Parse(args[1]) : 300);
+            string[] scripts = args.Length > 2 ? args[2..] : new string[0];
+            return Game(args.Length > 1 ? int.Parse(args[1]) : 300, scripts);
         }
         if (mode == "editor" && args.Length > 2)
         {
             return Editor(args[1], int.Parse(args[2]));
         }
-        Console.WriteLine("usage: game [frames] | editor <model name> <skill id>");
+        Console.WriteLine("usage: game [frames] [lua script ...] | editor <model name> <skill id>");
         return 2;
     }
 
@@ -63,7 +64,8 @@ public static class Program
     }
 
     // The scene object "AppMain" with its component, then frames until Application.Quit or the count.
-    private static int Game(int frames)
+    // Lua scripts given on the command line run once Game.lua has run, as the game's Lua UI would.
+    private static int Game(int frames, string[] scripts)
     {
         CreateGlobalScripts();
         CreateUIRoot();
@@ -77,7 +79,7 @@ public static class Program
         };
         GameObject main = new GameObject("AppMain");
         main.AddComponent<AppMain>();
-        int ran = EngineLoop.Run(frames);
+        int ran = scripts.Length == 0 ? EngineLoop.Run(frames) : RunWithScripts(frames, scripts);
         Console.WriteLine("[host] MainGame started on " + MainGame.Instance.MainObject.name);
         string language;
         try
@@ -92,6 +94,28 @@ public static class Program
         Console.WriteLine("[host] Lua VM: " + (AppFacade.Instance.GetManager<LuaFramework.LuaManager>("LuaScriptMgr") != null ? "running" : "not started"));
         Console.WriteLine("[host] game ran " + ran + " frames, " + errors + " errors");
         return errors == 0 ? 0 : 1;
+    }
+
+    private static int RunWithScripts(int frames, string[] scripts)
+    {
+        bool scriptsRun = false;
+        int ran = 0;
+        while (ran < frames && !Application.isQuitting)
+        {
+            EngineLoop.Step();
+            ran++;
+            LuaFramework.LuaManager lua = AppFacade.Instance.GetManager<LuaFramework.LuaManager>("LuaScriptMgr");
+            if (!scriptsRun && lua != null && true.Equals(lua.DoString("return Game ~= nil and Game.OnInitOK ~= nil")[0]))
+            {
+                scriptsRun = true;
+                foreach (string script in scripts)
+                {
+                    Console.WriteLine("[host] running " + script);
+                    lua.DoFile(System.IO.Path.GetFullPath(script));
+                }
+            }
+        }
+        return ran;
     }
 
     // What the editor window does: load the tables, create the editor objects, put a unit of the
