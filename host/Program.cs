@@ -36,6 +36,20 @@ public static class Program
         offscreen.blendShader = Shader.Find("Hidden/BlendBlack");
         offscreen.blendShaderWhite = Shader.Find("Hidden/BlendWhite");
         root.AddComponent<GlobalScripts>();
+        root.AddComponent<MapLevel>();
+    }
+
+    // What a loaded map level holds: the A* pathfinding grid and the camera rig with the gun point.
+    private class MapLevel : MonoBehaviour
+    {
+        void OnLevelWasLoaded(int level)
+        {
+            new GameObject("A*").AddComponent<AstarPath>();
+            GameObject root = new GameObject("CameraRoot");
+            GameObject camera = new GameObject("MainCamera");
+            camera.transform.parent = root.transform;
+            new GameObject("GunPosition").transform.parent = camera.transform;
+        }
     }
 
     // The scene's NGUI root: the UI camera with the panel parent, the tip parent and the
