@@ -114,10 +114,12 @@ public static class Program
     {
         bool scriptsRun = false;
         int ran = 0;
+        Dictionary<string, string> battleSeen = new Dictionary<string, string>();
         while (ran < frames && !Application.isQuitting)
         {
             EngineLoop.Step();
             ran++;
+            WatchBattle(battleSeen);
             LuaFramework.LuaManager lua = AppFacade.Instance.GetManager<LuaFramework.LuaManager>("LuaScriptMgr");
             if (!scriptsRun && lua != null && true.Equals(lua.DoString("return Game ~= nil and Game.OnInitOK ~= nil")[0]))
             {
@@ -130,6 +132,73 @@ public static class Program
             }
         }
         return ran;
+    }
+
+    // What the battle scene shows: each unit's side and HP, the casts of its skills, the bullets in
+    // flight and the doors of the stage's triggers, printed as they change.
+    private static void WatchBattle(Dictionary<string, string> seen)
+    {
+        Dictionary<string, string> now = new Dictionary<string, string>();
+        if (Singleton<BattleLogic>.Instance.battleUnitList.Count == 0)
+        {
+            Print(seen, now);
+            return;
+        }
+        foreach (Unit unit in Singleton<BattleLogic>.Instance.battleUnitList)
+        {
+            string name = "unit " + unit.ResID + "#" + unit.UID;
+            now[name] = unit.GetFactionType() + " HP " + unit.HP + "/" + unit.MaxHP + (unit.isDeath() ? " dead" : "");
+            HeroConfig config = Singleton<DataManager>.Instance.GetHeroData(unit.ResID);
+            foreach (int id in config != null ? config.Skill : new List<int>())
+            {
+                Skill skill = unit.skillBagManger != null ? unit.skillBagManger.GetSkillByID(id) : null;
+                if (skill != null && skill.PlayTimes > 0)
+                {
+                    now[name + " skill " + id] = "cast " + skill.PlayTimes + " times";
+                }
+            }
+        }
+        GameObject bullets = Singleton<BulletManager>.Instance.bulletManagerObj;
+        for (int i = 0; bullets != null && i < bullets.transform.childCount; i++)
+        {
+            Transform bullet = bullets.transform.GetChild(i);
+            if (bullet.gameObject.activeSelf)
+            {
+                now["bullet " + bullet.name + " " + i] = "flying";
+            }
+        }
+        TerrainEditor.TerrainEditorData terrain = Singleton<DataManager>.Instance.GetTerrainData(LogicBattleScene.StageID);
+        foreach (TerrainEditor.TerrainTriggerData trigger in terrain != null ? terrain.TriggerDataList : new List<TerrainEditor.TerrainTriggerData>())
+        {
+            GameObject door = trigger.DoorData != null ? GameObject.Find("Barrier_" + trigger.DoorData.DoorId + "_" + trigger.DoorData.SResName) : null;
+            if (door != null)
+            {
+                now["door " + door.name] = "at " + door.transform.position.ToString("F1");
+            }
+        }
+        Print(seen, now);
+    }
+
+    // Prints each entry that is new or changed since the last call, and each one that is gone.
+    private static void Print(Dictionary<string, string> seen, Dictionary<string, string> now)
+    {
+        foreach (KeyValuePair<string, string> item in now)
+        {
+            string before;
+            if (!seen.TryGetValue(item.Key, out before) || before != item.Value)
+            {
+                Console.WriteLine("[host] " + Time.time.ToString("F2") + "s " + item.Key + ": " + item.Value);
+                seen[item.Key] = item.Value;
+            }
+        }
+        foreach (string key in new List<string>(seen.Keys))
+        {
+            if (!now.ContainsKey(key))
+            {
+                Console.WriteLine("[host] " + Time.time.ToString("F2") + "s " + key + ": gone");
+                seen.Remove(key);
+            }
+        }
     }
 
     // What the editor window does: load the tables, create the editor objects, put a unit of the
@@ -213,16 +282,16 @@ public static class Program
         clips.Add("idle");
         ModelAnimEffect effect = ModelAnimEffManager.Instance.GetSkill(instance);
         List<ModelAnimEffFrame> frames = effect != null ? new List<ModelAnimEffFrame>(effect.GetFrames()) : new List<ModelAnimEffFrame>();
-        Watch(seen, unit, target, offscreen, frames, clips, true);
+        Watch(seen, unit, target, offscreen, frames, clips);
         for (int i = 0; i < 600 && !finished; i++)
         {
             EngineLoop.Step();
-            Watch(seen, unit, target, offscreen, frames, clips, true);
+            Watch(seen, unit, target, offscreen, frames, clips);
         }
         for (int i = 0; i < 60; i++)
         {
             EngineLoop.Step();
-            Watch(seen, unit, target, offscreen, frames, clips, true);
+            Watch(seen, unit, target, offscreen, frames, clips);
         }
         Console.WriteLine(finished ? "[host] skill played to its end" : "[host] skill did not finish");
         return finished ? 0 : 1;
@@ -250,7 +319,7 @@ public static class Program
     }
 
     // Prints each value of the stage that changed since the last call.
-    private static void Watch(Dictionary<string, string> seen, Unit unit, Unit target, OffscreenSP offscreen, List<ModelAnimEffFrame> frames, List<string> clips, bool print)
+    private static void Watch(Dictionary<string, string> seen, Unit unit, Unit target, OffscreenSP offscreen, List<ModelAnimEffFrame> frames, List<string> clips)
     {
         Dictionary<string, string> now = new Dictionary<string, string>();
         foreach (ModelAnimEffFrame frame in frames)
@@ -265,29 +334,7 @@ public static class Program
         Describe(now, "", GlobalScripts.Instance.transform, clips);
         Describe(now, "caster ", unit.RootTrans, clips);
         Describe(now, "target ", target.RootTrans, clips);
-        foreach (KeyValuePair<string, string> item in now)
-        {
-            string before;
-            if (!seen.TryGetValue(item.Key, out before) || before != item.Value)
-            {
-                if (print)
-                {
-                    Console.WriteLine("[host] " + Time.time.ToString("F2") + "s " + item.Key + ": " + item.Value);
-                }
-                seen[item.Key] = item.Value;
-            }
-        }
-        foreach (string key in new List<string>(seen.Keys))
-        {
-            if (!now.ContainsKey(key))
-            {
-                if (print)
-                {
-                    Console.WriteLine("[host] " + Time.time.ToString("F2") + "s " + key + ": gone");
-                }
-                seen.Remove(key);
-            }
-        }
+        Print(seen, now);
     }
 
     // An object and its children: active flag, layer, place, scale, animation and material colour.

@@ -27,7 +27,7 @@ public class BattleTests : IDisposable
     /// 游戏启动后由 Lua 进入关卡 1 的战斗（battle.lua 的 Game.StartBattle：设模式、关卡，请求切到战斗逻辑），
     /// 之后帧循环经 GameManager 驱动 LogicBattleScene；读条结束、战斗开始后返回
     /// </summary>
-    internal static BattleLogic StartBattle(string luaSetup = null, EBattleModel mode = EBattleModel.BattleModel_Pve)
+    internal static BattleLogic StartBattle(string luaSetup = null, EBattleModel mode = EBattleModel.BattleModel_Pve, int stage = 1)
     {
         TextWriter console = Console.Out;
         if (AppFacade.Instance.GetManager<LuaManager>("LuaScriptMgr") == null)
@@ -55,7 +55,7 @@ public class BattleTests : IDisposable
         {
             EngineLoop.Step();
         }
-        lua.DoString("Game.StartBattle(1, " + (int)mode + ")");
+        lua.DoString("Game.StartBattle(" + stage + ", " + (int)mode + ")");
         LogicBattleScene scene = (LogicBattleScene)Singleton<GameManager>.Instance.GetLogicScene(eLogicStep.Logic_Battle);
         EngineLoop.Step();
         for (int i = 0; i < 20 && !scene.isInit; i++)
@@ -124,6 +124,36 @@ public class BattleTests : IDisposable
         Assert.EndsWith("result 1", log);
         Assert.Equal(3.0, Convert.ToDouble(Lua("BattleSSS[1]")));
         Assert.Equal(2.0, Convert.ToDouble(Lua("BattleSSS[2]")));
+    }
+
+    // Stage 2 as the game starts it: its door triggers place door 9 and open it again, the gold
+    // monster, the elite and the box drop what Lua is credited with, the skeleton archer's arrows
+    // hit the hero, and skill 10002's limit row (profession 1) lets the thief cast it, never the
+    // muscle man.
+    [Fact]
+    public void StageTwoDoorDropsArrowsAndSkillLimitFromTheTables()
+    {
+        BattleLogic battle = StartBattle("BattleMuscleHero = true", EBattleModel.BattleModel_Pve, 2);
+        Unit hero = battle.battleUnitList.Find(u => u.ResID == 1001);
+        Unit muscle = battle.battleUnitList.Find(u => u.ResID == 1005);
+        bool doorPlaced = false;
+        for (int i = 0; i < 2500 && battle.battleUnitList.Exists(u => u.GetFactionType() == EFactionType.Faction_enemy && !u.isDeath()); i++)
+        {
+            EngineLoop.Step();
+            doorPlaced |= GameObject.Find("Barrier_9_door01_modelpkg") != null;
+        }
+        Run(60);
+
+        Assert.True(doorPlaced);
+        Assert.Null(GameObject.Find("Barrier_9_door01_modelpkg"));
+        string log = Lua("table.concat(BattleLog, ',')").ToString();
+        Assert.Contains("gold 120", log);
+        Assert.Contains("box", log);
+        Assert.Matches("profession [15]", log);
+        Assert.True(hero.HP < hero.MaxHP);
+        Assert.True(hero.skillBagManger.GetSkillByID(10002).PlayTimes > 0);
+        Assert.Equal(0, muscle.skillBagManger.GetSkillByID(10002).PlayTimes);
+        Assert.EndsWith("result 2", log);
     }
 
     [Fact]

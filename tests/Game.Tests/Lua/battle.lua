@@ -1,5 +1,6 @@
 -- 战斗测试：Lua 一侧给出我方队伍、关卡数据，记下 C# 发来的调用
 BattleLog = {}
+BattleMuscleHero = false
 
 local function log(text)
     BattleLog[#BattleLog + 1] = text
