@@ -134,8 +134,8 @@ public static class Program
         return ran;
     }
 
-    // What the battle scene shows: each unit's side and HP, the casts of its skills, the bullets in
-    // flight and the doors of the stage's triggers, printed as they change.
+    // What the battle scene shows: each unit's side and HP, its buffs, the casts of its skills, the
+    // bullets in flight and the doors of the stage's triggers, printed as they change.
     private static void WatchBattle(Dictionary<string, string> seen)
     {
         Dictionary<string, string> now = new Dictionary<string, string>();
@@ -148,6 +148,10 @@ public static class Program
         {
             string name = "unit " + unit.ResID + "#" + unit.UID;
             now[name] = unit.GetFactionType() + " HP " + unit.HP + "/" + unit.MaxHP + (unit.isDeath() ? " dead" : "");
+            foreach (Buff buff in unit.buffManager != null ? unit.buffManager.buffList : new List<Buff>())
+            {
+                now[name + " buff " + buff.BuffID] = "attack " + unit.Attack;
+            }
             HeroConfig config = Singleton<DataManager>.Instance.GetHeroData(unit.ResID);
             foreach (int id in config != null ? config.Skill : new List<int>())
             {
