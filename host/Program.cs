@@ -216,6 +216,12 @@ public static class Program
         OffscreenSP offscreen = GlobalScripts.Instance.mGameCamera.GetComponent<OffscreenSP>();
         new GameObject("AniEditStartUp").AddComponent<AniEditStartUp>();
         new GameObject("AniEditScript").AddComponent<AniEditScript>();
+        // The editor scene's string table, its INI text set before Awake; the window's labels.
+        GameObject strings = new GameObject("AniEditStringRes");
+        strings.SetActive(false);
+        strings.AddComponent<AniEditStringRes>().text = Resources.Load<TextAsset>("AniEditStringRes");
+        strings.SetActive(true);
+        Console.WriteLine("[host] " + AniEditStringRes.Get("ModelName").title + ": " + modelName + ", " + AniEditStringRes.Get("SkillID").title + ": " + skillId);
 
         ModelBaseConfig model = EditorDataLoader.ModelData.GetData(modelName);
         if (model == null)

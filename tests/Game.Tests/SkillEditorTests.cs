@@ -57,6 +57,8 @@ public class SkillEditorTests
         {
             Assert.Contains("frame " + frame + " at ", output);
         }
+        // The window's labels come from the editor scene's AniEditStringRes.
+        Assert.Contains("模型: gongjianshou, 技能ID: 10003", output);
         Assert.Contains("skill 10003 resources loaded", output);
         Assert.Contains("caster modelbase_modelpkg(Clone)/attack01_effectpkg(Clone): shown", output);
         Assert.Contains("time scale: 0.50", output);
