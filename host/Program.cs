@@ -106,6 +106,19 @@ public static class Program
         }
         Console.WriteLine("[host] language table: " + language);
         Console.WriteLine("[host] Lua VM: " + (AppFacade.Instance.GetManager<LuaFramework.LuaManager>("LuaScriptMgr") != null ? "running" : "not started"));
+        // What reached the device's stand-ins: local notifications still scheduled, SDK events.
+        foreach (ScheduledNotification push in NotificationManager.Scheduled)
+        {
+            Console.WriteLine("[host] local push " + push.Id + " in " + push.DelayMs / 1000 + " s, every " + push.IntervalMs / 1000 + " s: " + push.Notification.Title + " / " + push.Notification.Content);
+        }
+        foreach (KeyValuePair<int, string> sdkEvent in CyritecInterface.GetInstance().SdkEvents)
+        {
+            Console.WriteLine("[host] SDK event " + sdkEvent.Key + ": " + sdkEvent.Value);
+        }
+        foreach (KeyValuePair<int, string> adjustEvent in CyritecInterface.GetInstance().AdjustEvents)
+        {
+            Console.WriteLine("[host] Adjust event " + adjustEvent.Key + ": " + adjustEvent.Value);
+        }
         Console.WriteLine("[host] game ran " + ran + " frames, " + errors + " errors");
         return errors == 0 ? 0 : 1;
     }
@@ -134,8 +147,8 @@ public static class Program
         return ran;
     }
 
-    // What the battle scene shows: each unit's side and HP, its buffs, the casts of its skills, the
-    // bullets in flight and the doors of the stage's triggers, printed as they change.
+    // What the battle scene shows: each unit's side, HP and place (to the metre), its buffs, the
+    // casts of its skills, the bullets in flight and the doors of the stage's triggers, printed as they change.
     private static void WatchBattle(Dictionary<string, string> seen)
     {
         Dictionary<string, string> now = new Dictionary<string, string>();
@@ -148,6 +161,7 @@ public static class Program
         {
             string name = "unit " + unit.ResID + "#" + unit.UID;
             now[name] = unit.GetFactionType() + " HP " + unit.HP + "/" + unit.MaxHP + (unit.isDeath() ? " dead" : "");
+            now[name + " at"] = unit.Position.ToString("F0");
             foreach (Buff buff in unit.buffManager != null ? unit.buffManager.buffList : new List<Buff>())
             {
                 now[name + " buff " + buff.BuffID] = "attack " + unit.Attack;

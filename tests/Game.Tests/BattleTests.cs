@@ -146,6 +146,8 @@ public class BattleTests : IDisposable
 
         Assert.True(doorPlaced);
         Assert.Null(GameObject.Find("Barrier_9_door01_modelpkg"));
+        // Trigger 3 brought in the escorted villager.
+        Assert.Contains(battle.battleUnitList, u => u is NpcPath && u.GetFactionType() == EFactionType.Faction_hero);
         string log = Lua("table.concat(BattleLog, ',')").ToString();
         Assert.Contains("gold 120", log);
         Assert.Contains("box", log);
