@@ -3,9 +3,44 @@ public class MediaPlayerGameWrap
 	public static void Register(LuaInterface.LuaState L)
 	{
 		L.BeginClass(typeof(MediaPlayerGame), typeof(UnityEngine.MonoBehaviour), null);
+		L.RegFunction("LoadAndPlay", new LuaInterface.LuaCSFunction(LoadAndPlay));
+		L.RegFunction("StopAndUnLoad", new LuaInterface.LuaCSFunction(StopAndUnLoad));
 		L.RegFunction("__eq", new LuaInterface.LuaCSFunction(op_Equality));
 		L.RegFunction("__tostring", new LuaInterface.LuaCSFunction(Lua_ToString));
 		L.EndClass();
+	}
+
+	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	private static int LoadAndPlay(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 2);
+			MediaPlayerGame obj = (MediaPlayerGame)LuaInterface.ToLua.CheckObject(L, 1, typeof(MediaPlayerGame));
+			string arg0 = LuaInterface.ToLua.CheckString(L, 2);
+			obj.LoadAndPlay(arg0);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	private static int StopAndUnLoad(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 1);
+			MediaPlayerGame obj = (MediaPlayerGame)LuaInterface.ToLua.CheckObject(L, 1, typeof(MediaPlayerGame));
+			obj.StopAndUnLoad();
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]

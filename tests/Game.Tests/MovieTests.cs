@@ -25,7 +25,9 @@ public class MovieTests
         MediaPlayerGame game = CreateMoviePanel();
         EngineLoop.Step();
 
-        game.LoadAndPlay("file://" + movie);
+        // The movie panel's Lua plays it through the MediaPlayerGame wrap.
+        AppFacade.Instance.GetManager<LuaFramework.LuaManager>("LuaScriptMgr").DoString(
+            "UnityEngine.GameObject.Find('PlayMovieUI'):GetComponent('MediaPlayerGame'):LoadAndPlay('file://" + movie + "')");
         Assert.True(game.scrMedia.IsPlaying());
         EngineLoop.Run(10);
         Assert.False(game.m_bFinish);
