@@ -158,6 +158,30 @@ public class BattleTests : IDisposable
         Assert.EndsWith("result 2", log);
     }
 
+    // Stage 3 builds its special monsters by their table type: the land mine on the hero's way
+    // goes off, the thief and the car drop gold and items that Lua is credited with.
+    [Fact]
+    public void StageThreeBuildsTheSpecialMonstersByTheirTableType()
+    {
+        BattleLogic battle = StartBattle(null, EBattleModel.BattleModel_Pve, 3);
+        Assert.IsType<ThiefMonster>(battle.battleUnitList.Find(u => u.ResID == 2104));
+        Assert.IsType<LandMine>(battle.battleUnitList.Find(u => u.ResID == 2103));
+        Assert.IsType<Car>(battle.battleUnitList.Find(u => u.ResID == 2106));
+        Assert.IsType<Machine>(battle.battleUnitList.Find(u => u.ResID == 2107));
+        Unit hero = battle.m_currentControlHero;
+        for (int i = 0; i < 2500 && battle.battleUnitList.Exists(u => u is Car && !u.isDeath()); i++)
+        {
+            EngineLoop.Step();
+        }
+        Run(30);
+
+        Assert.Null(battle.battleUnitList.Find(u => u.ResID == 2103));
+        Assert.True(hero.HP < hero.MaxHP);
+        string log = Lua("table.concat(BattleLog, ',')").ToString();
+        Assert.Contains("gold 2000", log);
+        Assert.Contains("item 931101", log);
+    }
+
     [Fact]
     public void DamageRandomAndAreasFollowTheStatsBuffsAndShapes()
     {
