@@ -109,7 +109,7 @@ public static class Program
         // What reached the device's stand-ins: local notifications still scheduled, SDK events.
         foreach (ScheduledNotification push in NotificationManager.Scheduled)
         {
-            Console.WriteLine("[host] local push " + push.Id + " in " + push.DelayMs / 1000 + " s, every " + push.IntervalMs / 1000 + " s: " + push.Notification.Title + " / " + push.Notification.Content);
+            Console.WriteLine("[host] local push " + push.Id + " in " + push.DelayMs / 1000 + (push.IntervalMs < 0 ? " s, once: " : " s, every " + push.IntervalMs / 1000 + " s: ") + push.Notification.Title + " / " + push.Notification.Content);
         }
         foreach (KeyValuePair<int, string> sdkEvent in CyritecInterface.GetInstance().SdkEvents)
         {
@@ -148,7 +148,8 @@ public static class Program
     }
 
     // What the battle scene shows: each unit's side, HP and place (to the metre), its buffs, the
-    // casts of its skills, the bullets in flight and the doors of the stage's triggers, printed as they change.
+    // casts of its skills, the bullets in flight and the doors of the stage's triggers, printed as
+    // they change.
     private static void WatchBattle(Dictionary<string, string> seen)
     {
         Dictionary<string, string> now = new Dictionary<string, string>();
