@@ -315,6 +315,60 @@ public class BattleTests : IDisposable
         UnityEngine.Object.DestroyImmediate(root);
     }
 
+    // The thief ultimate from its profession button: time slows to 0.2 and the cancel panel opens
+    // until a finger on the battle map's ground picks the point; lifting it sends the thief there
+    // and back, then the panel closes and time, control and the other buttons come back.
+    [Fact]
+    public void ThiefUltimatePicksItsGroundPointFromATouchAndPlays()
+    {
+        BattleLogic battle = StartBattle();
+        battle.SetUnitListAi(false);
+        GameObject ground = new GameObject("ground");
+        ground.layer = LayerMask.NameToLayer("Terrain");
+        ground.transform.position = new Vector3(0f, -0.1f, 0f);
+        ground.AddComponent<BoxCollider>().size = new Vector3(200f, 0.2f, 200f);
+        const string cancelPanel = "UIRoot_uipkg/Camera/UIParent/ProfessionSkillCancle";
+        lua.DoString("BattleUI.PlayProfessionSkill(" + (int)EProfession.EPro_Thief + ")");
+        Run(5);
+        Assert.Equal(0.2f, Time.timeScale);
+        Assert.False(battle.isCanControlMove);
+        Assert.NotNull(GameObject.Find(cancelPanel));
+
+        Vector3 point = battle.m_currentControlHero.Position + new Vector3(-3f, 0f, 3f);
+        Touch touch = new Touch { position = GlobalScripts.Instance.mGameCamera.GetCamera().WorldToScreenPoint(point), phase = TouchPhase.Began };
+        Input.Give(new Input.Frame { touches = new[] { touch } });
+        touch.phase = TouchPhase.Stationary;
+        Input.Give(new Input.Frame { touches = new[] { touch } });
+        Run(2);
+        GameObject marker = GameObject.Find("st_004_xuanqu_effectpkg(Clone)");
+        Assert.True(marker.activeSelf);
+        Vector3 picked = marker.transform.position;
+        // The camera may follow the hero a little between the touch and the frame reading it.
+        Assert.True(Vector3.Distance(point, picked) < 0.2f);
+        Assert.Equal(0.2f, Time.timeScale);
+
+        Run(2);
+        GameObject thief = GameObject.Find("ty016_modelpkg(Clone)");
+        Assert.True(thief.activeSelf);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.Null(GameObject.Find(cancelPanel));
+        Vector3 nearest = thief.transform.position;
+        for (int i = 0; i < 200 && GameObject.Find("CameraRoot/MainCamera/GunPosition").GetComponent<ProfessionSkill_Thief>() != null; i++)
+        {
+            EngineLoop.Step();
+            if (thief != null && Vector3.Distance(thief.transform.position, picked) < Vector3.Distance(nearest, picked))
+            {
+                nearest = thief.transform.position;
+            }
+        }
+        Console.WriteLine("[battle] thief ultimate: ground point " + picked + ", thief reached " + nearest + ", ended at frame " + Time.frameCount + ", " + Lua("table.concat(BattleLog, ',')"));
+        Assert.True(Vector3.Distance(picked, nearest) < 0.1f);
+        Assert.Null(GameObject.Find("CameraRoot/MainCamera/GunPosition").GetComponent<ProfessionSkill_Thief>());
+        Assert.True(battle.isCanControlMove);
+        Assert.EndsWith("hide professions but 1,show professions", Lua("table.concat(BattleLog, ',')").ToString());
+        UnityEngine.Object.DestroyImmediate(ground);
+    }
+
     [Fact]
     public void GoldDropsFlyToTheHeroAndDoorsOpen()
     {

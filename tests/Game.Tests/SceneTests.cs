@@ -286,6 +286,51 @@ public class SceneTests
         UnityEngine.Object.Destroy(joystick.transform.root.gameObject);
     }
 
+    // The open map's hero walks where a click lands on the ground (click control, the default),
+    // then, with the joystick chosen, while the stick is held off centre, and stops when let go.
+    [Fact]
+    public void OpenMapHeroWalksToAClickedPointAndWithTheJoystick()
+    {
+        LuaManager lua = Lua();
+        MapObjects();
+        GameObject ground = MapObject("ground");
+        ground.layer = LayerMask.NameToLayer("Terrain");
+        ground.transform.position = new Vector3(0f, -0.1f, 0f);
+        ground.AddComponent<BoxCollider>().size = new Vector3(200f, 0.2f, 200f);
+        GameObject stick = MapObject("EasyTouchObj/Joystick");
+        EasyJoystick joystick = stick.AddComponent<EasyJoystick>();
+        stick.SetActive(false);
+        PlayerPrefs.DeleteKey("EBattleOperationModel");
+        Switch(lua, eLogicStep.Logic_Open, 30);
+        LogicOpenScene open = (LogicOpenScene)Singleton<GameManager>.Instance.CurScene;
+        lua.CallFunction("SceneTest.ForceMyPosition", 0, 0, 0);
+        Frames(2);
+        Unit hero = open.MyMoveHero;
+
+        Vector3 point = new Vector3(4f, 0f, 3f);
+        Vector3 screen = GlobalScripts.Instance.mGameCamera.GetCamera().WorldToScreenPoint(point);
+        Input.Give(new Input.Frame { mouseButtons = new[] { true, false, false }, mousePosition = screen }, new Input.Frame { mousePosition = screen });
+        Frames(90);
+        Console.WriteLine("[scene] open map: clicked " + point + ", hero walked to " + hero.Position + ", " + Calls(lua));
+        Assert.True(Vector3.Distance(point, hero.Position) < 0.3f);
+        Assert.Contains("OpenMove 40 0 ", Calls(lua));
+
+        lua.CallFunction("SceneTest.SetControl", 1);
+        Assert.True(stick.activeSelf);
+        Vector3 start = hero.Position;
+        joystick.Give(Vector2.up, Vector2.up, Vector2.up, Vector2.up, Vector2.up, Vector2.up, Vector2.up, Vector2.up, Vector2.up, Vector2.up);
+        Frames(5);
+        Assert.Equal(ELifeState.MainMove, hero.getLifeState());
+        Frames(10);
+        Console.WriteLine("[scene] open map: joystick moved the hero from " + start + " to " + hero.Position + ", then " + hero.getLifeState());
+        Assert.True(Vector3.Distance(start, hero.Position) > 0.5f);
+        Assert.Equal(ELifeState.Idle, hero.getLifeState());
+        lua.CallFunction("SceneTest.SetControl", 2);
+        Switch(lua, eLogicStep.Logic_Login, 1);
+        UnityEngine.Object.Destroy(ground);
+        UnityEngine.Object.Destroy(stick.transform.root.gameObject);
+    }
+
     [Fact]
     public void OpenMapMirrorsRemotePlayersAndDefaultsToClickControl()
     {

@@ -140,6 +140,36 @@ public class WidgetTests
         Object.Destroy(go);
         EngineLoop.Step();
     }
+
+    // The drawing board's camera with LineMono2: a press, a drag and a release draw one stroke, a
+    // line through the pointer's points in front of the camera; a move after the release draws none.
+    [Fact]
+    public void LineMono2DrawsAStrokeWhereThePointerDrags()
+    {
+        GameObject board = Widget("drawboard", null);
+        Camera camera = board.AddComponent<Camera>();
+        LineMono2 line = board.AddComponent<LineMono2>();
+        EngineLoop.Step();
+        Vector3[] drag = { new Vector3(100f, 100f, 0f), new Vector3(200f, 150f, 0f), new Vector3(300f, 300f, 0f) };
+        foreach (Vector3 point in drag)
+        {
+            Input.Give(new Input.Frame { mouseButtons = new[] { true, false, false }, mousePosition = point });
+        }
+        Input.Give(new Input.Frame { mousePosition = drag[2] }, new Input.Frame { mousePosition = new Vector3(400f, 400f, 0f) });
+        EngineLoop.Run(6);
+
+        Assert.Single(board.GetComponentsInChildren<LineRenderer>());
+        System.Collections.Generic.List<jointl> points = (System.Collections.Generic.List<jointl>)typeof(LineMono2).GetField("positionList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(line);
+        Assert.Equal(3, points.Count);
+        for (int i = 0; i < drag.Length; i++)
+        {
+            Assert.Equal(camera.ScreenToWorldPoint(new Vector3(drag[i].x, drag[i].y, -10f)), points[i].pos);
+            Assert.Equal(0, points[i].lineIndex);
+        }
+        System.Console.WriteLine("[widget] LineMono2 stroke of " + points.Count + " points: " + points[0].pos + " " + points[1].pos + " " + points[2].pos);
+        Object.Destroy(board);
+        EngineLoop.Step();
+    }
 }
 
 [Collection("engine")]

@@ -69,6 +69,8 @@ end
 function BattleUI.PlayProfessionSkill(profession)
     LuaToGameInterface.Instance:PlayFactionSkill(profession)
 end
+function BattleUI.HideOtherProfession(id) log("hide professions but " .. tostring(id)) end
+function BattleUI.ShowAllProfession() log("show professions") end
 
 -- 战斗测试统计开关和报告目录
 function Game.SetBattleTest(folder)

@@ -81,6 +81,7 @@ function PlayerInfo.GetID() return 1 end
 function Game.OpenOpenSceneMainUI() record("OpenOpenSceneMainUI") end
 OpenSceneMainUI = {}
 function OpenSceneMainUI.MC2S_EnterMap(x, y, z) record("OpenEnterMap " .. x .. " " .. y .. " " .. z) end
+function OpenSceneMainUI.MC2S_Move(x, y, z) record("OpenMove " .. x .. " " .. y .. " " .. z) end
 
 function SceneTest.ForceMyPosition(x, y, z)
     LuaToGameInterface.Instance:ForceSetMyPosition(x, y, z)
