@@ -232,12 +232,13 @@ public class ClientSession : Singleton<ClientSession>
             }
         }
 
-        if (!SendData() || !ReceiveData())
+        bool alive = SendData() && ReceiveData();
+        // 对方回复后立即关闭时，已读到的完整帧先交给 Lua，再通知断开
+        DispatchMessages();
+        if (!alive && m_bConnected)
         {
             OnDisconnect();
-            return;
         }
-        DispatchMessages();
     }
 
     /// <summary>

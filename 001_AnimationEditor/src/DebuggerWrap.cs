@@ -16,7 +16,7 @@ public class DebuggerWrap
 		try
 		{
 			int count = LuaInterface.LuaDLL.lua_gettop(L);
-			if (count == -1)
+			if (count >= 2)
 			{
 				string arg0 = LuaInterface.ToLua.CheckString(L, 1);
 				object[] arg1 = LuaInterface.ToLua.ToParamsObject(L, 2, count - 1);

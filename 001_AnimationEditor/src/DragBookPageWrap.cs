@@ -3,9 +3,27 @@ public class DragBookPageWrap
 	public static void Register(LuaInterface.LuaState L)
 	{
 		L.BeginClass(typeof(DragBookPage), typeof(UnityEngine.MonoBehaviour), null);
+		L.RegFunction("RegisterFunction", new LuaInterface.LuaCSFunction(RegisterFunction));
 		L.RegFunction("__eq", new LuaInterface.LuaCSFunction(op_Equality));
 		L.RegFunction("__tostring", new LuaInterface.LuaCSFunction(Lua_ToString));
 		L.EndClass();
+	}
+
+	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	private static int RegisterFunction(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 2);
+			DragBookPage obj = (DragBookPage)LuaInterface.ToLua.CheckObject(L, 1, typeof(DragBookPage));
+			LuaInterface.LuaFunction arg0 = LuaInterface.ToLua.CheckLuaFunction(L, 2);
+			obj.RegisterFunction(arg0);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]

@@ -3,9 +3,45 @@ public class UISkillProgressBarMonoWrap
 	public static void Register(LuaInterface.LuaState L)
 	{
 		L.BeginClass(typeof(UISkillProgressBarMono), typeof(UnityEngine.MonoBehaviour), null);
+		L.RegFunction("SetMaxTime", new LuaInterface.LuaCSFunction(SetMaxTime));
+		L.RegFunction("IsInCD", new LuaInterface.LuaCSFunction(IsInCD));
 		L.RegFunction("__eq", new LuaInterface.LuaCSFunction(op_Equality));
 		L.RegFunction("__tostring", new LuaInterface.LuaCSFunction(Lua_ToString));
 		L.EndClass();
+	}
+
+	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	private static int SetMaxTime(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 2);
+			UISkillProgressBarMono obj = (UISkillProgressBarMono)LuaInterface.ToLua.CheckObject(L, 1, typeof(UISkillProgressBarMono));
+			float arg0 = (float)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			obj.SetMaxTime(arg0);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	private static int IsInCD(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 1);
+			UISkillProgressBarMono obj = (UISkillProgressBarMono)LuaInterface.ToLua.CheckObject(L, 1, typeof(UISkillProgressBarMono));
+			bool o = obj.IsInCD();
+			LuaInterface.LuaDLL.lua_pushboolean(L, o);
+			return 1;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]

@@ -108,4 +108,22 @@ public class LuaBridgeTests
         Assert.Equal(scripts.childCount - camera.childCount, compare(scripts, camera));
         Assert.Contains("bad argument #1 (function expected, got number)", (string)Lua(lua, "select(2, pcall(System.Action, 5))"));
     }
+
+    [Fact]
+    public void DebuggerLogFromLuaFormatsItsArguments()
+    {
+        LuaManager lua = StartGame();
+        string logged = null;
+        Application.LogCallback onLog = (text, stack, type) => logged = text;
+        Application.logMessageReceived += onLog;
+        try
+        {
+            lua.DoString("Debugger.Log('{0} reached stage {1}', 'hero', 3)");
+        }
+        finally
+        {
+            Application.logMessageReceived -= onLog;
+        }
+        Assert.Equal("hero reached stage 3", logged);
+    }
 }

@@ -170,6 +170,39 @@ public class NetworkTests
     }
 
     [Fact]
+    public void AReplySentJustBeforeTheServerClosesReachesLuaBeforeTheDisconnect()
+    {
+        TcpListener peer = new TcpListener(IPAddress.Loopback, 0);
+        peer.Start();
+        try
+        {
+            LuaManager lua = Lua(((IPEndPoint)peer.LocalEndpoint).Port);
+            lua.CallFunction("NetTest.Connect");
+            using (TcpClient client = peer.AcceptTcpClient())
+            {
+                WaitFor(lua, "connect");
+                lua.CallFunction("NetTest.Send", EnterGame, "hello");
+                for (int i = 0; i < 400 && client.Available < 11; i++)
+                {
+                    EngineLoop.Step();
+                    Thread.Sleep(5);
+                }
+                // The reply and the close both arrive before the session's next frame.
+                byte[] reply = Frame(EnterGame + 1, "hello");
+                client.GetStream().Write(reply, 0, reply.Length);
+                client.Close();
+                Thread.Sleep(50);
+                Assert.Equal("connect,reply:hello,disconnect", WaitFor(lua, "disconnect"));
+                Assert.False(Singleton<LuaToGameInterface>.Instance.BHavePairMsg());
+            }
+        }
+        finally
+        {
+            peer.Stop();
+        }
+    }
+
+    [Fact]
     public void UnansweredPairsSurviveAReconnectAndAreResentUntilAnswered()
     {
         LuaToGameInterface game = Singleton<LuaToGameInterface>.Instance;

@@ -109,6 +109,62 @@ public class WidgetTests
         EngineLoop.Step();
     }
 
+    // The panel's prefab as its bundle would give it (loaded the way PanelManager loads it), with
+    // the widgets given as its children; widget_panel.lua opens it.
+    private static LuaFramework.LuaManager PanelWithWidgets(string panel, params GameObject[] widgets)
+    {
+        LuaFramework.LuaManager lua = LuaBridgeTests.StartGame();
+        lua.DoFile(System.IO.Path.Combine(LuaBridgeTests.LuaDir, "widget_panel.lua"));
+        Singleton<DependResourceManager>.Instance.CreateResource(panel + "_uipkg", null);
+        EngineLoop.Run(3);
+        GameObject prefab = (GameObject)Singleton<ResourceManager>.Instance.GetResource(panel + "_uipkg");
+        foreach (GameObject widget in widgets)
+        {
+            widget.transform.parent = prefab.transform;
+        }
+        return lua;
+    }
+
+    [Fact]
+    public void LuaStartsACountDownAndASkillCDLabelOnItsPanel()
+    {
+        GameObject ring = Widget("Ring", "Label");
+        ring.AddComponent<UISprite>();
+        ring.AddComponent<CountDownSprite>();
+        GameObject cd = Widget("SkillCD", null);
+        cd.AddComponent<UILabel>();
+        cd.AddComponent<SkillCDLabelMono>();
+        LuaFramework.LuaManager lua = PanelWithWidgets("WidgetCDUI", ring, cd);
+
+        lua.DoString("WidgetPanel.OpenCountDown()");
+        EngineLoop.Run(3);
+        Transform panel = GameObject.Find("UIRoot_uipkg/Camera/UIParent/WidgetCDUI").transform;
+        Assert.Equal(true, lua.DoString("return WidgetPanel.ring.IsCountDown and WidgetPanel.cd:IsInCD()")[0]);
+        EngineLoop.Run(42);
+        Assert.Equal("1", ChildText(panel.gameObject, "Ring/Label"));
+        Assert.Equal("1", panel.Find("SkillCD").GetComponent<UILabel>().text);
+        EngineLoop.Run(45);
+        Assert.Equal(false, lua.DoString("return WidgetPanel.ring.IsCountDown or WidgetPanel.cd:IsInCD()")[0]);
+        Assert.Equal(string.Empty, ChildText(panel.gameObject, "Ring/Label"));
+        lua.DoString("LuaFramework.LuaHelper.GetPanelManager():ClosePanel('WidgetCDUI')");
+        EngineLoop.Step();
+    }
+
+    [Fact]
+    public void AnAimLuaSetsAsThePanelOpensRollsTheCountLabel()
+    {
+        GameObject count = Widget("Count", null);
+        count.AddComponent<UILabel>().text = "10";
+        count.AddComponent<UILabelCount>();
+        LuaFramework.LuaManager lua = PanelWithWidgets("WidgetCountUI", count);
+
+        lua.DoString("WidgetPanel.OpenCount(20)");
+        EngineLoop.Run(6);
+        Assert.Equal("20", GameObject.Find("UIRoot_uipkg/Camera/UIParent/WidgetCountUI/Count").GetComponent<UILabel>().text);
+        lua.DoString("LuaFramework.LuaHelper.GetPanelManager():ClosePanel('WidgetCountUI')");
+        EngineLoop.Step();
+    }
+
     [Fact]
     public void UpDownCountStopsAtItsEndAndCallsLua()
     {
