@@ -148,8 +148,8 @@ public static class Program
     }
 
     // What the battle scene shows: each unit's side, HP and place (to the metre), its buffs, the
-    // casts of its skills, the bullets in flight and the doors of the stage's triggers, printed as
-    // they change.
+    // casts of its skills, the bullets and fly effects in flight and the doors of the stage's
+    // triggers, printed as they change.
     private static void WatchBattle(Dictionary<string, string> seen)
     {
         Dictionary<string, string> now = new Dictionary<string, string>();
@@ -184,6 +184,18 @@ public static class Program
             if (bullet.gameObject.activeSelf)
             {
                 now["bullet " + bullet.name + " " + i] = "flying";
+            }
+        }
+        // The fly effects of the skills' bullet frames (BulletPath), while they fly.
+        foreach (AnimationEditor.SkillFrameData skillData in Singleton<DataManager>.Instance.GetAniEditorDataTab().MapFileData.Values)
+        {
+            foreach (AnimationEditor.AniFrameData frame in skillData.FrameDatalist)
+            {
+                GameObject fly = frame.BulletFrame != null ? GameObject.Find(frame.BulletFrame.FlyEffect.EffectName + "(Clone)") : null;
+                if (fly != null)
+                {
+                    now["fly " + fly.name + " #" + fly.GetInstanceID()] = "at " + fly.transform.position.ToString("F1");
+                }
             }
         }
         TerrainEditor.TerrainEditorData terrain = Singleton<DataManager>.Instance.GetTerrainData(LogicBattleScene.StageID);
@@ -359,6 +371,12 @@ public static class Program
         Describe(now, "", GlobalScripts.Instance.transform, clips);
         Describe(now, "caster ", unit.RootTrans, clips);
         Describe(now, "target ", target.RootTrans, clips);
+        // The fly effects of the skill's bullet frames, while they fly.
+        foreach (ModelAnimEffFrame frame in frames)
+        {
+            GameObject fly = frame != null && frame.FrameData.BulletFrame != null ? GameObject.Find(frame.FrameData.BulletFrame.FlyEffect.EffectName + "(Clone)") : null;
+            Describe(now, "fly #" + (fly != null ? fly.GetInstanceID() : 0) + " ", fly != null ? fly.transform : null, clips);
+        }
         Print(seen, now);
     }
 

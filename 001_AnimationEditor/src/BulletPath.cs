@@ -211,7 +211,14 @@ public class BulletPath
     {
         if (AniEditStartUp.bAnimationEditor)
         {
-            // 如果动画特效编辑器 
+            // 编辑器里技能资源已由 SkillResUint.EditLoadData 预先加载
+            GameObject effectObj = ResourceManager.Instance.GetResource(cfg.FlyEffect.EffectName) as GameObject;
+            if (null != effectObj)
+            {
+                m_FlyEffectObj = GameObject.Instantiate(effectObj) as GameObject;
+                m_Playing = true;
+                m_BeginTime = TimeControl.Instance.GetTime();
+            }
         }
         else
         {
@@ -263,11 +270,39 @@ public class BulletPath
     // 逐帧调用
     public void Update()
     {
+        if (!m_Playing)
+        {
+            return;
+        }
+
+        float fDurTime = TimeControl.Instance.GetTime() - m_BeginTime;
+        if (fDurTime >= m_TotalTime)
+        {
+            SetFinalState();
+            return;
+        }
+
+        // 当前所在的飞行段, 按该段速度沿方向移动
+        while (m_CurStateIndex < m_TimeEndList.Count - 1 && fDurTime >= m_TimeEndList[m_CurStateIndex])
+        {
+            ++m_CurStateIndex;
+        }
+        int i = m_CurStateIndex;
+        Vector3 pos = m_PosSrcList[i] + m_DirectList[i] * (m_DisPercentList[i] * (fDurTime - m_TimeBegList[i]));
+
+        // 水平曲线: 整个飞行时间映射到曲线的时间跨度, 取值为垂直于飞行方向的水平偏移
+        float offset = m_CurveHorizon.Evaluate(fDurTime / m_TotalTime * m_CurveHDurTime);
+        pos += offset * Vector3.Cross(Vector3.up, m_DirectList[i]).normalized;
+
+        m_FlyEffectObj.transform.position = pos;
     }
 
     private void SetFinalState()
     {
-
+        // 飞行结束: 特效消失, 停止播放
+        GameObject.Destroy(m_FlyEffectObj);
+        m_FlyEffectObj = null;
+        m_Playing = false;
     }
 
     private void ShowBackEffect()

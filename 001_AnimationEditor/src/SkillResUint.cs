@@ -253,8 +253,8 @@ public class SkillResUint
     {
         if (null == data)
             return null;
-        // Only PlayParticle, RandomEffect and DamageEff add names; every other type returns an
-        // empty list.
+        // Only PlayParticle, RandomEffect, DamageEff and Bullet add names; every other type returns
+        // an empty list.
         ESkillFrameType type = (ESkillFrameType)data.Type;
         List<string> listName = new List<string>();
         switch (type)
@@ -322,6 +322,15 @@ public class SkillResUint
                 }
             case ESkillFrameType.DamageAni: //受击动画单元
                     break;
+            case ESkillFrameType.Bullet:
+                {
+                    //子弹飞行特效
+                    if (data.__isset.bulletFrame && !string.IsNullOrEmpty(data.BulletFrame.FlyEffect.EffectName))
+                    {
+                        listName.Add(data.BulletFrame.FlyEffect.EffectName);
+                    }
+                    break;
+                }
         }
         return listName;
     }

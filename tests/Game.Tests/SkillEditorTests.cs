@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Text.RegularExpressions;
 using AnimationEditor;
 using UnityEngine;
 using Xunit;
@@ -15,28 +17,33 @@ public class SkillEditorTests
     {
         if (editorOutput == null)
         {
-            bool useBundle = ResourceManager.isUseBundle;
-            ResourceManager.isUseBundle = false;
-            TextWriter console = Console.Out;
-            StringWriter output = new StringWriter();
-            Console.SetOut(output);
-            int result;
-            try
-            {
-                result = Program.Main(new[] { "editor", "gongjianshou", "10003" });
-            }
-            finally
-            {
-                Console.SetOut(console);
-                // The skill's time-control frame leaves the scale it set; the editor flag stays on.
-                Time.timeScale = 1f;
-                AniEditStartUp.bAnimationEditor = false;
-                ResourceManager.isUseBundle = useBundle;
-            }
-            Assert.True(result == 0, output.ToString());
-            editorOutput = output.ToString();
+            editorOutput = PlayInEditor("10003");
         }
         return editorOutput;
+    }
+
+    private static string PlayInEditor(string skillId)
+    {
+        bool useBundle = ResourceManager.isUseBundle;
+        ResourceManager.isUseBundle = false;
+        TextWriter console = Console.Out;
+        StringWriter output = new StringWriter();
+        Console.SetOut(output);
+        int result;
+        try
+        {
+            result = Program.Main(new[] { "editor", "gongjianshou", skillId });
+        }
+        finally
+        {
+            Console.SetOut(console);
+            // The skill's time-control frame leaves the scale it set; the editor flag stays on.
+            Time.timeScale = 1f;
+            AniEditStartUp.bAnimationEditor = false;
+            ResourceManager.isUseBundle = useBundle;
+        }
+        Assert.True(result == 0, output.ToString());
+        return output.ToString();
     }
 
     [Fact]
@@ -67,6 +74,32 @@ public class SkillEditorTests
         Assert.Contains("skill 10003 finished", output);
         // The attract frame pulls the target from 5 m towards the caster.
         Assert.Contains("target modelbase_modelpkg(Clone): shown layer 0 at (0.0, 0.0, 4.", output);
+    }
+
+    [Fact]
+    public void EditorFliesABulletFramesEffectAlongItsSegmentsAndDropsItAtItsEnd()
+    {
+        // Skill 10002's bullet frame: 3 m in 0.3 s, then 2 m more in 0.4 s, the horizontal curve
+        // swinging it out 0.5 m and back.
+        string output = PlayInEditor("10002");
+        List<float[]> flight = new List<float[]>();
+        foreach (Match line in Regex.Matches(output, @"\] ([\d.]+)s fly #\d+ fly01_effectpkg\(Clone\): (?:shown layer 0 at \(([-\d.]+), [-\d.]+, ([-\d.]+)\)|gone)"))
+        {
+            // time, x, z; a gone line has no place
+            flight.Add(Array.ConvertAll(new[] { line.Groups[1].Value, line.Groups[2].Value, line.Groups[3].Value }, v => v == "" ? float.NaN : float.Parse(v, CultureInfo.InvariantCulture)));
+        }
+
+        Assert.True(flight.Count > 10, output);
+        float start = flight[0][0];
+        Assert.Equal(new[] { 0f, 0f }, new[] { flight[0][1], flight[0][2] });
+        float[] turn = flight.Find(f => f[0] >= start + 0.3f - 0.001f);
+        Assert.InRange(turn[2] + (turn[0] - start - 0.3f) * 5f, -3.1f, -2.9f);
+        Assert.InRange(turn[1], -0.55f, -0.45f);
+        float[] last = flight[flight.Count - 2];
+        Assert.InRange(last[2], -5f, -4.6f);
+        Assert.InRange(last[1], -0.2f, 0f);
+        Assert.True(float.IsNaN(flight[flight.Count - 1][1]));
+        Assert.InRange(flight[flight.Count - 1][0] - start, 0.69f, 0.74f);
     }
 
     [Fact]
