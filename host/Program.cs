@@ -39,9 +39,17 @@ public static class Program
         root.AddComponent<MapLevel>();
     }
 
-    // What a loaded map level holds: the A* pathfinding grid and the camera rig with the gun point.
+    // What a loaded map level holds: the A* pathfinding grid and the camera rig with the gun point;
+    // the login map (m009_01) and the home map (m004_01) also hold the blank objects their scene
+    // logic finds by name (LoginSceneLogic, LogicMainScene.OnInit).
     private class MapLevel : MonoBehaviour
     {
+        private static readonly Dictionary<string, string[]> found = new Dictionary<string, string[]>
+        {
+            { "m009_01", new[] { "GameObject", "xd0077" } },
+            { "m004_01", new[] { "m004_01", "chouka", "shashou", "gongyong", "WorldMapUI_uipkg", "juesejiemian", "point/Camera_point" } },
+        };
+
         void OnLevelWasLoaded(int level)
         {
             new GameObject("A*").AddComponent<AstarPath>();
@@ -49,6 +57,20 @@ public static class Program
             GameObject camera = new GameObject("MainCamera");
             camera.transform.parent = root.transform;
             new GameObject("GunPosition").transform.parent = camera.transform;
+            string[] paths;
+            if (found.TryGetValue(Application.loadedLevelName, out paths))
+            {
+                foreach (string path in paths)
+                {
+                    Transform parent = null;
+                    foreach (string name in path.Split('/'))
+                    {
+                        GameObject go = new GameObject(name);
+                        go.transform.parent = parent;
+                        parent = go.transform;
+                    }
+                }
+            }
         }
     }
 
@@ -93,7 +115,7 @@ public static class Program
         };
         GameObject main = new GameObject("AppMain");
         main.AddComponent<AppMain>();
-        int ran = scripts.Length == 0 ? EngineLoop.Run(frames) : RunWithScripts(frames, scripts);
+        int ran = RunWithScripts(frames, scripts);
         Console.WriteLine("[host] MainGame started on " + MainGame.Instance.MainObject.name);
         string language;
         try
@@ -123,15 +145,23 @@ public static class Program
         return errors == 0 ? 0 : 1;
     }
 
+    // Frames at the rate the game sets (Application.targetFrameRate) until Application.Quit or the
+    // count; at the end, as the engine does, the scene's objects hear OnApplicationQuit.
     private static int RunWithScripts(int frames, string[] scripts)
     {
         bool scriptsRun = false;
         int ran = 0;
         Dictionary<string, string> battleSeen = new Dictionary<string, string>();
+        System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
         while (ran < frames && !Application.isQuitting)
         {
+            long frameEnd = Application.targetFrameRate > 0 ? clock.ElapsedMilliseconds + 1000 / Application.targetFrameRate : 0;
             EngineLoop.Step();
             ran++;
+            if (frameEnd > clock.ElapsedMilliseconds)
+            {
+                System.Threading.Thread.Sleep((int)(frameEnd - clock.ElapsedMilliseconds));
+            }
             WatchBattle(battleSeen);
             LuaFramework.LuaManager lua = AppFacade.Instance.GetManager<LuaFramework.LuaManager>("LuaScriptMgr");
             if (!scriptsRun && lua != null && true.Equals(lua.DoString("return Game ~= nil and Game.OnInitOK ~= nil")[0]))
@@ -144,6 +174,7 @@ public static class Program
                 }
             }
         }
+        EngineLoop.Broadcast("OnApplicationQuit");
         return ran;
     }
 

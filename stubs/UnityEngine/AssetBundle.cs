@@ -42,7 +42,9 @@ namespace UnityEngine
         {
             AssetBundle placeholder = new AssetBundle(fileName, null);
             string lower = placeholder.assetName.ToLowerInvariant();
-            placeholder.main = lower.EndsWith("_soundpkg") || lower.EndsWith("_musicpkg") ? Resources.Placeholder(placeholder.assetName, typeof(AudioClip)) : new GameObject(placeholder.assetName, false);
+            // Of the same kind as the Resources placeholder for the name: a sound, a texture or a blank object.
+            placeholder.main = lower.EndsWith("_soundpkg") || lower.EndsWith("_musicpkg") ? Resources.Placeholder(placeholder.assetName, typeof(AudioClip))
+                : lower.EndsWith("_texpkg") || lower.EndsWith("_iconpkg") ? Resources.Placeholder(placeholder.assetName, typeof(Texture2D)) : new GameObject(placeholder.assetName, false);
             return placeholder;
         }
 

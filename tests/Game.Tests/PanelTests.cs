@@ -94,4 +94,22 @@ public class PanelTests
         Frames(1);
         Assert.Equal(0, parent.transform.childCount);
     }
+
+    [Fact]
+    public void SetUITextureInBundleModeSetsATexture()
+    {
+        LuaManager lua = LuaBridgeTests.StartGame();
+        // Art comes from bundles, as AppMain.Start leaves the resource mode; this one is missing.
+        ResourceManager.isUseBundle = true;
+        lua.DoString("LuaFramework.LuaHelper.GetPanelManager():CreatePanel('PanelTextureUI')");
+        Frames(3);
+        UITexture texture = GameObject.Find("UIRoot_uipkg/Camera/UIParent/PanelTextureUI").AddComponent<UITexture>();
+        lua.DoString("local panel = UnityEngine.GameObject.Find('UIRoot_uipkg/Camera/UIParent/PanelTextureUI') "
+            + "panel:GetComponent('LuaBehaviour'):SetUITexture(panel:GetComponent('UITexture'), 'bg_login_texpkg')");
+        Frames(3);
+
+        Assert.Equal("bg_login_texpkg", texture.mainTexture.name);
+        lua.DoString("LuaFramework.LuaHelper.GetPanelManager():ClosePanel('PanelTextureUI')");
+        Frames(1);
+    }
 }

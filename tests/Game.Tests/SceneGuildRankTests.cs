@@ -34,14 +34,12 @@ public class SceneGuildRankTests
         LuaManager lua = AppFacade.Instance.GetManager<LuaManager>("LuaScriptMgr");
         lua.DoString(File.ReadAllText("Lua/scene_switch.lua"));
         lua.DoString(File.ReadAllText("Lua/scene_guild_rank.lua"));
-        // The pathfinding grid the maps would carry, and the login map the tests go back to.
+        // The pathfinding grid the maps would carry.
         GameObject grid = MapObject("A*");
         if (grid.GetComponent<AstarPath>() == null)
         {
             grid.AddComponent<AstarPath>();
         }
-        MapObject("xd0077");
-        MapObject("GameObject");
         return lua;
     }
 

@@ -29,8 +29,8 @@ internal static class SceneTestGame
 
 /// <summary>
 /// J17: scenes switched by Lua from the game start through GameManager and the LogicSceneBase
-/// lifecycle. The tables are put where the data update leaves them; the map art is not shipped,
-/// so the objects the scenes look up in their maps are made here (MapObjects).
+/// lifecycle. The tables are put where the data update leaves them; the login and home maps' objects
+/// come from the host's level load, the pathfinding grid is made here (MapObjects).
 /// </summary>
 [Collection("engine")]
 public class SceneTests
@@ -81,22 +81,15 @@ public class SceneTests
     }
 
     /// <summary>
-    /// What the scenes look up in their maps: the login map and its walking role, the home map
-    /// with its camera point and world map view, and the pathfinding grid.
+    /// The pathfinding grid the scenes look up.
     /// </summary>
-    private static GameObject MapObjects()
+    private static void MapObjects()
     {
-        GameObject role = MapObject("xd0077");
-        MapObject("GameObject");
-        MapObject("m004_01");
-        MapObject("WorldMapUI_uipkg");
-        MapObject("point/Camera_point");
         GameObject grid = MapObject("A*");
         if (grid.GetComponent<AstarPath>() == null)
         {
             grid.AddComponent<AstarPath>();
         }
-        return role;
     }
 
     private static string Calls(LuaManager lua)
@@ -121,12 +114,12 @@ public class SceneTests
     public void LuaSwitchesLoginMainBattleAndCityScenes()
     {
         LuaManager lua = Lua();
-        GameObject role = MapObjects();
-        role.transform.position = Vector3.zero;
+        MapObjects();
         GameManager manager = Singleton<GameManager>.Instance;
 
         lua.CallFunction("SceneTest.Change", (int)eLogicStep.Logic_Login);
         Frames(30);
+        GameObject role = GameObject.Find("xd0077");
         Assert.IsType<LoginSceneLogic>(manager.CurScene);
         Assert.True(manager.CurScene.isInit);
         Assert.Equal("ShowLoading2,ShowLogin", Calls(lua));
@@ -183,6 +176,26 @@ public class SceneTests
     }
 
     [Fact]
+    public void LuaSwitchesToLoginAndHomeWithoutErrors()
+    {
+        LuaManager lua = Lua();
+        MapObjects();
+        int errors = 0;
+        Application.LogCallback count = (text, stack, type) => errors += type == LogType.Error || type == LogType.Exception ? 1 : 0;
+        Application.logMessageReceived += count;
+        try
+        {
+            Switch(lua, eLogicStep.Logic_Login, 30);
+            Switch(lua, eLogicStep.Logic_Main, 30);
+        }
+        finally
+        {
+            Application.logMessageReceived -= count;
+        }
+        Assert.Equal(0, errors);
+    }
+
+    [Fact]
     public void ASwitchDeactivatesTheOldSceneAndKeepsItForLater()
     {
         LuaManager lua = Lua();
@@ -213,9 +226,9 @@ public class SceneTests
     public void LoginMapCopiesLeapfrogTheWalkingRole()
     {
         LuaManager lua = Lua();
-        GameObject role = MapObjects();
-        role.transform.position = Vector3.zero;
+        MapObjects();
         Switch(lua, eLogicStep.Logic_Login, 5);
+        GameObject role = GameObject.Find("xd0077");
         LoginSceneLogic login = (LoginSceneLogic)Singleton<GameManager>.Instance.CurScene;
         Assert.Equal(-15.27f, login.map2.transform.position.z);
 

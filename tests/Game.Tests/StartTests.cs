@@ -24,12 +24,18 @@ public class StartTests
     }
 
     private static string gameOutput;
+    private static double gameSeconds;
+    private static bool quitCalledBack;
 
     internal static string StartGame()
     {
         if (gameOutput == null)
         {
+            // Beside ClientSession's Close, which the start subscribes: the game's end calls both.
+            MainGame.Instance.CallbackOnQuit += () => quitCalledBack = true;
+            System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
             gameOutput = Run("game", "30");
+            gameSeconds = watch.Elapsed.TotalSeconds;
         }
         return gameOutput;
     }
@@ -43,6 +49,23 @@ public class StartTests
         Assert.Contains("确定 -> 決定", output);
         Assert.Contains("Game.OnInitOK", output);
         Assert.Contains("30 frames, 0 errors", output);
+    }
+
+    [Fact]
+    public void TheStartRunsFramesAtTheRateAppMainSets()
+    {
+        StartGame();
+
+        // 30 frames at the 30 a second of Application.targetFrameRate.
+        Assert.True(gameSeconds >= 29 / 30.0, "30 frames took " + gameSeconds + " s");
+    }
+
+    [Fact]
+    public void TheGameEndReachesMainGameCallbackOnQuit()
+    {
+        StartGame();
+
+        Assert.True(quitCalledBack);
     }
 
     [Fact]
