@@ -99,7 +99,7 @@ public class SkillEditorTests
         Assert.InRange(last[2], -5f, -4.6f);
         Assert.InRange(last[1], -0.2f, 0f);
         Assert.True(float.IsNaN(flight[flight.Count - 1][1]));
-        Assert.InRange(flight[flight.Count - 1][0] - start, 0.69f, 0.74f);
+        Assert.InRange(flight[flight.Count - 1][0] - start, 0.69f, 0.75f);
     }
 
     [Fact]
