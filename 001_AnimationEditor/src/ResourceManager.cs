@@ -150,7 +150,8 @@ public class ResourceManager : Singleton<ResourceManager>
 
     /// <summary>
     /// Releases the oldest request of this name; AssetManager unloads the asset once no request
-    /// holds it.
+    /// holds it. A table no request holds is unloaded at once, so the next load reads its file
+    /// again (a data update may have patched it).
     /// </summary>
     public void ReleaseResource(string name)
     {
@@ -159,7 +160,10 @@ public class ResourceManager : Singleton<ResourceManager>
         {
             int id = ids[0];
             ids.RemoveAt(0);
-            Singleton<AssetManager>.Instance.DeleteAsset(name, id);
+            if (Singleton<AssetManager>.Instance.DeleteAsset(name, id) && FilePath.GetAssetType(name) == EAssetType.Txt)
+            {
+                Singleton<AssetManager>.Instance.ForceRemoveResource(name);
+            }
         }
     }
 }

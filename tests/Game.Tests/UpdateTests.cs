@@ -6,6 +6,8 @@ using System.Threading;
 using ICSharpCode.SharpZipLib.Zip;
 using LuaFramework;
 using Servers;
+using Thrift.Protocol;
+using Thrift.Transport;
 using UnityEngine;
 using Xunit;
 
@@ -133,6 +135,55 @@ public class UpdateTests
         }
         finally
         {
+            Directory.Delete(resTxt, true);
+            Directory.Delete(folder, true);
+        }
+    }
+
+    // Bundle mode (as AppMain.Start leaves it) reads the tables CheckDataUpdate keeps in ResTxt/; the
+    // second LoadAllData reads the language table patched after the first one.
+    [Fact]
+    public void SecondLoadAllDataReadsTheTablePatchedByCheckDataUpdate()
+    {
+        string folder = NewFolder();
+        foreach (string table in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Assets/Resources/ResTxt"), "*.bytes"))
+        {
+            File.Copy(table, Path.Combine(folder, Path.GetFileName(table)));
+        }
+        string language = Path.Combine(folder, "changelanguageconfig_txtpkg.bytes");
+        Action md5List = () => File.WriteAllText(Path.Combine(folder, "md5_list.txt"), string.Concat(Array.ConvertAll(Directory.GetFiles(folder, "*.bytes"), f => Path.GetFileName(f) + ":" + Md5(File.ReadAllBytes(f)) + "#")));
+        md5List();
+        string resTxt = FilePath.GetDataFilePath("ResTxt/");
+        bool useBundle = ResourceManager.isUseBundle;
+        try
+        {
+            using (UpdateServer server = UpdateServer.Start(folder))
+            {
+                LuaManager lua = StartGame("update.lua");
+                ResourceManager.isUseBundle = true;
+                Util.CallMethod("UpdateTest", "CheckData", server.Url);
+                Assert.True(PumpUntil(lua, "UpdateTest.dataOK"));
+                Util.CallMethod("UpdateTest", "LoadData");
+                Assert.True(PumpUntil(lua, "UpdateTest.dataLoaded"));
+                Assert.Equal("決定", Singleton<DataManager>.Instance.GetJaLanguageByCN("确定"));
+
+                ChangeLanguageConfigTable table = new ChangeLanguageConfigTable();
+                Communication.ThriftSerialize.DeSerialize(table, File.ReadAllBytes(language));
+                table.Data.Find(row => row.Cn == "确定").Ja = "決定する";
+                TMemoryBuffer buffer = new TMemoryBuffer();
+                table.Write(new TBinaryProtocol(buffer));
+                File.WriteAllBytes(language, buffer.GetBuffer());
+                md5List();
+                Util.CallMethod("UpdateTest", "CheckData", server.Url);
+                Assert.True(PumpUntil(lua, "UpdateTest.dataOK"));
+                Util.CallMethod("UpdateTest", "LoadData");
+                Assert.True(PumpUntil(lua, "UpdateTest.dataLoaded"));
+                Assert.Equal("決定する", Singleton<DataManager>.Instance.GetJaLanguageByCN("确定"));
+            }
+        }
+        finally
+        {
+            ResourceManager.isUseBundle = useBundle;
             Directory.Delete(resTxt, true);
             Directory.Delete(folder, true);
         }

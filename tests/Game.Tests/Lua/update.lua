@@ -1,4 +1,4 @@
--- J21: the update calls Lua makes at start (CheckUpdateResource, CheckDataUpdate, GonoUpdateRes)
+-- J21: the update calls Lua makes at start (CheckUpdateResource, CheckDataUpdate, GonoUpdateRes, LoadAllData)
 -- and the UpdateLogic / LoginUI answers C# calls back, kept in UpdateTest for the test to read.
 UpdateTest = { resVersion = 1, tips = {}, progress = {}, clientTips = {}, httpErrors = {} }
 UpdateLogic = UpdateLogic or {}
@@ -24,6 +24,10 @@ function LoginUI.CheckDataOK()
     UpdateTest.dataOK = true
 end
 
+function UpdateLogic.LoadDataOK()
+    UpdateTest.dataLoaded = true
+end
+
 if not UpdateTestListening then
     UpdateTestListening = true
     local events = LuaEventManager.Instance
@@ -44,4 +48,9 @@ end
 
 function UpdateTest.GoOn()
     LuaToGameInterface.Instance:GonoUpdateRes()
+end
+
+function UpdateTest.LoadData()
+    UpdateTest.dataLoaded = false
+    LuaToGameInterface.Instance:LoadAllData()
 end
