@@ -423,6 +423,10 @@ public class BattleLogic : Singleton<BattleLogic>
         for (int i = 0; i < team.Length; i++)
         {
             Hero hero = CreateHero(team[i], EFactionType.Faction_hero, bornPos + bornRot * GetFormationOffset(i), bornRot, i);
+            if (hero == null)
+            {
+                continue;
+            }
             MyHeroList.Add(hero);
             if (m_currentControlHero == null || team[i].BTeamLader)
             {
@@ -505,7 +509,10 @@ public class BattleLogic : Singleton<BattleLogic>
                 }
                 unit = monster;
             }
-            round.Add(unit);
+            if (unit != null)
+            {
+                round.Add(unit);
+            }
         }
         roundUnitList.Add(round);
         for (int i = 0; i < round.Count; i++)
@@ -516,6 +523,11 @@ public class BattleLogic : Singleton<BattleLogic>
 
     private Hero CreateHero(HeroAttribute attribute, EFactionType faction, Vector3 pos, Quaternion rot, int index)
     {
+        if (Singleton<DataManager>.Instance.GetHeroData(attribute.HeroID) == null)
+        {
+            Debug.LogError("BattleLogic 英雄id错误表中没有 id=" + attribute.HeroID);
+            return null;
+        }
         Hero hero = new Hero(attribute.UID, attribute.HeroID);
         hero.SetFactionType(faction);
         hero.initAttribute(attribute);

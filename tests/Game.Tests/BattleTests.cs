@@ -182,6 +182,19 @@ public class BattleTests : IDisposable
         Assert.Contains("item 931101", log);
     }
 
+    // A team hero whose id has no row in the hero table is logged and skipped; the rest fight.
+    [Fact]
+    public void UnknownTeamHeroIsSkippedAndTheRestOfTheTeamFights()
+    {
+        BattleLogic battle = StartBattle("local team = Game.GetMyTeamData\n"
+            + "function Game.GetMyTeamData() local ghost = HeroAttribute.New() ghost.UID = 7 ghost.HeroID = 9999 return { ghost, team()[1] } end");
+        Assert.DoesNotContain(battle.battleUnitList, u => u.ResID == 9999);
+        Unit hero = battle.m_currentControlHero;
+        Assert.Equal(1001, hero.ResID);
+        Run(300);
+        Assert.True(Enemy(battle, 0).HP < Enemy(battle, 0).MaxHP);
+    }
+
     [Fact]
     public void DamageRandomAndAreasFollowTheStatsBuffsAndShapes()
     {
