@@ -1213,6 +1213,12 @@ public class Unit : Life
         skillBagManger.Update(fCurrtime);
         buffManager.Update(fCurrtime);
 
+        // 死亡的单位不论处于什么行为都转入思考，由各自的思考转入死亡
+        if (isDeath() && m_currentAIBeahvior != EAIBehavior.Think && m_currentAIBeahvior != EAIBehavior.Null
+            && m_currentAIBeahvior != EAIBehavior.Die && m_currentAIBeahvior != EAIBehavior.Disappear)
+        {
+            ChangeAIBehavior(EAIBehavior.Think);
+        }
         switch (m_currentAIBeahvior)
         {
             case EAIBehavior.Idle:
@@ -1237,29 +1243,15 @@ public class Unit : Life
                     ChangeAIBehavior(EAIBehavior.Think);
                 }
                 break;
-            case EAIBehavior.Attack:
-                if (isDeath())
-                {
-                    ChangeAIBehavior(EAIBehavior.Die);
-                }
-                break;
             case EAIBehavior.Attacked:
-                if (isDeath())
-                {
-                    ChangeAIBehavior(EAIBehavior.Die);
-                }
-                else if (!m_bHitBack && !isPlaying(ANI_HIT))
+                if (!m_bHitBack && !isPlaying(ANI_HIT))
                 {
                     setLifeState(ELifeState.Idle);
                     ChangeAIBehavior(EAIBehavior.Think);
                 }
                 break;
             case EAIBehavior.Abnormal:
-                if (isDeath())
-                {
-                    ChangeAIBehavior(EAIBehavior.Die);
-                }
-                else if (!IsControlled())
+                if (!IsControlled())
                 {
                     setLifeState(ELifeState.Idle);
                     ChangeAIBehavior(EAIBehavior.Think);
@@ -1385,11 +1377,6 @@ public class Unit : Life
     /// </summary>
     protected virtual void UpdateAIMove()
     {
-        if (isDeath())
-        {
-            ChangeAIBehavior(EAIBehavior.Die);
-            return;
-        }
         if (!m_bMoving)
         {
             ChangeAIBehavior(EAIBehavior.Think);

@@ -38,6 +38,28 @@ public class PathTests : LeaveBattle
         Assert.Equal(end, npc.Position);
     }
 
+    // A patrol killed while it walks its path (NpcPath's own move) dies where it fell and goes.
+    [Fact]
+    public void PatrolKilledOnItsPathDiesWhereItFell()
+    {
+        BattleLogic battle = BattleTests.StartBattle();
+        battle.m_currentControlHero.SetAiState(false);
+        Unit patrol = battle.battleUnitList.Find(u => u is NpcPath);
+        Vector3 born = patrol.Position;
+        for (int i = 0; i < 300 && patrol.Position == born; i++)
+        {
+            EngineLoop.Step();
+        }
+        patrol.DecHP((int)patrol.HP, false);
+        Vector3 fell = patrol.Position;
+        for (int i = 0; i < 200 && battle.battleUnitList.Contains(patrol); i++)
+        {
+            EngineLoop.Step();
+            Assert.True(Vector2.Distance(new Vector2(fell.x, fell.z), new Vector2(patrol.Position.x, patrol.Position.z)) < 0.05f);
+        }
+        Assert.DoesNotContain(patrol, battle.battleUnitList);
+    }
+
     [Fact]
     public void ReachInfoListsTheGridsWalkableNodes()
     {
