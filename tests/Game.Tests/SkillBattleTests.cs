@@ -34,6 +34,48 @@ public class SkillBattleTests : LeaveBattle
         Assert.False(hero.skillBagManger.GetSkillByID(10002).IsCanUse());
     }
 
+    // The archer casts skill 10002 at the first enemy 3 m ahead, AI off; watch runs every frame.
+    private static Unit CastAtTheEnemy(Action<Unit> watch)
+    {
+        BattleLogic battle = BattleTests.StartBattle();
+        Unit hero = battle.m_currentControlHero;
+        Unit enemy = battle.battleUnitList.Find(u => u.GetFactionType() == EFactionType.Faction_enemy);
+        hero.SetAiState(false);
+        enemy.SetAiState(false);
+        hero.Position = enemy.Position - new Vector3(0, 0, 3);
+        hero.RootTrans.LookAt(enemy.Position);
+        hero.AttackTarget = enemy;
+        bool finished = false;
+        hero.skillBagManger.PlaySkill(10002, id => finished = true, true);
+        for (int i = 0; i < 200 && !finished; i++)
+        {
+            EngineLoop.Step();
+            watch(enemy);
+        }
+        Assert.True(finished);
+        return enemy;
+    }
+
+    // Skill 10002's trace-attack frame: the projectile, preloaded with the skill's assets, flies to
+    // the enemy and shows its hit effect there.
+    [Fact]
+    public void TraceAttackProjectileFliesToTheEnemyAndHits()
+    {
+        AttackPath trace = null;
+        GameObject hit = null;
+        Unit enemy = CastAtTheEnemy(target =>
+        {
+            GameObject flying = GameObject.Find("trace01_effectpkg(Clone)");
+            trace = trace ?? (flying != null ? flying.GetComponent<AttackPath>() : null);
+            hit = hit ?? GameObject.Find("hit01_effectpkg(Clone)");
+        });
+
+        Assert.NotNull(trace);
+        Assert.Same(enemy, trace.TargetUnit);
+        Assert.Null(GameObject.Find("trace01_effectpkg(Clone)"));
+        Assert.NotNull(hit);
+    }
+
     [Fact]
     public void CoolDownRunsOutWithTheBagsTicksAndUnknownSkillsFinishAtOnce()
     {

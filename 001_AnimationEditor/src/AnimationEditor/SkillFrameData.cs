@@ -104,6 +104,9 @@ namespace AnimationEditor
 				if (frame.__isset.damageEffectFrame && frame.DamageEffectFrame != null && !string.IsNullOrEmpty(frame.DamageEffectFrame.EffectName)) {
 					names.Add(frame.DamageEffectFrame.EffectName);
 				}
+				if (frame.__isset.traceAttackFrame && frame.TraceAttackFrame != null && !string.IsNullOrEmpty(frame.TraceAttackFrame.TraceName)) {
+					names.Add(frame.TraceAttackFrame.TraceName);
+				}
 			}
 			return names;
 		}
