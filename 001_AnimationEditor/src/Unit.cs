@@ -243,11 +243,7 @@ public class Unit : Life
     private float m_fChaseStopDistance;
 
     // 击退
-    private bool m_bHitBack = false;
-    private Vector3 m_vHitBackSrc;
-    private Vector3 m_vHitBackDes;
-    private float m_fHitBackTime;
-    private float m_fHitBackElapse;
+    private RepelData m_Repel;
     #endregion
 
     #region 技能
@@ -878,7 +874,7 @@ public class Unit : Life
     }
 
     /// <summary>
-    /// 被击退(bPull为true时拉向攻击者), 距离为配置距离乘fScale
+    /// 被击退(bPull为true时拉向攻击者), 距离为配置距离乘fScale; 按攻击点的击退配置(直线或曲线)由AniScriptManager移动
     /// </summary>
     public void HitBack(Unit attacker, AttackPointFrameConfig cfg, bool bPull = false, float fScale = 1f)
     {
@@ -901,40 +897,14 @@ public class Unit : Life
         }
 
         StopMove();
-        m_vHitBackSrc = Position;
-        m_vHitBackDes = m_vHitBackSrc + dir * distance;
-        m_fHitBackTime = (float)cfg.Time;
-        m_fHitBackElapse = 0f;
-        if (m_fHitBackTime <= 0f)
-        {
-            Position = m_vHitBackDes;
-            m_bHitBack = false;
-        }
-        else
-        {
-            m_bHitBack = true;
-        }
+        m_Repel = new RepelData(attacker, this, new RepelConfig(cfg), Position + dir * distance);
+        AniScriptManager.Instance.PlayRepelData(m_Repel);
 
         if ((currentSkill == null || currentSkill.IsBreak) && IsActionBehavior(m_currentAIBeahvior))
         {
             StopUseSkill();
             setLifeState(ELifeState.Attacked);
             ChangeAIBehavior(EAIBehavior.Attacked);
-        }
-    }
-
-    private void UpdateHitBack(float fDelta)
-    {
-        if (!m_bHitBack)
-        {
-            return;
-        }
-        m_fHitBackElapse += fDelta;
-        float t = Mathf.Clamp01(m_fHitBackElapse / m_fHitBackTime);
-        Position = Vector3.Lerp(m_vHitBackSrc, m_vHitBackDes, t);
-        if (t >= 1f)
-        {
-            m_bHitBack = false;
         }
     }
 
@@ -1177,7 +1147,7 @@ public class Unit : Life
     }
 
     /// <summary>
-    /// 每帧调用: 移动, 击退, AI
+    /// 每帧调用: 移动, AI
     /// </summary>
     public void UpdateUnitState(float fDelta)
     {
@@ -1186,7 +1156,6 @@ public class Unit : Life
             return;
         }
         UpdateMove(fDelta);
-        UpdateHitBack(fDelta);
         UpdateAIBehavior(fDelta);
 
         if (m_Animation != null && !m_Animation.isPlaying)
@@ -1244,7 +1213,7 @@ public class Unit : Life
                 }
                 break;
             case EAIBehavior.Attacked:
-                if (!m_bHitBack && !isPlaying(ANI_HIT))
+                if ((m_Repel == null || m_Repel.isFinished()) && !isPlaying(ANI_HIT))
                 {
                     setLifeState(ELifeState.Idle);
                     ChangeAIBehavior(EAIBehavior.Think);

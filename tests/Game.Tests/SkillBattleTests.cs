@@ -76,6 +76,24 @@ public class SkillBattleTests : LeaveBattle
         Assert.NotNull(hit);
     }
 
+    // Skill 10002's attack point repels along its curves: lifted about 1 m half way, set down 2 m
+    // further back.
+    [Fact]
+    public void CurveRepelLiftsTheEnemyAndSetsItDownTwoMetresBack()
+    {
+        Vector3? start = null;
+        float top = 0f;
+        Unit enemy = CastAtTheEnemy(target =>
+        {
+            start = start ?? target.Position;
+            top = Mathf.Max(top, target.Position.y - start.Value.y);
+        });
+
+        Assert.InRange(top, 0.9f, 1.01f);
+        Assert.Equal(start.Value.y, enemy.Position.y);
+        Assert.Equal(2f, Vector3.Distance(start.Value, enemy.Position), 2);
+    }
+
     [Fact]
     public void CoolDownRunsOutWithTheBagsTicksAndUnknownSkillsFinishAtOnce()
     {
