@@ -79,8 +79,8 @@ public class SkillEditorTests
     [Fact]
     public void EditorFliesABulletFramesEffectAlongItsSegmentsAndDropsItAtItsEnd()
     {
-        // Skill 10002's bullet frame: 3 m in 0.3 s, then 2 m more in 0.4 s, the horizontal curve
-        // swinging it out 0.5 m and back.
+        // Skill 10002's bullet frame: 3 m in 0.3 s towards the target, then 2 m more in 0.4 s, the
+        // horizontal curve swinging it out 0.5 m and back.
         string output = PlayInEditor("10002");
         List<float[]> flight = new List<float[]>();
         foreach (Match line in Regex.Matches(output, @"\] ([\d.]+)s fly #\d+ fly01_effectpkg\(Clone\): (?:shown layer 0 at \(([-\d.]+), [-\d.]+, ([-\d.]+)\)|gone)"))
@@ -93,11 +93,11 @@ public class SkillEditorTests
         float start = flight[0][0];
         Assert.Equal(new[] { 0f, 0f }, new[] { flight[0][1], flight[0][2] });
         float[] turn = flight.Find(f => f[0] >= start + 0.3f - 0.001f);
-        Assert.InRange(turn[2] + (turn[0] - start - 0.3f) * 5f, -3.1f, -2.9f);
-        Assert.InRange(turn[1], -0.55f, -0.45f);
+        Assert.InRange(turn[2] - (turn[0] - start - 0.3f) * 5f, 2.9f, 3.1f);
+        Assert.InRange(turn[1], 0.45f, 0.55f);
         float[] last = flight[flight.Count - 2];
-        Assert.InRange(last[2], -5f, -4.6f);
-        Assert.InRange(last[1], -0.2f, 0f);
+        Assert.InRange(last[2], 4.6f, 5f);
+        Assert.InRange(last[1], 0f, 0.2f);
         Assert.True(float.IsNaN(flight[flight.Count - 1][1]));
         Assert.InRange(flight[flight.Count - 1][0] - start, 0.69f, 0.75f);
     }
