@@ -1444,6 +1444,7 @@ public class BattleLogic : Singleton<BattleLogic>
         }
         m_currentControlHero.controlMoveToPosition = point;
         m_currentControlHero.ChangeAIBehavior(EAIBehavior.contralMove);
+        m_currentControlHero.AIMoveTo(point);
     }
 
     public void SetBattleOperation(EBattleOperationModel model)

@@ -382,6 +382,127 @@ public class BattleTests : IDisposable
         UnityEngine.Object.DestroyImmediate(ground);
     }
 
+    // A body on the Life layer, as the unit prefabs carry, for the taps and aims that pick units.
+    private static void GiveBody(Unit unit)
+    {
+        unit.RootTrans.gameObject.layer = LayerMask.NameToLayer("Life");
+        BoxCollider body = unit.RootTrans.gameObject.AddComponent<BoxCollider>();
+        body.center = new Vector3(0f, 1f, 0f);
+        body.size = new Vector3(1f, 2f, 1f);
+    }
+
+    // A prefab as its art bundle gives it, loaded the way ResourceManager loads it, with the named
+    // children the skill looks for.
+    private static GameObject PrepareArt(string name, params string[] children)
+    {
+        Singleton<ResourceManager>.Instance.CreateResource(name, null);
+        Run(2);
+        GameObject prefab = (GameObject)Singleton<ResourceManager>.Instance.GetResource(name);
+        foreach (string child in children)
+        {
+            new GameObject(child).transform.parent = prefab.transform;
+        }
+        Singleton<ResourceManager>.Instance.ReleaseResource(name);
+        return prefab;
+    }
+
+    // The gun ultimate: time slows to 0.4 while a finger aims; over an enemy's body the crosshair
+    // locks on, and lifting the finger fires bullet 30002 from the gun at it with the skill's
+    // damage; 0.7 s later the skill ends and control comes back.
+    [Fact]
+    public void GunUltimateShootsTheAimedEnemy()
+    {
+        BattleLogic battle = StartBattle();
+        battle.SetUnitListAi(false);
+        Unit enemy = Enemy(battle, 0);
+        GiveBody(enemy);
+        // The gun model and crosshair as their art bundles give them: the fire point, the effect
+        // point and the animated gun; the crosshair's texture.
+        PrepareArt("GUN_modelpkg", "tag01", "tag02", "qs_gun").transform.Find("qs_gun").gameObject.AddComponent<Animation>();
+        PrepareArt("gun_star_uipkg", "star").transform.GetChild(0).gameObject.AddComponent<UITexture>();
+        lua.DoString("BattleUI.PlayProfessionSkill(" + (int)EProfession.EPro_Gunner + ")");
+        Run(5);
+        Assert.Equal(0.4f, Time.timeScale);
+        Touch touch = new Touch { position = GlobalScripts.Instance.mGameCamera.GetCamera().WorldToScreenPoint(enemy.Position + Vector3.up), phase = TouchPhase.Began };
+        Input.Give(new Input.Frame { touches = new[] { touch } });
+        Run(3);
+        Assert.Equal(1f, Time.timeScale);
+        GameObject shot = GameObject.Find("bulletManager/Sniper_bullet_effectpkg");
+        Vector3 from = shot.transform.position;
+        GameObject gun = GameObject.Find("CameraRoot/MainCamera/GunPosition");
+        for (int i = 0; i < 100 && gun.GetComponent<ProfessionSkill_Gun>() != null; i++)
+        {
+            EngineLoop.Step();
+        }
+        Console.WriteLine("[battle] gun ultimate: shot seen at " + from + ", ended at " + shot.transform.position + ", enemy at " + enemy.Position + " HP " + enemy.HP + "/" + enemy.MaxHP + ", frame " + Time.frameCount);
+        Assert.False(shot.activeSelf);
+        Assert.True(GlobalFunction.XZSqrMagnitude(shot.transform.position, enemy.Position) <= 0.2f);
+        Assert.True(enemy.isDeath());
+        Assert.Null(gun.GetComponent<ProfessionSkill_Gun>());
+        Assert.True(battle.isCanControlMove);
+    }
+
+    // The machine ultimate: a finger picks the ground point, five missile ticks strike it, then
+    // the robot lands there with its attack buff for the skill's time, and the skill ends.
+    [Fact]
+    public void MachineUltimateStrikesThePointAndLandsTheRobot()
+    {
+        BattleLogic battle = StartBattle();
+        battle.SetUnitListAi(false);
+        GameObject ground = new GameObject("ground");
+        ground.layer = LayerMask.NameToLayer("Terrain");
+        ground.transform.position = new Vector3(0f, -0.1f, 0f);
+        ground.AddComponent<BoxCollider>().size = new Vector3(200f, 0.2f, 200f);
+        Unit enemy = Enemy(battle, 0);
+        lua.DoString("BattleUI.PlayProfessionSkill(" + (int)EProfession.EPro_Machine + ")");
+        Run(5);
+        Touch touch = new Touch { position = GlobalScripts.Instance.mGameCamera.GetCamera().WorldToScreenPoint(enemy.Position), phase = TouchPhase.Began };
+        Input.Give(new Input.Frame { touches = new[] { touch } });
+        GameObject skill = GameObject.Find("CameraRoot/MainCamera/GunPosition");
+        for (int i = 0; i < 200 && skill.GetComponent<ProfessionSkill_Machine>() != null; i++)
+        {
+            EngineLoop.Step();
+        }
+        Machine robot = (Machine)battle.battleUnitList.Find(u => u is Machine);
+        Console.WriteLine("[battle] machine ultimate: enemy HP " + enemy.HP + "/" + enemy.MaxHP + ", robot at " + robot.Position + " attack " + robot.Attack + ", buffs " + string.Join(",", robot.buffManager.buffList.ConvertAll(b => b.buffConfig.Id + " for " + b.BuffTime)) + ", frame " + Time.frameCount);
+        Assert.True(enemy.HP < enemy.MaxHP);
+        Assert.True(robot.buffManager.BHaveBuffByID(45002004));
+        Assert.True(Vector3.Distance(enemy.Position, robot.Position) < 0.2f);
+        Assert.Null(skill.GetComponent<ProfessionSkill_Machine>());
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(battle.isCanControlMove);
+        UnityEngine.Object.DestroyImmediate(ground);
+    }
+
+    // Click mode: a click on the ground walks the leader to the point, where it stops.
+    [Fact]
+    public void ClickModeSendsTheLeaderToTheClickedGround()
+    {
+        BattleLogic battle = StartBattle();
+        battle.SetUnitListAi(false);
+        lua.DoString("LuaToGameInterface.Instance:SetBattleOperationType(2)");
+        GameObject ground = new GameObject("ground");
+        ground.layer = LayerMask.NameToLayer("Terrain");
+        ground.transform.position = new Vector3(0f, -0.1f, 0f);
+        ground.AddComponent<BoxCollider>().size = new Vector3(200f, 0.2f, 200f);
+        Unit hero = battle.m_currentControlHero;
+        Camera camera = GlobalScripts.Instance.mGameCamera.GetCamera();
+        // The camera settles on the leader before the click is aimed.
+        Run(60);
+        Vector3 point = hero.Position + new Vector3(-3f, 0f, -2f);
+        Input.Give(new Input.Frame { mouseButtons = new[] { true, false, false }, mousePosition = camera.WorldToScreenPoint(point) },
+            new Input.Frame { mousePosition = camera.WorldToScreenPoint(point) });
+        Run(3);
+        Assert.Equal(EAIBehavior.contralMove, hero.m_currentAIBeahvior);
+        for (int i = 0; i < 120 && hero.m_currentAIBeahvior == EAIBehavior.contralMove; i++)
+        {
+            EngineLoop.Step();
+        }
+        Console.WriteLine("[battle] click on the ground at " + point + ": leader at " + hero.Position);
+        Assert.True(Vector3.Distance(point, hero.Position) < 0.3f);
+        UnityEngine.Object.DestroyImmediate(ground);
+    }
+
     [Fact]
     public void GoldDropsFlyToTheHeroAndDoorsOpen()
     {

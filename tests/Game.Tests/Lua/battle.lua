@@ -8,7 +8,7 @@ end
 
 function Game.GetMyTeamData()
     local hero = HeroAttribute.New()
-    hero.UID = 1
+    hero.UID = 50001
     hero.HeroID = 1001
     hero.BTeamLader = true
     hero.Level = 1
@@ -20,7 +20,7 @@ function Game.GetMyTeamData()
     hero.EAID_MoveSpeed = 50
     if BattleMuscleHero then
         local muscle = HeroAttribute.New()
-        muscle.UID = 2
+        muscle.UID = 50002
         muscle.HeroID = 1005
         muscle.Level = 1
         muscle.EAID_MaxHP = 1000
