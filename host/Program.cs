@@ -10,6 +10,7 @@ public static class Program
     public static int Main(string[] args)
     {
         string mode = args.Length > 0 ? args[0] : "game";
+        Resources.PlaceholderMade = GiveParts;
         if (mode == "game")
         {
             string[] scripts = args.Length > 2 ? args[2..] : new string[0];
@@ -39,7 +40,7 @@ public static class Program
         root.AddComponent<MapLevel>();
     }
 
-    // What a loaded map level holds: the A* pathfinding grid and the camera rig with the gun point;
+    // What a loaded map level holds: the A* pathfinding grid, the ground and the camera rig with the gun point;
     // the login map (m009_01) and the home map (m004_01) also hold the blank objects their scene
     // logic finds by name (LoginSceneLogic, LogicMainScene.OnInit).
     private class MapLevel : MonoBehaviour
@@ -53,6 +54,11 @@ public static class Program
         void OnLevelWasLoaded(int level)
         {
             new GameObject("A*").AddComponent<AstarPath>();
+            // The terrain's collider, where taps and clicks on the ground land.
+            GameObject ground = new GameObject("ground");
+            ground.layer = LayerMask.NameToLayer("Terrain");
+            ground.transform.position = new Vector3(0f, -0.1f, 0f);
+            ground.AddComponent<BoxCollider>().size = new Vector3(200f, 0.2f, 200f);
             GameObject root = new GameObject("CameraRoot");
             GameObject camera = new GameObject("MainCamera");
             camera.transform.parent = root.transform;
@@ -71,6 +77,34 @@ public static class Program
                     }
                 }
             }
+        }
+    }
+
+    // What the missing art's prefabs hold that the game finds by name or layer: a unit's root its
+    // body on the "Life" layer (taps and aims pick units by it), the gun ultimate's model its fire
+    // point, effect point and animated gun, its crosshair the texture.
+    private static void GiveParts(GameObject prefab)
+    {
+        switch (prefab.name)
+        {
+            case "modelbase_modelpkg":
+                prefab.layer = LayerMask.NameToLayer("Life");
+                BoxCollider body = prefab.AddComponent<BoxCollider>();
+                body.center = new Vector3(0f, 1f, 0f);
+                body.size = new Vector3(1f, 2f, 1f);
+                break;
+            case "GUN_modelpkg":
+                new GameObject("tag01").transform.parent = prefab.transform;
+                new GameObject("tag02").transform.parent = prefab.transform;
+                GameObject gun = new GameObject("qs_gun");
+                gun.AddComponent<Animation>();
+                gun.transform.parent = prefab.transform;
+                break;
+            case "gun_star_uipkg":
+                GameObject star = new GameObject("star");
+                star.AddComponent<UITexture>();
+                star.transform.parent = prefab.transform;
+                break;
         }
     }
 
@@ -167,6 +201,7 @@ public static class Program
             if (!scriptsRun && lua != null && true.Equals(lua.DoString("return Game ~= nil and Game.OnInitOK ~= nil")[0]))
             {
                 scriptsRun = true;
+                Device.Register(lua.GetLuaState());
                 foreach (string script in scripts)
                 {
                     Console.WriteLine("[host] running " + script);
@@ -178,9 +213,9 @@ public static class Program
         return ran;
     }
 
-    // What the battle scene shows: each unit's side, HP and place (to the metre), its buffs, the
-    // casts of its skills, the bullets and fly effects in flight and the doors of the stage's
-    // triggers, printed as they change.
+    // What the battle scene shows: the time scale and control, each unit's side, HP and place (to
+    // the metre), its buffs, the casts of its skills, the bullets and fly effects in flight and the
+    // doors of the stage's triggers, printed as they change.
     private static void WatchBattle(Dictionary<string, string> seen)
     {
         Dictionary<string, string> now = new Dictionary<string, string>();
@@ -189,6 +224,9 @@ public static class Program
             Print(seen, now);
             return;
         }
+        // An ultimate slows time and takes control while it waits for a touch.
+        now["time scale"] = Time.timeScale.ToString("F2");
+        now["control"] = Singleton<BattleLogic>.Instance.isCanControlMove ? "on" : "off";
         foreach (Unit unit in Singleton<BattleLogic>.Instance.battleUnitList)
         {
             string name = "unit " + unit.ResID + "#" + unit.UID;

@@ -44,7 +44,7 @@ namespace UnityEngine
             string lower = placeholder.assetName.ToLowerInvariant();
             // Of the same kind as the Resources placeholder for the name: a sound, a texture or a blank object.
             placeholder.main = lower.EndsWith("_soundpkg") || lower.EndsWith("_musicpkg") ? Resources.Placeholder(placeholder.assetName, typeof(AudioClip))
-                : lower.EndsWith("_texpkg") || lower.EndsWith("_iconpkg") ? Resources.Placeholder(placeholder.assetName, typeof(Texture2D)) : new GameObject(placeholder.assetName, false);
+                : lower.EndsWith("_texpkg") || lower.EndsWith("_iconpkg") ? Resources.Placeholder(placeholder.assetName, typeof(Texture2D)) : Resources.Placeholder(placeholder.assetName, typeof(GameObject));
             return placeholder;
         }
 

@@ -9,6 +9,10 @@ namespace UnityEngine
     {
         private static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
 
+        // Hears each blank prefab placeholder as it is made (the host gives it the parts the game
+        // finds by name in the missing art).
+        public static Action<GameObject> PlaceholderMade;
+
         public static Object Load(string path)
         {
             return Load(path, typeof(Object));
@@ -110,7 +114,12 @@ namespace UnityEngine
         {
             if (type == typeof(Object) || type == typeof(GameObject))
             {
-                return new GameObject(name, false);
+                GameObject prefab = new GameObject(name, false);
+                if (PlaceholderMade != null)
+                {
+                    PlaceholderMade(prefab);
+                }
+                return prefab;
             }
             if (type == typeof(Texture) || type == typeof(Texture2D))
             {

@@ -336,10 +336,6 @@ public class BattleTests : IDisposable
     {
         BattleLogic battle = StartBattle();
         battle.SetUnitListAi(false);
-        GameObject ground = new GameObject("ground");
-        ground.layer = LayerMask.NameToLayer("Terrain");
-        ground.transform.position = new Vector3(0f, -0.1f, 0f);
-        ground.AddComponent<BoxCollider>().size = new Vector3(200f, 0.2f, 200f);
         const string cancelPanel = "UIRoot_uipkg/Camera/UIParent/ProfessionSkillCancle";
         lua.DoString("BattleUI.PlayProfessionSkill(" + (int)EProfession.EPro_Thief + ")");
         Run(5);
@@ -379,31 +375,6 @@ public class BattleTests : IDisposable
         Assert.Null(GameObject.Find("CameraRoot/MainCamera/GunPosition").GetComponent<ProfessionSkill_Thief>());
         Assert.True(battle.isCanControlMove);
         Assert.EndsWith("hide professions but 1,show professions", Lua("table.concat(BattleLog, ',')").ToString());
-        UnityEngine.Object.DestroyImmediate(ground);
-    }
-
-    // A body on the Life layer, as the unit prefabs carry, for the taps and aims that pick units.
-    private static void GiveBody(Unit unit)
-    {
-        unit.RootTrans.gameObject.layer = LayerMask.NameToLayer("Life");
-        BoxCollider body = unit.RootTrans.gameObject.AddComponent<BoxCollider>();
-        body.center = new Vector3(0f, 1f, 0f);
-        body.size = new Vector3(1f, 2f, 1f);
-    }
-
-    // A prefab as its art bundle gives it, loaded the way ResourceManager loads it, with the named
-    // children the skill looks for.
-    private static GameObject PrepareArt(string name, params string[] children)
-    {
-        Singleton<ResourceManager>.Instance.CreateResource(name, null);
-        Run(2);
-        GameObject prefab = (GameObject)Singleton<ResourceManager>.Instance.GetResource(name);
-        foreach (string child in children)
-        {
-            new GameObject(child).transform.parent = prefab.transform;
-        }
-        Singleton<ResourceManager>.Instance.ReleaseResource(name);
-        return prefab;
     }
 
     // The gun ultimate: time slows to 0.4 while a finger aims; over an enemy's body the crosshair
@@ -415,11 +386,6 @@ public class BattleTests : IDisposable
         BattleLogic battle = StartBattle();
         battle.SetUnitListAi(false);
         Unit enemy = Enemy(battle, 0);
-        GiveBody(enemy);
-        // The gun model and crosshair as their art bundles give them: the fire point, the effect
-        // point and the animated gun; the crosshair's texture.
-        PrepareArt("GUN_modelpkg", "tag01", "tag02", "qs_gun").transform.Find("qs_gun").gameObject.AddComponent<Animation>();
-        PrepareArt("gun_star_uipkg", "star").transform.GetChild(0).gameObject.AddComponent<UITexture>();
         lua.DoString("BattleUI.PlayProfessionSkill(" + (int)EProfession.EPro_Gunner + ")");
         Run(5);
         Assert.Equal(0.4f, Time.timeScale);
@@ -449,10 +415,6 @@ public class BattleTests : IDisposable
     {
         BattleLogic battle = StartBattle();
         battle.SetUnitListAi(false);
-        GameObject ground = new GameObject("ground");
-        ground.layer = LayerMask.NameToLayer("Terrain");
-        ground.transform.position = new Vector3(0f, -0.1f, 0f);
-        ground.AddComponent<BoxCollider>().size = new Vector3(200f, 0.2f, 200f);
         Unit enemy = Enemy(battle, 0);
         lua.DoString("BattleUI.PlayProfessionSkill(" + (int)EProfession.EPro_Machine + ")");
         Run(5);
@@ -471,7 +433,6 @@ public class BattleTests : IDisposable
         Assert.Null(skill.GetComponent<ProfessionSkill_Machine>());
         Assert.Equal(1f, Time.timeScale);
         Assert.True(battle.isCanControlMove);
-        UnityEngine.Object.DestroyImmediate(ground);
     }
 
     // Click mode: a click on the ground walks the leader to the point, where it stops.
@@ -481,10 +442,6 @@ public class BattleTests : IDisposable
         BattleLogic battle = StartBattle();
         battle.SetUnitListAi(false);
         lua.DoString("LuaToGameInterface.Instance:SetBattleOperationType(2)");
-        GameObject ground = new GameObject("ground");
-        ground.layer = LayerMask.NameToLayer("Terrain");
-        ground.transform.position = new Vector3(0f, -0.1f, 0f);
-        ground.AddComponent<BoxCollider>().size = new Vector3(200f, 0.2f, 200f);
         Unit hero = battle.m_currentControlHero;
         Camera camera = GlobalScripts.Instance.mGameCamera.GetCamera();
         // The camera settles on the leader before the click is aimed.
@@ -500,7 +457,6 @@ public class BattleTests : IDisposable
         }
         Console.WriteLine("[battle] click on the ground at " + point + ": leader at " + hero.Position);
         Assert.True(Vector3.Distance(point, hero.Position) < 0.3f);
-        UnityEngine.Object.DestroyImmediate(ground);
     }
 
     [Fact]

@@ -73,7 +73,7 @@ public class SkillEditorTests
         Assert.Contains("attack point of skill 10003", output);
         Assert.Contains("skill 10003 finished", output);
         // The attract frame pulls the target from 5 m towards the caster.
-        Assert.Contains("target modelbase_modelpkg(Clone): shown layer 0 at (0.0, 0.0, 4.", output);
+        Assert.Contains("target modelbase_modelpkg(Clone): shown layer 9 at (0.0, 0.0, 4.", output);
     }
 
     [Fact]
