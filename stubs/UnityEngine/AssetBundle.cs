@@ -43,8 +43,8 @@ namespace UnityEngine
             AssetBundle placeholder = new AssetBundle(fileName, null);
             string lower = placeholder.assetName.ToLowerInvariant();
             // Of the same kind as the Resources placeholder for the name: a sound, a texture or a blank object.
-            placeholder.main = lower.EndsWith("_soundpkg") || lower.EndsWith("_musicpkg") ? Resources.Placeholder(placeholder.assetName, typeof(AudioClip))
-                : lower.EndsWith("_texpkg") || lower.EndsWith("_iconpkg") ? Resources.Placeholder(placeholder.assetName, typeof(Texture2D)) : Resources.Placeholder(placeholder.assetName, typeof(GameObject));
+            placeholder.main = Resources.Placeholder(placeholder.assetName, lower.EndsWith("_soundpkg") || lower.EndsWith("_musicpkg") ? typeof(AudioClip)
+                : lower.EndsWith("_texpkg") || lower.EndsWith("_iconpkg") ? typeof(Texture2D) : typeof(GameObject));
             return placeholder;
         }
 
