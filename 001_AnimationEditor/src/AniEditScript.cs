@@ -12,7 +12,9 @@ public class AniEditScript : MonoBehaviour
         {
             if (sInstance == null)
             {
-                sInstance = new AniEditScript();
+                sInstance = FindObjectOfType<AniEditScript>();
+                if (sInstance == null)
+                    sInstance = new GameObject("AniEditScript").AddComponent<AniEditScript>();
 
                 return sInstance;
             }

@@ -219,6 +219,19 @@ namespace UnityEngine
             destroyed = true;
         }
 
+        public static T FindObjectOfType<T>() where T : Object
+        {
+            foreach (GameObject root in GameObject.rootObjects.ToArray())
+            {
+                T found = root.activeInHierarchy ? root.GetComponentInChildren<T>() : null;
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject;
