@@ -84,7 +84,8 @@ public class AniSpeedSkillFrame : ModelAnimEffFrame
     {
         // Sets the speed back to 1, not to an earlier value, so any speed set before this frame is
         // overwritten.
-        m_SrcUnit.SetAnimSpeed(m_Config.AniName, 1f);
+        if (null != m_SrcUnit)
+            m_SrcUnit.SetAnimSpeed(m_Config.AniName, 1f);
     }
 
     public override void Update(float fRealTime)//每桢更新
