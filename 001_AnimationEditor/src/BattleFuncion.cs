@@ -411,7 +411,7 @@ public class BattleFuncion
         var targetDir = (dirPos - startPos).normalized;
         var checkTargetDir = (checkpos - startPos).normalized;
         var dirToTarget = (checkpos - startPos);
-        float ang = Vector3.Angle(dirToTarget, dirPos);
+        float ang = Vector3.Angle(dirToTarget, targetDir);
         if (angel * 0.5f > ang)
             return true;
         return false;
