@@ -51,8 +51,8 @@ public class Buff : BuffBase
         attributeScale = 1.0f;
         // HeroFate counts the same-faction units on the field whose ResID equals Value1 or Value2,
         // and uses that count as attributeScale. With two matching allies the scale is 2; with
-        // none it is 0. This happens after addBuffLogic has run, so it only affects the later
-        // changeAttribute(-1) on removal and any later adds.
+        // none it is 0. This happens after addBuffLogic has run, so the attributes applied there
+        // are reapplied with the new scale at the end of the constructor.
         if (BuffType ==  EBuffType.EBuffType_HeroFate)
         {
             attributeScale = 0f;
@@ -93,6 +93,14 @@ public class Buff : BuffBase
                     }
                 }
             }
+        }
+        if ((BuffType == EBuffType.EBuffType_HeroFate || BuffType == EBuffType.EBuffType_Defence_Break) && attributeScale != 1.0f)
+        {
+            float newScale = attributeScale;
+            attributeScale = 1.0f;
+            changeAttribute(carrier, -1);
+            attributeScale = newScale;
+            changeAttribute(carrier, 1);
         }
     }
 
@@ -154,9 +162,8 @@ public class Buff : BuffBase
         Vector3 dir;
         if (effectObj != null)
         {
-            // This builds the direction from the quaternion's x, y and z components, not from a
-            // forward vector. Only the sector case below replaces it with transform.forward.
-            dir = new Vector3(effectObj.transform.rotation.x, effectObj.transform.rotation.y, effectObj.transform.rotation.z);
+            // The direction is the effect object's forward vector.
+            dir = effectObj.transform.forward;
         }
         else
         {
@@ -475,10 +482,10 @@ public class Buff : BuffBase
         if (obj == null) return;
         if (BuffType == EBuffType.EBuffType_FriendMissEventDamageAttack)
         {
-            if (GetEffectOK())
+            Unit unit = (Unit)obj;
+            if (unit.GetFactionType() == carrier.GetFactionType())
             {
-                Unit unit = (Unit)obj;
-                if (unit.GetFactionType() == carrier.GetFactionType()  )
+                if (GetEffectOK())
                 {
                     if (unit.AttackMissUnit != null)
                     {
@@ -496,6 +503,10 @@ public class Buff : BuffBase
         }
         else if (BuffType == EBuffType.EBuffType_FriendMissEventDoubleSelf)
         {
+            if (((Unit)obj).GetFactionType() != carrier.GetFactionType())
+            {
+                return;
+            }
             // Counts the same-faction copies with ResID Value1 that are already on the field. No
             // new copy is summoned once Value2 plus any AddNum bonus is reached.
             int num = 0;
@@ -865,11 +876,12 @@ public class Buff : BuffBase
                 Debug.LogError("buff value1 配置错误 id=" + BuffID);
             }
             // AddAttrbutePCT grows by the config percent on each stack, so crit stacks stop once
-            // the running total reaches Value2. None of these event-added stacks are removed on
+            // the running total reaches Value2. Each event-added stack is removed again on
             // removal.
             if (AddAttrbutePCT<buffConfig.Value2)
             {
                 changeAttribute(carrier, 1);
+                critStackCount++;
             }
         }
         else if (BuffType == EBuffType.EBuffType_PoisoningEndBigEffect)
@@ -898,19 +910,23 @@ public class Buff : BuffBase
             {
                 changeAttribute(carrier, -1);
             }
+            for (; critStackCount > 0; critStackCount--)
+            {
+                changeAttribute(carrier, -1);
+            }
            
             carrier.RemoveAbnormalState(this);
         }
        
 
-        // When Frozen ends, the source strikes the carrier. Carrier Attack is temporarily raised
+        // When Frozen ends, the source strikes the carrier. The source's Attack is temporarily raised
         // to Value1 percent for that strike.
         if (BuffType == EBuffType.EBuffType_Frozen && buffConfig.Value1 > 0 && addUnit!=null)
         {
-            int tempValue = (int)(carrier.Attack * (buffConfig.Value1 * GlobalVariable.PCT_CHANGE_1 - 1.0f));
-            carrier.AddAttack += tempValue;
+            int tempValue = (int)(addUnit.Attack * (buffConfig.Value1 * GlobalVariable.PCT_CHANGE_1 - 1.0f));
+            addUnit.AddAttack += tempValue;
             BattleFuncion.CalculationDamageAndShow(addUnit, carrier, true, false, buffConfig.Value3, (int)(EDamageType.ETDType_Skill));
-            carrier.AddAttack -= tempValue;
+            addUnit.AddAttack -= tempValue;
         }
         if (BuffType == EBuffType.EBuffType_ModelScaleChange)
         {
@@ -1047,6 +1063,7 @@ public class Buff : BuffBase
     }
 
     int AddAttrbutePCT = 0;
+    int critStackCount = 0;
     //改属性
     void changeAttribute(Unit unit, int plusMinus)
     {

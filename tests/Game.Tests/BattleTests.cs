@@ -274,6 +274,25 @@ public class BattleTests : IDisposable
         Run(40);
         Assert.Equal(attack, hero.Attack);
         Assert.Empty(hero.buffManager.buffList);
+
+        // 羁绊：加成按场上同阵营的 Value1/Value2 英雄人数放大，没有这样的英雄就不加，到期也不多扣
+        BuffConfig fate = Singleton<DataManager>.Instance.GetBuffData(1);
+        fate.Buff_type = (int)EBuffType.EBuffType_HeroFate;
+        fate.Value1 = fate.Value2 = 9999;
+        try
+        {
+            hero.buffManager.AddBuff(1);
+        }
+        finally
+        {
+            fate.Buff_type = (int)EBuffType.EBuffType_Attribute;
+            fate.Value1 = fate.Value2 = 0;
+        }
+        Assert.Equal(attack, hero.Attack);
+        hero.buffManager.buffList[0].BuffTime = 1f;
+        Run(40);
+        Assert.Equal(attack, hero.Attack);
+
         Run(200);
         Assert.Equal(350, monster.HP);
 
