@@ -37,6 +37,7 @@ public class Bullet
 	public float damageAdd;
 	public ECastType skillType;
 	private bool parabola;
+	private List<Unit> hitUnits = new List<Unit>();
 	
 	public int Demage;
 	
@@ -366,9 +367,14 @@ public class Bullet
 			}
 			for(int i = 0; i < units.Count; i++)
 			{
+				if (hitUnits.Contains(units[i]))
+				{
+					continue;
+				}
+				hitUnits.Add(units[i]);
 				BattleFuncion.CalculationDamageAndShow(shooter, units[i], IsHitMust, IsCritMust, effect_ex, 0);
 			}
-			// Piercing bullets keep flying and can damage the same unit again on later ticks.
+			// Piercing bullets keep flying and damage each unit only once.
 			if (!IsPass)
 			{
 				Singleton<BulletManager>.Instance.RemoveBullet(this);

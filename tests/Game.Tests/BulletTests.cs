@@ -63,17 +63,21 @@ public class BulletTests : LeaveBattle
         hero.SetAiState(false);
         enemies.ForEach(u => u.SetAiState(false));
         Unit inTheWay = enemies[0];
-        long hp = inTheWay.HP;
 
-        // 正前方的敌人被打中, 偏出 5 米的子弹飞过最大距离后收回池中
+        // 正前方的敌人被打中（穿透的子弹穿过它，只打一次）, 偏出 5 米的子弹飞过最大距离后收回池中
         Bullet hit = Singleton<BulletManager>.Instance.CreateBulletID(hero, null, 1, inTheWay.Position - new Vector3(0, 0, 6) + Vector3.up);
+        hit.IsPass = true;
+        hit.IsHitMust = true;
         Bullet miss = Singleton<BulletManager>.Instance.CreateBulletID(hero, null, 1, inTheWay.Position + new Vector3(-8, 0, -6) + Vector3.up);
+        int hits = 0;
         for (int i = 0; i < 120 && (hit.bulletTransform == null || hit.bulletTransform.gameObject.activeSelf || miss.bulletTransform.gameObject.activeSelf); i++)
         {
+            long before = inTheWay.HP;
             EngineLoop.Step();
+            hits += inTheWay.HP < before ? 1 : 0;
         }
 
-        Assert.True(inTheWay.HP < hp);
+        Assert.Equal(1, hits);
         Assert.False(miss.bulletTransform.gameObject.activeSelf);
         Assert.True(miss.bulletTransform.position.z > inTheWay.Position.z);
     }
