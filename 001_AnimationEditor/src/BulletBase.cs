@@ -17,6 +17,7 @@ public class BulletBase
 	
 	private Vector3 lastPosition;
 	private Vector3 position;
+	private bool hasPosition;
 	
 	public BulletBase(int id)
 	{
@@ -45,7 +46,7 @@ public class BulletBase
 			{
 				return bulletTransform.position;
 			}
-			// Before the model arrives, the position is held locally, and that stored value is not
+			// Before the model arrives, the position is held locally, and that stored value is
 			// copied to the model once it loads.
 			return position;
 		}
@@ -58,6 +59,7 @@ public class BulletBase
 			else
 			{
 				position = value;
+				hasPosition = true;
 			}
 		}
 	}
@@ -66,6 +68,10 @@ public class BulletBase
 	{
 		bulletTransform = obj.transform;
 		bulletTransform.rotation = Quaternion.Euler(x_angle, y_angle, 0);
+		if(hasPosition)
+		{
+			bulletTransform.position = position;
+		}
 		
 		lastPosition = bulletTransform.position;
 	}
