@@ -55,6 +55,10 @@ public class BulletPath
 
         // A copy of the unit position when the path is built; later movement of the unit does not
         // change it.
+        if (m_Attacker == null)
+        {
+            return;
+        }
         m_FirstPlayerPos.Set(m_Attacker.Position.x, m_Attacker.Position.y, m_Attacker.Position.z);
         if(cfg.BulletType == 1)
         {
@@ -83,7 +87,10 @@ public class BulletPath
             int keyCount = m_CurveHorizon.keys.Length;
             // Keyframe time span from first to last key; AddKey keeps keys ordered by time, so
             // keys at 0.2 and 1.5 give 1.3 whatever order the config lists them.
-            m_CurveHDurTime = m_CurveHorizon.keys[keyCount - 1].time - m_CurveHorizon.keys[0].time;
+            if (keyCount > 0)
+            {
+                m_CurveHDurTime = m_CurveHorizon.keys[keyCount - 1].time - m_CurveHorizon.keys[0].time;
+            }
         }
 
         Vector3 offsetPos = new Vector3(0, 0, 0);
