@@ -153,8 +153,8 @@ public class ChangeMatColor : MonoBehaviour
                     {
                         float Value = (DeltaTime - FadeInTime - MaxStayTime) / MaxFadeStayTime;
                         m_ChangeMat.SetColor(MAT_COLOR, Color.Lerp(MaxColor, StayColor, Value) + oldColor);
-                        m_ChangeMat.SetTextureScale(MAT_UV, Vector2.Lerp(StartTiling, StayTiling, Value));
-                        m_ChangeMat.SetTextureOffset(MAT_UV, Vector2.Lerp(StartOffset, StayOffset, Value));
+                        m_ChangeMat.SetTextureScale(MAT_UV, StayTiling);
+                        m_ChangeMat.SetTextureOffset(MAT_UV, StayOffset);
 
                     }
                     else
