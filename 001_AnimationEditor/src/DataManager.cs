@@ -93,17 +93,24 @@ public class DataManager : Singleton<DataManager>
 
         try
         {
-            byte[] binary = Singleton<ResourceManager>.Instance.GetBytesResource(szTxtName);
+            try
+            {
+                byte[] binary = Singleton<ResourceManager>.Instance.GetBytesResource(szTxtName);
 
-            var eTxt = FindEnum(szTxtName);
+                var eTxt = FindEnum(szTxtName);
 
-            // If FindEnum returned Max, or the enum has no entry in m_TxtDic, this lookup throws
-            // and is logged below, and the count is not incremented.
-            m_TxtDic[eTxt].ParseData(binary);
+                // If FindEnum returned Max, or the enum has no entry in m_TxtDic, this lookup throws
+                // and is logged here, and the table is still counted below.
+                m_TxtDic[eTxt].ParseData(binary);
+            }
+            catch (Exception ex)
+            {
+                Debug.LogError(ex);
+            }
 
             // Completion is counted, not tracked per table: 20 callbacks of any kind fire the
             // ready signal, so one table loading twice can stand in for one that never arrived,
-            // and a table that throws is never counted, so the signal never fires.
+            // and a table that throws is still counted, so the signal still fires.
             if (++m_iLoadCount >= 20)
             {
                 // Without a callback from LoadAllData, the Lua side is told instead; a callback

@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -31,6 +32,42 @@ public class DataManagerTests
         Assert.Equal("決定", data.GetJaLanguageByCN("确定"));
         Assert.Equal(string.Empty, data.GetJaLanguageByCN("未知"));
         Assert.Null(data.GetBuffData(999));
+    }
+
+    // Bundle mode reads the tables the data update keeps in ResTxt/; one of them arrived broken.
+    [Fact]
+    public void ATableThatDoesNotParseIsLoggedAndTheDataStillComesUp()
+    {
+        string resTxt = FilePath.GetDataFilePath("ResTxt/");
+        Directory.CreateDirectory(resTxt);
+        foreach (string table in Directory.GetFiles(Path.Combine(Application.dataPath, "Resources/ResTxt"), "*.bytes"))
+        {
+            File.Copy(table, resTxt + Path.GetFileName(table), true);
+        }
+        // A list of five rows that ends after its header.
+        File.WriteAllBytes(resTxt + "payconfig_txtpkg.bytes", new byte[] { 15, 0, 1, 12, 0, 0, 0, 5 });
+        int errors = 0;
+        Application.LogCallback listener = (text, stack, type) => errors += type == LogType.Error ? 1 : 0;
+        Application.logMessageReceived += listener;
+        int calls = 0;
+        ResourceManager.isUseBundle = true;
+        try
+        {
+            Singleton<DataManager>.Instance.LoadAllData(param => calls++);
+            PumpAssets(30);
+        }
+        finally
+        {
+            Application.logMessageReceived -= listener;
+            ResourceManager.isUseBundle = false;
+            Directory.Delete(resTxt, true);
+            Singleton<DataManager>.Instance.LoadAllData(param => { });
+            PumpAssets(30);
+        }
+
+        Assert.Equal(1, calls);
+        Assert.Equal(1, errors);
+        Assert.Equal("弓箭手", Singleton<DataManager>.Instance.GetHeroData(1001).Name);
     }
 
     [Fact]
