@@ -300,10 +300,12 @@ public static class GlobalFunction
             httpWebRequest.Timeout = timeOut;
             httpWebRequest.ReadWriteTimeout = timeOut;
 
-            WebResponse response = httpWebRequest.GetResponse();
-            StreamReader streamReader = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8);
-            string result = streamReader.ReadToEnd();
-            return result;
+            using (WebResponse response = httpWebRequest.GetResponse())
+            using (StreamReader streamReader = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8))
+            {
+                string result = streamReader.ReadToEnd();
+                return result;
+            }
         }
         catch (Exception httpEx)
         {
