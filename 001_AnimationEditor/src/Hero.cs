@@ -269,9 +269,11 @@ public class Hero : Unit,DeepClone
                 Debug.LogError("@@王明 普攻数据空 herodi=" + ResID + "   normalSkillid=" + normalId);
                 
             }
-
-            InitAnimData(TempSkillConfig.Skillbaseid);
-            skillBagManger.AddAcitveSkill(normalId);
+            else
+            {
+                InitAnimData(TempSkillConfig.Skillbaseid);
+                skillBagManger.AddAcitveSkill(normalId);
+            }
             
             if (m_HeroConfig.Buff_list != null)
                 for (int i = 0; i < m_HeroConfig.Buff_list.Count; i++)
