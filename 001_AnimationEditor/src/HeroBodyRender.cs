@@ -89,6 +89,11 @@ public class HeroBodyRender : MonoBehaviour {
             hero.UpdateUnitState(Time.deltaTime);
     }
 
+    private void OnDestroy()
+    {
+        Destroy();
+    }
+
     /// <summary>
     /// 释放掉
     /// </summary>
