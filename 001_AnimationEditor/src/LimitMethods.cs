@@ -260,7 +260,7 @@ public static class LimitMethods
     {
         // Here the configured target is read as EFuncTarget rather than ELimitTarget.
         List<Unit> targets = Target.GetTarget((EFuncTarget)Limit.target);
-        if (null != targets && targets[0] != null)
+        if (null != targets && targets.Count > 0 && targets[0] != null)
         {
             Unit unit = targets[0];
             // Attack_type is offset by one from param1: param1 0 matches Attack_type 1, and param1
@@ -312,7 +312,7 @@ public static class LimitMethods
     {
         List<Unit> targets = Target.GetTarget(EFuncTarget.EFT_Target);
         List<Unit> users = Target.GetTarget(EFuncTarget.EFT_User);
-        if (targets[0] != null && users[0]!=null)
+        if (targets.Count > 0 && targets[0] != null && users[0]!=null)
         {
             // The user's HP share is the left operand and the target's HP share is the right one,
             // so op reads as "user op target".
@@ -390,7 +390,7 @@ public static class LimitMethods
     {
         List<Unit> models = Target.GetTarget(EFuncTarget.EFT_User);
         List<Unit> targets = Target.GetTarget(EFuncTarget.EFT_Target);
-        if (targets[0] != null && models[0] != null)
+        if (targets.Count > 0 && targets[0] != null && models[0] != null)
         {
             return LFCommonFunc.LimitOperatorValue((ELimitOperator)Limit.op, models[0].Attack, targets[0].Attack);
         }
@@ -424,7 +424,7 @@ public static class LimitMethods
         List<Unit> targets = Target.GetTarget(ELimitTarget.ELT_Target);
         if (null != targets)
         {
-            if (targets[0] != null)
+            if (targets.Count > 0 && targets[0] != null)
             {
                 Unit unit = targets[0];
 
