@@ -223,7 +223,7 @@ public class LinkPath
 
             m_TargetList.Add(targetList[0]);
 
-            if (m_CurState == LinkState.Begin)
+            if (m_TargetList.Count == 1)
             {
                 // The first segment starts at the attacker. Later segments start at the previous
                 // target's end point.
@@ -237,14 +237,15 @@ public class LinkPath
 
             m_PosDesList.Add(new Vector3(targetList[0].Position.x, m_TmpHight, targetList[0].Position.z));
 
-            // Always measures segment 0, not the segment just added, so in speed mode every
-            // segment's duration is based on the first segment's length.
-            m_Distance = Vector3.Distance(m_PosSrcList[0], m_PosDesList[0]);
+            // Measures the segment just added, so in speed mode each segment's duration is based
+            // on its own length.
+            int lastIndex = m_PosDesList.Count - 1;
+            m_Distance = Vector3.Distance(m_PosSrcList[lastIndex], m_PosDesList[lastIndex]);
 
             float durTime = m_Cfg.LinkType ? (float)m_Cfg.MoveDurTime : m_Distance / (float)m_Cfg.MoveSpeed;
             m_MoveDurTimeList.Add(durTime);
 
-            if (m_CurState == LinkState.Begin)
+            if (m_CurState == LinkState.Begin && m_TargetList.Count == 1)
             {
                 BeginLinkChain();
             }
@@ -342,7 +343,7 @@ public class LinkPath
                         if (m_TargetList[m_CurStepCount] != null)
                         {
                             var pos = m_TargetList[m_CurStepCount].Position;
-                            m_PosDesList[m_CurStepCount].Set(pos.x, pos.y, pos.z);
+                            m_PosDesList[m_CurStepCount] = new Vector3(pos.x, m_TmpHight, pos.z);
                         }
 
                         // 计算位移
@@ -874,6 +875,7 @@ public class LinkPath
                 {
                     if (m_TernimalLink || fDurTime >= LinkDamageFrame.m_TimeOutLimit)
                     {
+                        Object.Destroy(m_ChainObjList[m_CurStepCount]);
                         m_KeepBeginTime = TimeControl.Instance.GetTime();
                         m_CurState = LinkState.Finished;
                     }
@@ -887,6 +889,17 @@ public class LinkPath
                     if (fCurTime - m_KeepBeginTime >= m_Cfg.KeepDurTime)
                     {
                         m_Playing = false;
+                    }
+
+                    break;
+                }
+            case LinkState.EmptyLink:
+                {
+                    if (fDurTime >= m_MoveDurTimeList[0])
+                    {
+                        Object.Destroy(m_ChainObjList[0], (float)m_Cfg.KeepDurTime);
+                        m_KeepBeginTime = TimeControl.Instance.GetTime();
+                        m_CurState = LinkState.Finished;
                     }
 
                     break;
@@ -930,9 +943,8 @@ public class LinkPath
 
     private void UpdateChainList(float fCurTime)
     {
-        // Indexes every slot up to TargetCount, which assumes m_TargetList holds at least that
-        // many entries.
-        for (int i = 0; i < m_Cfg.TargetCount; ++i)
+        // Indexes every slot up to TargetCount that m_TargetList already holds.
+        for (int i = 0; i < m_Cfg.TargetCount && i < m_TargetList.Count; ++i)
         {
             // 目标死亡，销毁效果
             if (m_TargetList[i] == null)
@@ -958,18 +970,21 @@ public class LinkPath
                 if (m_Attacker != null)
                 {
                     var attackPos = m_PosSrcList[0];
-                    // Vector3 is a struct, so Set changes only the local copy and the path lists
-                    // keep their original points.
-                    attackPos.Set(m_Attacker.Position.x, m_Attacker.Position.y, m_Attacker.Position.z);
+                    // Vector3 is a struct, so the changed copy is written back. The path keeps the
+                    // height it was built at.
+                    attackPos.Set(m_Attacker.Position.x, m_TmpHight, m_Attacker.Position.z);
+                    m_PosSrcList[0] = attackPos;
                 }
 
                 if (i > 0 && m_TargetList[i] != null)
                 {
                     var targetPos = m_PosDesList[i];
-                    targetPos.Set(m_TargetList[i].Position.x, m_TargetList[i].Position.y, m_TargetList[i].Position.z);
+                    targetPos.Set(m_TargetList[i].Position.x, m_TmpHight, m_TargetList[i].Position.z);
+                    m_PosDesList[i] = targetPos;
 
                     var sourcePos = m_PosSrcList[i];
                     sourcePos.Set(m_PosDesList[i - 1].x, m_PosDesList[i - 1].y, m_PosDesList[i - 1].z);
+                    m_PosSrcList[i] = sourcePos;
                 }
 
                 // 更新移动距离
