@@ -920,7 +920,8 @@ public class LogicGuildScene : LogicSceneBase
                     {
                         Debug.LogError("英雄错误表中没有  id=" + mdata.MonsterID);
                     }
-                    npc.SetName(herodata.Name);
+                    else
+                        npc.SetName(herodata.Name);
 
                     npc.VisibleName(true);
 
