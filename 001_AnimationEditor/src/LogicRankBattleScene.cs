@@ -1010,6 +1010,7 @@ public class LogicRankBattleScene : LogicSceneBase
             {
                 MyMoveHero.setLifeState(ELifeState.Caiji);
                 isCaiji = true;
+                caijiMine = temp;
                 // The scripts receive the slot posid, recovered from the UID as in RemoveMine.
                 Singleton<GameToLuaInterface>.Instance.RankBattle_CaijiStart(temp.MineID, (int)temp.UID - 50 * temp.MineType);
                 LuaFramework.LuaHelper.GetPanelManager().CreatePanel("RankBattleCaijiUI");
@@ -1020,12 +1021,12 @@ public class LogicRankBattleScene : LogicSceneBase
     public void CaijiOK()
     {
         breakAI();
-        if (lastClickUnit == null)
+        Mine mine = caijiMine != null ? caijiMine : lastClickUnit as Mine;
+        if (mine == null)
         {
             Debug.LogError("caiji unit = null");
             return;
         }
-        Mine mine = lastClickUnit as Mine;
         Singleton<GameToLuaInterface>.Instance.RankBattle_CaijiOk(mine.MineID, (int)(mine.UID - 50 * mine.MineType));
     }
     public void AddMonster(int monsterid, int posid, int status)
@@ -1253,6 +1254,7 @@ public class LogicRankBattleScene : LogicSceneBase
     }
 
     bool isCaiji = false;
+    Mine caijiMine = null;
     void breakAI()
     {
         bsafeMoveBack = false;
