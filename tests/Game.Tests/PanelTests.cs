@@ -90,6 +90,18 @@ public class PanelTests
         Frames(10);
         Assert.Null(parent.transform.Find("TipsUI"));
 
+        // Opened again while it still shrinks, it stays, back at full size.
+        lua.DoString("Pm:CreatePanel('TipsUI')");
+        Frames(3);
+        tips = parent.transform.Find("TipsUI");
+        lua.DoString("Pm:ClosePanel('TipsUI')");
+        Frames(2);
+        lua.DoString("Pm:CreatePanel('TipsUI')");
+        Frames(10);
+        Assert.Same(tips, parent.transform.Find("TipsUI"));
+        Assert.True(tips.gameObject.activeSelf);
+        Assert.Equal(Vector3.one, tips.localScale);
+
         lua.DoString("Pm:CloseAllPanel()");
         Frames(1);
         Assert.Equal(0, parent.transform.childCount);

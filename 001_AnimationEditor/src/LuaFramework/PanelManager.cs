@@ -25,6 +25,11 @@ namespace LuaFramework
 		private List<string> openListPanel;
 
 		/// <summary>
+		/// Pending delayed destroys started by ClosePanel, by panel name.
+		/// </summary>
+		private Dictionary<string, Coroutine> closingPanels = new Dictionary<string, Coroutine>();
+
+		/// <summary>
 		/// Panels that play the scale tween when they open and close.
 		/// </summary>
 		private List<string> EffectList;
@@ -177,6 +182,16 @@ namespace LuaFramework
 			Transform transform = this.Parent.FindChild(name);
 			if (transform != null)
 			{
+				Coroutine pendingDestroy;
+				if (this.closingPanels.TryGetValue(name, out pendingDestroy))
+				{
+					base.StopCoroutine(pendingDestroy);
+					this.closingPanels.Remove(name);
+					// The close tween is wound back and stopped, so the panel shows at full scale.
+					TweenScale closing = transform.GetComponent<TweenScale>();
+					closing.ResetToBeginning();
+					closing.enabled = false;
+				}
 				// Keeps an error from the Lua callback from propagating into the caller.
 				try
 				{
@@ -225,7 +240,7 @@ namespace LuaFramework
 					GameObject gameObject = Singleton<ResourceManager>.Instance.GetResource(resourceName) as GameObject;
 					if (null != gameObject)
 					{
-						if (this.Parent.FindChild(name) != null)
+						if (newParnt.transform.FindChild(name) != null)
 						{
 							this.ShowPanel(name);
 						}
@@ -306,6 +321,10 @@ namespace LuaFramework
 			if (this.Parent.FindChild(name) != null)
 			{
 				this.ShowPanel(name);
+				if (func != null)
+				{
+					func.Call();
+				}
 			}
 			else
 			{
@@ -417,7 +436,12 @@ namespace LuaFramework
 				this.HideEffectObj(transform);
 				// Destroyed after the tween plus a 0.1 s margin, e.g. a 0.3 s tween is removed at
 				// 0.4 s.
-				base.StartCoroutine(this.destroyDelay(name, tweenScale.duration + 0.1f));
+				Coroutine pendingDestroy;
+				if (this.closingPanels.TryGetValue(name, out pendingDestroy))
+				{
+					base.StopCoroutine(pendingDestroy);
+				}
+				this.closingPanels[name] = base.StartCoroutine(this.destroyDelay(name, tweenScale.duration + 0.1f));
 			}
 			else if (name.Equals("WaitLoadingUI") && transform != null)
 			{
@@ -455,6 +479,7 @@ namespace LuaFramework
 			// The panel is looked up by name when the wait ends, so whichever child has that name
 			// at that moment is destroyed.
 			yield return new WaitForSeconds(time);
+			this.closingPanels.Remove(name);
 			Transform panel = this.Parent.FindChild(name);
 			if (panel != null)
 			{
