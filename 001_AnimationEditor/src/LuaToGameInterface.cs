@@ -1483,8 +1483,8 @@ public class LuaToGameInterface : Singleton<LuaToGameInterface>
 
 	public string StringSub(string str, int star, int length)
 	{
-        if (str.Length <= length)
-            return str;
+        if (str.Length <= star + length)
+            return str.Substring(star);
         str = str.Substring(star, length);
 		return str;
 	}

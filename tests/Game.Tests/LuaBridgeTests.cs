@@ -63,7 +63,7 @@ public class LuaBridgeTests
             + "try(g.MathAnd, g, 1) "
             + "try(g.MathAnd, g, 'x', 2) "
             + "try(g.SetUITextureShader, g, HeroAttribute.New(), 'Unlit') "
-            + "try(g.StringSub, g, 'hello', 3, 4) "
+            + "try(g.StringSub, g, 'hello', 6, 1) "
             + "try(function() return g.NoSuchMethod(g) end) "
             + "try(LuaFramework.LuaHelper.GetPanelManager().CreatePanel, LuaFramework.LuaHelper.GetPanelManager())");
 
