@@ -431,9 +431,6 @@ public class ModelAnimEffect
             if (fTime > m_fPauseTime)
             {
                 m_fPauseTime = fTime;
-                // This overwrites the accumulated total instead of adding to it, which changes how
-                // much time Play later subtracts from run time.
-                m_fPauseTotalTime = fTime;
             }
             return;
         }
