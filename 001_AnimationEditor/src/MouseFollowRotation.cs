@@ -47,6 +47,8 @@ public class MouseFollowRotation : MonoBehaviour
             // that frame. Y is subtracted, so pitch moves opposite to the mouse Y axis.
             mX += Input.GetAxis("Mouse X") * SpeedX * 0.02f;
             mY -= Input.GetAxis("Mouse Y") * SpeedY * 0.02f;
+            xAngel += Input.GetAxis("Mouse X") * SpeedX * 0.02f;
+            yAngel -= Input.GetAxis("Mouse Y") * SpeedY * 0.02f;
 
             mRotation = Quaternion.Euler(mY, mX, 0);
             if (isNeedDamping)
