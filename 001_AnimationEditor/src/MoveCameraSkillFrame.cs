@@ -151,6 +151,7 @@ public class MoveCameraSkillFrame : ModelAnimEffFrame
         if (!m_runState) //Execute()没执行
             return;
 
+        m_runState = false;
         GlobalScripts.Instance.mGameCamera.m_bMoveFrame = false;//将锁关闭
         GlobalScripts.Instance.mGameCamera.m_bActive = true;
         GlobalScripts.Instance.mGameCamera.ResetCam();
