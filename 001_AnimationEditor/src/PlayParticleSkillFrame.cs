@@ -72,6 +72,8 @@ public class PlayParticleSkillFrame : ModelAnimEffFrame
 
 	private List<GameObject> m_ParticleSystem;
 
+	private Dictionary<GameObject, List<TimerTickCallback>> m_HideTimers = new Dictionary<GameObject, List<TimerTickCallback>>();
+
 	private float m_fLoopPlayStartTime;
 
 	private float m_fLoopPlayTime;
@@ -200,20 +202,46 @@ public class PlayParticleSkillFrame : ModelAnimEffFrame
 					}
 					else if (fDurtime <= 0f)
 					{
+						this.CancelDelayedHide(parsys);
 						BattleFuncion.HideObj(parsys);
 					}
 					else
 					{
 						// Each delayed hide owns a one-shot timer that disposes itself before
 						// hiding the object.
-						Singleton<TimerManager>.Instance.Schedule(fDurtime, delegate(Timer timer)
+						TimerTickCallback hide = null;
+						hide = delegate(Timer timer)
 						{
 							Singleton<TimerManager>.Instance.Dispose(timer.onTimerTick);
+							List<TimerTickCallback> pending;
+							if (this.m_HideTimers.TryGetValue(parsys, out pending))
+							{
+								pending.Remove(hide);
+							}
 							BattleFuncion.HideObj(parsys);
-						}, true, false, false);
+						};
+						if (!this.m_HideTimers.ContainsKey(parsys))
+						{
+							this.m_HideTimers[parsys] = new List<TimerTickCallback>();
+						}
+						this.m_HideTimers[parsys].Add(hide);
+						Singleton<TimerManager>.Instance.Schedule(fDurtime, hide, true, false, false);
 					}
 				}
 			}
+		}
+	}
+
+	private void CancelDelayedHide(GameObject obj)
+	{
+		List<TimerTickCallback> callbacks;
+		if (this.m_HideTimers.TryGetValue(obj, out callbacks))
+		{
+			for (int i = 0; i < callbacks.Count; i++)
+			{
+				Singleton<TimerManager>.Instance.Dispose(callbacks[i]);
+			}
+			this.m_HideTimers.Remove(obj);
 		}
 	}
 
@@ -391,7 +419,7 @@ public class PlayParticleSkillFrame : ModelAnimEffFrame
 						}
 						else
 						{
-							this.SetParticleData(gameObject, vPos, vRot, current2, current2.AttachRoot.position, current2.ParentUnit.RootTrans.forward, current2.ParentUnit.RootTrans.up, current2.ParentUnit.RootTrans.right, GlobalScripts.Instance.mGameCamera.transform.position);
+							this.SetParticleData(gameObject, vPos, vRot, current2, current2.AttachRoot.position, (current2.ParentUnit == null) ? Vector3.zero : current2.ParentUnit.RootTrans.forward, (current2.ParentUnit == null) ? Vector3.zero : current2.ParentUnit.RootTrans.up, (current2.ParentUnit == null) ? Vector3.zero : current2.ParentUnit.RootTrans.right, GlobalScripts.Instance.mGameCamera.transform.position);
 						}
 						gameObject.transform.localScale = vScale * num;
 						if (current2.ParentUnit != null && this.m_Config.EffScaleByModel)
@@ -502,7 +530,7 @@ public class PlayParticleSkillFrame : ModelAnimEffFrame
 		}
 		else
 		{
-			objEff.transform.position = position + a - ((!this.m_Config.NearCamera) ? Vector3.zero : (a - vector).normalized);
+			objEff.transform.position = position + a - ((!this.m_Config.NearCamera) ? Vector3.zero : (position - vector).normalized);
 		}
 	}
 
