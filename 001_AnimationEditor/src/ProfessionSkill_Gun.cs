@@ -26,8 +26,8 @@ public class ProfessionSkill_Gun : MonoBehaviour
     void Start()
     {
         // Loading is asynchronous, so GunStarTransform and starTexture stay null until this
-        // callback runs. Update only waits for gunModelobj, so it can write to the crosshair
-        // before that.
+        // callback runs. Update waits for both gunModelobj and GunStarTransform, so it never
+        // writes to the crosshair before that.
         Singleton<ResourceManager>.Instance.CreateResource(gunStarRes, delegate(int resid, object param)
          {
              GameObject gunStarObj = GameObject.Instantiate(Singleton<ResourceManager>.Instance.GetResource(gunStarRes)) as GameObject;
@@ -74,7 +74,7 @@ public class ProfessionSkill_Gun : MonoBehaviour
     void Update()
     {
         // Nothing can be aimed until the gun model has loaded.
-        if(gunModelobj == null)
+        if(gunModelobj == null || GunStarTransform == null)
         {
             return;
         }
@@ -93,7 +93,7 @@ public class ProfessionSkill_Gun : MonoBehaviour
                 // A second finger has just lifted and the aim point moved more than 3 pixels,
                 // which counts as releasing the trigger. The 3-pixel threshold keeps a finger that
                 // barely moved from firing.
-                if (lastTouchCount == 2 && Input.touchCount == 1 && Vector3.Distance(touchWorldPos, lastInputPosition) > 3)
+                if (gunState == 1 && lastTouchCount == 2 && Input.touchCount == 1 && Vector3.Distance(touchWorldPos, lastInputPosition) > 3)
                 {
                     FireBullet();
                     return;
@@ -113,8 +113,10 @@ public class ProfessionSkill_Gun : MonoBehaviour
                 // Enemies on the "Life" layer get priority. If none is hit, any collider within
                 // 100 units still moves the crosshair, but it is shown faded and white instead of
                 // red.
-                if (Physics.Raycast(ray, out hit, 100, mask))
+                RaycastHit rayHit;
+                if (Physics.Raycast(ray, out rayHit, 100, mask))
                 {
+                    hit = rayHit;
                     Vector3 dirDes = hit.point - transform.position;
                     // Using Vector3.one as the up hint, not Vector3.up, tilts the roll slightly.
                     // The roll is then replaced with a fixed -30 degrees anyway.
@@ -133,8 +135,9 @@ public class ProfessionSkill_Gun : MonoBehaviour
                     starTexture.color = Color.red;
                     starTexture.alpha = 1;
                 }
-                else if (Physics.Raycast(ray, out hit, 100))
+                else if (Physics.Raycast(ray, out rayHit, 100))
                 {
+                    hit = rayHit;
                     Vector3 dirDes = hit.point - transform.position;
                     Quaternion lookRot = Quaternion.LookRotation(dirDes, Vector3.one);
 
@@ -227,7 +230,10 @@ public class ProfessionSkill_Gun : MonoBehaviour
                 bullet.Demage = 5000;
             }
             gunState = 2;
-            fireEffect.SetActive(true);
+            if (fireEffect != null)
+            {
+                fireEffect.SetActive(true);
+            }
             Animation gunAnim = GlobalFunction.FindChild(gunModelobj.transform, "qs_gun").gameObject.GetComponent<Animation>();
             gunAnim.Play("Take 001");
             GlobalScripts.Instance.mGameCamera.ShakeCamera(0.2f, new Vector3(0, 0, 0.5f), false);
