@@ -81,14 +81,17 @@ public class ProfessionSkill_Machine : MonoBehaviour
                 lastTouchCount = Input.touchCount;
 
                 Ray ray = gameCamera.ScreenPointToRay(touchWorldPos);
+                RaycastHit rayHit;
 
-                if (Physics.Raycast(ray, out hit, 100, mask))
+                if (Physics.Raycast(ray, out rayHit, 100, mask))
                 {
+                    hit = rayHit;
                     choiceEffect.transform.position = hit.point;
                     State = 1;
                 }
-                else if (Physics.Raycast(ray, out hit, 100))
+                else if (Physics.Raycast(ray, out rayHit, 100))
                 {
+                    hit = rayHit;
                     choiceEffect.transform.position = hit.point;
                     State = 1;
                 }
