@@ -73,9 +73,9 @@ public class ProfessionSkill_Thief : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Update does nothing until both aim markers have finished loading, so touches made before
-        // then are ignored.
-        if (choiceNullEffect == null || choiceLifeEffect == null)
+        // Update does nothing until both aim markers and the thief model have finished loading,
+        // so touches made before then are ignored.
+        if (choiceNullEffect == null || choiceLifeEffect == null || thiefObj == null)
         {
             return;
         }
