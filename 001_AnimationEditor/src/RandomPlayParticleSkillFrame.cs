@@ -67,7 +67,6 @@ public class RandomPlayParticleSkillFrame : ModelAnimEffFrame
 		if (this.m_Config.PlayStyle == 0)
 		{
 			this.LoadEffect(this.m_Config.Offset.GetVector3(), this.m_Config.Scale.GetVector3(), this.m_Config.Rot.GetVector3());
-			this.ClearEffect((float)this.m_Config.Durtime);
 		}
 		else
 		{
@@ -174,6 +173,10 @@ public class RandomPlayParticleSkillFrame : ModelAnimEffFrame
 				if (null != this.m_EffectObj)
 				{
 					this.PlayParticle(vPos, vScale, vRot);
+					if (this.m_Config.PlayStyle == 0)
+					{
+						this.ClearEffect((float)this.m_Config.Durtime);
+					}
 				}
 			}, null, null);
 		}
@@ -259,8 +262,8 @@ public class RandomPlayParticleSkillFrame : ModelAnimEffFrame
 						// Always instantiates a fresh copy; no pool is used here.
 						GameObject gameObject = UnityEngine.Object.Instantiate(this.m_EffectObj) as GameObject;
 						PlayParticleSkillFrame.EMountType followType = (PlayParticleSkillFrame.EMountType)this.m_Config.FollowType;
-						// FollowMount never calls SetParticleData here, so such copies are not
-						// tracked in m_ParticleSystem and no clearing reaches them.
+						// FollowMount places the copy from the attach root and its unit's axes, as
+						// PlayParticleSkillFrame does, and it stays parented there.
 						if (followType != PlayParticleSkillFrame.EMountType.FollowMount)
 						{
 							if (followType == PlayParticleSkillFrame.EMountType.DontFollowMount)
@@ -269,6 +272,10 @@ public class RandomPlayParticleSkillFrame : ModelAnimEffFrame
 								// every loop spawn is anchored where the unit first stood.
 								this.SetParticleData(gameObject, vPos, vRot, current2, this.m_FirstPosition, this.m_FirstForward, this.m_FirstUp, this.m_FirstRight, this.m_FirstCamera);
 							}
+						}
+						else
+						{
+							this.SetParticleData(gameObject, vPos, vRot, current2, current2.AttachRoot.position, (current2.ParentUnit == null) ? Vector3.zero : current2.ParentUnit.RootTrans.forward, (current2.ParentUnit == null) ? Vector3.zero : current2.ParentUnit.RootTrans.up, (current2.ParentUnit == null) ? Vector3.zero : current2.ParentUnit.RootTrans.right, GlobalScripts.Instance.mGameCamera.transform.position);
 						}
 						gameObject.transform.localScale = vScale * num;
 						PlayParticleSkillFrame.EMountType followType2 = (PlayParticleSkillFrame.EMountType)this.m_Config.FollowType;
@@ -363,7 +370,7 @@ public class RandomPlayParticleSkillFrame : ModelAnimEffFrame
 		}
 		else
 		{
-			objEff.transform.position = position + a - ((!this.m_Config.NearCamera) ? Vector3.zero : (a - vector).normalized);
+			objEff.transform.position = position + a - ((!this.m_Config.NearCamera) ? Vector3.zero : (position - vector).normalized);
 		}
 	}
 
