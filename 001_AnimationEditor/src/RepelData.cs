@@ -131,8 +131,7 @@ public class RepelData
 
             // Horizontal offset follows the direction only; height is replaced next with start
             // height plus the vertical curve.
-            m_Target.RootTrans.position = m_SrcPos + (m_Direct * m_HPercent * moveHorizonDistance);
-            Vector3 pos = m_Target.RootTrans.position;
+            Vector3 pos = m_SrcPos + (m_Direct * m_HPercent * moveHorizonDistance);
             float y = m_SrcPos.y + moveVerticalDistance;
             if (m_Target != null && m_Target.RootTrans != null)
             {
