@@ -80,8 +80,8 @@ public class ScreenDarkFrame : ModelAnimEffFrame
         // 设置内容
         GlobalScripts.Instance.InitFrontEffectCamera();
 
-        // The layer change is reverted only by Update once the duration has passed; Stop and
-        // Destory leave the layer and the background flag as they are.
+        // The layer change is reverted by Update once the duration has passed, or by Stop and
+        // Destory if the fade is still playing, together with the background flag.
         GlobalFunction.SetLayerRecurrence(m_unit.RootTrans.gameObject, LayerMask.NameToLayer("SpecialEffect"));
 
         m_BeginTime = TimeControl.Instance.GetTime();
@@ -89,12 +89,32 @@ public class ScreenDarkFrame : ModelAnimEffFrame
 
     public override void Stop()
     {
-
+        RestoreScreen();
     }
 
     public override void Destory()
     {
+        RestoreScreen();
+    }
 
+    private void RestoreScreen()
+    {
+        if (!m_Play)
+        {
+            return;
+        }
+
+        if (m_Config.White)
+        {
+            m_sp.whiteBackGround = false;
+        }
+        else
+        {
+            m_sp.blackBackGround = false;
+        }
+
+        GlobalFunction.SetLayerRecurrence(m_unit.RootTrans.gameObject, LayerMask.NameToLayer("Default"));
+        m_Play = false;
     }
 
     public override void Play()
