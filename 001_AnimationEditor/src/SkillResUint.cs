@@ -59,8 +59,8 @@ public class SkillResUint
         {
             MonoSkillDataScript scriptData = element.GetComponent<MonoSkillDataScript>();
             AnimationEditor.SkillFileData skillFileData = scriptData.Data;
-            // Frame data is taken from the instantiated copy before the loaded asset is destroyed.
-            Object.DestroyImmediate(item);
+            // Frame data is taken from the instantiated copy before that copy is destroyed.
+            Object.DestroyImmediate(element);
             LoadFrameData(skillFileData);
         }
     }
