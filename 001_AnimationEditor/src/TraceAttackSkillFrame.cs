@@ -44,9 +44,10 @@ public class TraceAttackSkillFrame : ModelAnimEffFrame
         m_Config = m_FrameData.TraceAttackFrame;
 
         // The projectile spawn anchor is looked up once here, so a bone that appears later is
-        // never found. The damage height below is fixed from this anchor's height at construction.
+        // never found. The damage height below is fixed at construction from this anchor's height,
+        // or from the unit root's height when the anchor is missing.
         m_RootTrans = GlobalFunction.FindChild(m_SrcUnit.RootTrans, m_Config.ParentTransName);
-        m_vPointY = m_RootTrans.position.y + m_Config.Offset.GetVector3().y;
+        m_vPointY = (null != m_RootTrans ? m_RootTrans.position.y : m_SrcUnit.RootTrans.position.y) + m_Config.Offset.GetVector3().y;
 
         m_DamageData = new DamageData(m_Config.DamageEffectPath, m_Config.DamageEffectName, m_Config.DamageBoneName,
                                        m_Config.DamagePos.GetVector3(), m_Config.DamageScale.GetVector3(), m_Config.DamageRot.GetVector3(), 
