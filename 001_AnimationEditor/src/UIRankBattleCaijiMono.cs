@@ -21,9 +21,8 @@ public class UIRankBattleCaijiMono : MonoBehaviour {
 	public void SetMaxTime(float time)
 	{
 		maxTime = time;
-		// Starting CDTime at maxTime makes the bar full at once, so CaijiOK fires on the next
-		// Update.
-		CDTime = time;
+		// Starting CDTime at 0 lets the bar fill over maxTime seconds before CaijiOK fires.
+		CDTime = 0f;
 	}
 
 	void Update () {

@@ -109,7 +109,7 @@ public class WidgetMapTests : System.IDisposable
         GameObject use = new GameObject("Labeluse");
         use.transform.parent = panel.transform;
         UILabel useLabel = use.AddComponent<UILabel>();
-        panel.AddComponent<UIRankBattleCaijiMono>();
+        panel.AddComponent<UIRankBattleCaijiMono>().SetMaxTime(4f);
 
         EngineLoop.Run(60);
         Assert.Equal("3", useLabel.text);
