@@ -80,7 +80,7 @@ public class UnitHeadText : MonoBehaviour
         }
         // The current transform is stored as the rest pose. Every tween below targets a multiple
         // of it, so Play has to start from an untweened position and scale.
-        mVOldPos = transform.position;
+        mVOldPos = transform.localPosition;
         mVOldScale = transform.localScale;
         Active(true);
         transform.localScale = mVOldScale * ScaleFromFactor;
