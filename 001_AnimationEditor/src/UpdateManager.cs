@@ -394,9 +394,9 @@ public class UpdateManager:Singleton<UpdateManager>
                     }
                     else
                     {
-                        if (!reUnzip)
+                        if (isFifstUnZip)
                         {
-                            reUnzip = true;
+                            isFifstUnZip = false;
                             CheckClientAndRes();
                         }
                     }
