@@ -18,10 +18,10 @@ public class AttackedInfo
 	{
 	}
 
-    public void SetAttackedInfo(Vector3 _dir, int isSkill)
+    public void SetAttackedInfo(Vector3 _dir, int skillId)
     {
             m_vDir = _dir;
-            m_bDemageSkill = isSkill;
+            m_bDemageSkill = skillId;
     }
     /// <summary>
     /// Returns to the same values as a new instance.
