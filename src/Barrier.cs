@@ -4,13 +4,13 @@ using AnimationEditor;
 using TerrainEditor;
 
 /// <summary>
-/// One door built from TAffect_Door data. bObj stays null until the resource loads, and until then
+/// One door built from TAffect_Door data. doorObj stays null until the resource loads, and until then
 /// the open and remove calls do nothing.
 /// </summary>
 public class Barrier
 {
     public TAffect_Door tdata;
-    private GameObject bObj;
+    private GameObject doorObj;
     static TimerTickCallback tickCallback;
     public Barrier(TAffect_Door data)
     {
@@ -23,28 +23,28 @@ public class Barrier
                 GameObject res = ResourceManager.Instance.GetResource(data.SResName) as GameObject;
                 if (res != null)
                 {
-                    bObj = GameObject.Instantiate(res) as GameObject;
-                    bObj.transform.position = data.Pos.GetVector3();
-                    bObj.transform.rotation = Quaternion.Euler(data.Rot.GetVector3());
-                    bObj.transform.localScale = data.Scale.GetVector3();
+                    doorObj = GameObject.Instantiate(res) as GameObject;
+                    doorObj.transform.position = data.Pos.GetVector3();
+                    doorObj.transform.rotation = Quaternion.Euler(data.Rot.GetVector3());
+                    doorObj.transform.localScale = data.Scale.GetVector3();
                     // DoorId 3 and SResName "gate" give "Barrier_3_gate".
-                    bObj.name = "Barrier_" + tdata.DoorId + "_" + data.SResName;
+                    doorObj.name = "Barrier_" + tdata.DoorId + "_" + data.SResName;
 
 
-                    Animation ani = bObj.GetComponent<Animation>();
+                    Animation ani = doorObj.GetComponent<Animation>();
 
                     if (ani != null && ani.GetClip("close") != null)
                     {
 
                     }
 
-                    GlobalFunction.SetLayerRecurrence(bObj, 1);
+                    GlobalFunction.SetLayerRecurrence(doorObj, 1);
                     // Reuses the prefab's collider if present. Its size and centre come from
                     // ScaleBox and PosBox in local space.
-                    BoxCollider boxCollider = bObj.GetComponent<BoxCollider>();
+                    BoxCollider boxCollider = doorObj.GetComponent<BoxCollider>();
                     if (boxCollider == null)
                     {
-                        boxCollider = bObj.AddComponent<BoxCollider>();
+                        boxCollider = doorObj.AddComponent<BoxCollider>();
                     }
                     boxCollider.size = tdata.ScaleBox.GetVector3();
                     boxCollider.center = tdata.PosBox.GetVector3();
@@ -58,26 +58,26 @@ public class Barrier
     /// </summary>
     public void DestroyQTEDoor()
     {
-        if (bObj == null)
+        if (doorObj == null)
         {
             return;
         }
-        Animation ani = bObj.GetComponent<Animation>();
+        Animation ani = doorObj.GetComponent<Animation>();
         if (ani != null)
         {
             ani.Play("Take 001");
         }
-        BoxCollider boxCollider = bObj.GetComponent<BoxCollider>();
+        BoxCollider boxCollider = doorObj.GetComponent<BoxCollider>();
         UnityEngine.Object.Destroy(boxCollider);
         AstarScan();
     }
     public void Destroy()
     {
-        if (bObj == null)
+        if (doorObj == null)
         {
             return;
         }
-        Animation ani = bObj.GetComponent<Animation>();
+        Animation ani = doorObj.GetComponent<Animation>();
         if (ani != null)
         {
             if (ani.GetClip("open") != null)
@@ -88,7 +88,7 @@ public class Barrier
             {
                 ani.Play("Take 001");
             }
-            BoxCollider boxCollider = bObj.GetComponent<BoxCollider>();
+            BoxCollider boxCollider = doorObj.GetComponent<BoxCollider>();
             if (boxCollider != null)
             {
                 // Object.Destroy is deferred to the end of the frame, so the collider is disabled
@@ -108,12 +108,12 @@ public class Barrier
     }
     public void DestroyObj()
     {
-        if (bObj != null)
+        if (doorObj != null)
         {
-            bObj.SetActive(false);
-            UnityEngine.Object.Destroy(bObj);
+            doorObj.SetActive(false);
+            UnityEngine.Object.Destroy(doorObj);
         }
-        // The name is recorded even when bObj was never created.
+        // The name is recorded even when doorObj was never created.
         Singleton<BattleLogic>.Instance.battleResourceName.Add(tdata.SResName);
     }
     public void AstarScan()
