@@ -21,22 +21,22 @@ public class BarrierManager : Singleton<BarrierManager>
     /// Only the first door with this id is opened, and an unknown id does nothing. Opened doors
     /// stay in the list.
     /// </summary>
-    public void DestroyBarrier(int UID)
+    public void DestroyBarrier(int doorId)
     {
         for (int i = 0; i < barrierList.Count; i++)
         {
-            if (barrierList[i].tdata.DoorId == UID)
+            if (barrierList[i].tdata.DoorId == doorId)
             {
                 barrierList[i].Destroy();
                 break;
             }
         }
     }
-    public void DestroyQTEDoor(int UID)
+    public void DestroyQTEDoor(int doorId)
     {
         for (int i = 0; i < barrierList.Count; i++)
         {
-            if (barrierList[i].tdata.DoorId == UID)
+            if (barrierList[i].tdata.DoorId == doorId)
             {
                 barrierList[i].DestroyQTEDoor();
                 break;
