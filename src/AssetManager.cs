@@ -161,8 +161,8 @@ public class AssetManager : Singleton<AssetManager>
             // An effect package missing from the data path falls back to the streaming copy.
             if (eType == EAssetType.Effect)
             {
-                string pathZ = FilePath.GetDataFilePath(GlobalFunction.GetAssetDocumentPath(eType) + strAssetName + GlobalFunction.GetResourceSuffix(eType), bReadStreaming);
-                if (!FileUtils.FileExists(pathZ))
+                string effectDataPath = FilePath.GetDataFilePath(GlobalFunction.GetAssetDocumentPath(eType) + strAssetName + GlobalFunction.GetResourceSuffix(eType), bReadStreaming);
+                if (!FileUtils.FileExists(effectDataPath))
                 {
                     bReadStreaming = true;
                     strPath = "file:///" + FilePath.GetDataFilePath(GlobalFunction.GetAssetDocumentPath(eType) + strAssetName + GlobalFunction.GetResourceSuffix(eType), bReadStreaming);
