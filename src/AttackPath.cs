@@ -65,30 +65,30 @@ public class AttackPath : MonoBehaviour
 
             // Temporary cubes carry the path nodes into world space: they are parented under a
             // pivot, and the pivot is aimed at the target and turned -90 degrees about y.
-            GameObject temp_object = GameObject.CreatePrimitive(PrimitiveType.Cube);
-            temp_object.transform.position = gameObject.transform.position;
-            GameObject[] debug_points = new GameObject[points.Length];
+            GameObject pathPivot = GameObject.CreatePrimitive(PrimitiveType.Cube);
+            pathPivot.transform.position = gameObject.transform.position;
+            GameObject[] nodeObjects = new GameObject[points.Length];
             for (int i = 0; i < points.Length; i++)
             {
-                debug_points[i] = GameObject.CreatePrimitive(PrimitiveType.Cube);
-                debug_points[i].transform.parent = temp_object.transform;
-                debug_points[i].transform.localPosition = points[i] * distance_scale;
+                nodeObjects[i] = GameObject.CreatePrimitive(PrimitiveType.Cube);
+                nodeObjects[i].transform.parent = pathPivot.transform;
+                nodeObjects[i].transform.localPosition = points[i] * distance_scale;
             }
 
-            temp_object.transform.LookAt(vTargetTartPosition);
-            temp_object.transform.Rotate(new Vector3(0f, -90f, 0f));
+            pathPivot.transform.LookAt(vTargetTartPosition);
+            pathPivot.transform.Rotate(new Vector3(0f, -90f, 0f));
 
             for (int i = 0; i < (points.Length - 1); i++)
             {
-                points[i] = debug_points[i].transform.position;
-                GameObject.DestroyImmediate(debug_points[i]);
+                points[i] = nodeObjects[i].transform.position;
+                GameObject.DestroyImmediate(nodeObjects[i]);
             }
             // The last node is pinned exactly on the target plus its offset, so the flight ends on
             // the target whatever the scaling did.
             points[points.Length - 1] = vTargetTartPosition + vTargetOffset;
-            GameObject.DestroyImmediate(debug_points[points.Length - 1]);
+            GameObject.DestroyImmediate(nodeObjects[points.Length - 1]);
 
-            GameObject.DestroyImmediate(temp_object);
+            GameObject.DestroyImmediate(pathPivot);
             
             args.Add("path", points);
             // Flight time comes from the straight-line distance and speed, which replaces
