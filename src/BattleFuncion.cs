@@ -343,21 +343,21 @@ public class BattleFuncion
     public static DamageResult CalculationDamageAndShow(Unit attack, Unit attacked, bool hitmust, bool critmust,
         string effectname, int point)
     {
-        DamageResult random = GetDamageResult(attack, attacked, hitmust, critmust);
-        switch (random.Type)
+        DamageResult damageResult = GetDamageResult(attack, attacked, hitmust, critmust);
+        switch (damageResult.Type)
         {
             case EDamageType.Normal:
-                attacked.DecHP((int) random.Damage, false, effectname, point, attack, true, EHeroHeadTextLevel.HP);
+                attacked.DecHP((int) damageResult.Damage, false, effectname, point, attack, true, EHeroHeadTextLevel.HP);
                 break;
             case EDamageType.Miss:
                 attacked.ShowMiss(attack);
                 break;
             case EDamageType.Crit:
-                attacked.DecHP((int) random.Damage, true, effectname, point, attack, true, EHeroHeadTextLevel.HP);
+                attacked.DecHP((int) damageResult.Damage, true, effectname, point, attack, true, EHeroHeadTextLevel.HP);
                 break;
         }
 
-        return random;
+        return damageResult;
     }
     
     /// <summary>
@@ -420,27 +420,27 @@ public class BattleFuncion
 
     public static bool checkInRectange(Vector3 check, Vector3 rcStartPos, Vector3 dir, float rcLength, float width)
     {
-        Vector3 pos2 = Vector3.zero;
-        Vector3 pos3 = Vector3.zero;
-        Vector3 pos4 = Vector3.zero;
-        Vector3 pos5 = Vector3.zero;
+        Vector3 startLeft = Vector3.zero;
+        Vector3 startRight = Vector3.zero;
+        Vector3 endLeft = Vector3.zero;
+        Vector3 endRight = Vector3.zero;
         Vector3 dirLeft = Vector3.zero;
         Vector3 dirRight = Vector3.zero;
         // The start edge is centred on rcStartPos and rotated about Y. dir is not normalized, so
         // the real length is rcLength times the magnitude of dir.
         dirLeft = (Quaternion.Euler(new Vector3(0, -90f, 0))  * dir).normalized;
-        pos2 = rcStartPos + dirLeft * width / 2;
+        startLeft = rcStartPos + dirLeft * width / 2;
         dirRight = (Quaternion.Euler(new Vector3(0, 90f, 0))  * dir).normalized;
-        pos3 = rcStartPos + dirRight * width / 2;
-        pos4 = pos2 + dir * rcLength;
-        pos5 = pos3 + dir * rcLength;
+        startRight = rcStartPos + dirRight * width / 2;
+        endLeft = startLeft + dir * rcLength;
+        endRight = startRight + dir * rcLength;
         List<Vector3> listpos=new List<Vector3>();
         // Corners must be added in perimeter order; checkPointInRect reads consecutive entries as
         // edges.
-        listpos.Add(pos2);
-        listpos.Add(pos4);
-        listpos.Add(pos5);
-        listpos.Add(pos3);
+        listpos.Add(startLeft);
+        listpos.Add(endLeft);
+        listpos.Add(endRight);
+        listpos.Add(startRight);
         return checkPointInRect(listpos,check);
     }
 
