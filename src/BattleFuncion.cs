@@ -102,8 +102,7 @@ public class BattleFuncion
         buff = attack.buffManager.GetBuffbyType(EBuffType.EBuffType_TrueAttack);
         for (int i = 0; i < buff.Count; ++i)
         {
-            Buff buffinstance = buff[i];
-            if (buffinstance.buffConfig.Value1 == 1 && attack.currentSkill != null &&
+            if (buff[i].buffConfig.Value1 == 1 && attack.currentSkill != null &&
                 attack.currentSkill.CastType == ECastType.ECast_Active)
             {
                 continue;
@@ -312,20 +311,17 @@ public class BattleFuncion
         if (min < 0)
         {
             max -= min;
-            int randommax = (int) seedRandom.rand(0, (uint) max) + (min);
-            return randommax;
+            return (int) seedRandom.rand(0, (uint) max) + (min);
         }
         else
         {
-            int randommax = (int) seedRandom.rand((uint) min, (uint) max);
-            return randommax;
+            return (int) seedRandom.rand((uint) min, (uint) max);
         }
     }
 
     public static int GetRandomPCT()
     {
-        int randommax = (int) seedRandom.rand(0, 100);
-        return randommax;
+        return (int) seedRandom.rand(0, 100);
     }
 
 
@@ -347,13 +343,13 @@ public class BattleFuncion
         switch (damageResult.Type)
         {
             case EDamageType.Normal:
-                attacked.DecHP((int) damageResult.Damage, false, effectname, point, attack, true, EHeroHeadTextLevel.HP);
+                attacked.DecHP(damageResult.Damage, false, effectname, point, attack, true, EHeroHeadTextLevel.HP);
                 break;
             case EDamageType.Miss:
                 attacked.ShowMiss(attack);
                 break;
             case EDamageType.Crit:
-                attacked.DecHP((int) damageResult.Damage, true, effectname, point, attack, true, EHeroHeadTextLevel.HP);
+                attacked.DecHP(damageResult.Damage, true, effectname, point, attack, true, EHeroHeadTextLevel.HP);
                 break;
         }
 
