@@ -1814,7 +1814,7 @@ public class BattleLogic : Singleton<BattleLogic>
         {
             return 0;
         }
-        return (int)unit.Damage_Output;
+        return unit.Damage_Output;
     }
 
     public int GetUnitDamage_Take(int UID)
@@ -1837,7 +1837,7 @@ public class BattleLogic : Singleton<BattleLogic>
         {
             return 0;
         }
-        return (long)unit.MaxHP - (long)unit.HP;
+        return unit.MaxHP - unit.HP;
     }
 
     /// <summary>
