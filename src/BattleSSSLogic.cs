@@ -20,10 +20,10 @@ public class BattleSSSLogic : Singleton<BattleSSSLogic>
     //爆破 
     int boomSid = -1;
     float killbossUseTime = 0;
-    int temptime = 0;
-    int temptime1 = 0;
+    int lastSentUseSecond = 0;
+    int lastSentKillBossSecond = 0;
     int timekillboosid = -1;
-	int teamHPTemp = -1;
+	int lastTeamHPPercent = -1;
 	int teamHPSid = -1;
 	int timeSid = -1;
 	float useTime = -1f;
@@ -163,7 +163,7 @@ public class BattleSSSLogic : Singleton<BattleSSSLogic>
 		{
 			timeSid = sssTypeId;
 			useTime = -1f;
-			temptime =0;
+			lastSentUseSecond =0;
 		}
 
 
@@ -172,8 +172,8 @@ public class BattleSSSLogic : Singleton<BattleSSSLogic>
 		{
 			// Starts at 100, matching the percent scale that Update computes.
 			teamHPSid = sssTypeId;
-			teamHPTemp = 100;
-			setSSSValue(sssTypeId,teamHPTemp);
+			lastTeamHPPercent = 100;
+			setSSSValue(sssTypeId,lastTeamHPPercent);
 		}
 
 		// Types 15, 14, 32, 38 and 40 start at 1 and are set to -1 by a disqualifying event. They
@@ -286,10 +286,10 @@ public class BattleSSSLogic : Singleton<BattleSSSLogic>
 			{
 				num=0;
 			}
-			if(num != temptime)
+			if(num != lastSentUseSecond)
 			{
-				temptime = num;
-				Singleton<LuaEventManager>.Instance.SendEvent(11001 + timeSid, temptime);
+				lastSentUseSecond = num;
+				Singleton<LuaEventManager>.Instance.SendEvent(11001 + timeSid, lastSentUseSecond);
 			}
         }
         if (timekillboosid >= 0 && timekillbossStart)
@@ -300,10 +300,10 @@ public class BattleSSSLogic : Singleton<BattleSSSLogic>
 			{
 				num=0;
 			}
-			if(num != temptime1)
+			if(num != lastSentKillBossSecond)
 			{
-				temptime1 = num;
-				Singleton<LuaEventManager>.Instance.SendEvent(11001 + timekillboosid, temptime1);
+				lastSentKillBossSecond = num;
+				Singleton<LuaEventManager>.Instance.SendEvent(11001 + timekillboosid, lastSentKillBossSecond);
 			}
         }
 		// Team HP is the mean HP fraction over all heroes, with dead ones counting as 0. Example:
@@ -320,10 +320,10 @@ public class BattleSSSLogic : Singleton<BattleSSSLogic>
 			}
 			// An empty hero list divides 0 by 0. The NaN cast to int then sets an arbitrary value.
 			int tempTeam = (int)(num*100f/Singleton<BattleLogic>.Instance.MyHeroList.Count);
-			if(tempTeam != teamHPTemp)
+			if(tempTeam != lastTeamHPPercent)
 			{
-				teamHPTemp = tempTeam;
-				setSSSValue(teamHPSid,teamHPTemp);
+				lastTeamHPPercent = tempTeam;
+				setSSSValue(teamHPSid,lastTeamHPPercent);
 			}
 		}
         // Type 16 mirrors the escorted NPC's HP percent each frame. It sends an event every frame
