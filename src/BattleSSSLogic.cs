@@ -136,7 +136,7 @@ public class BattleSSSLogic : Singleton<BattleSSSLogic>
 		{
 			for(int i=0;i<Singleton<BattleLogic>.Instance.MyHeroList.Count;i++)
 			{
-				if(checkSSSValue2(sssTypeId,(int)Singleton<BattleLogic>.Instance.MyHeroList[i].ResID))
+				if(checkSSSValue2(sssTypeId,Singleton<BattleLogic>.Instance.MyHeroList[i].ResID))
 				{
 					changeSSSValueAdd(sssTypeId,1);
 				}
@@ -231,7 +231,7 @@ public class BattleSSSLogic : Singleton<BattleSSSLogic>
 			setSSSValue(sssTypeId,-1);
 			for(int i=0;i<Singleton<BattleLogic>.Instance.MyHeroList.Count;i++)
 			{
-				if(checkSSSValue2(sssTypeId,(int)Singleton<BattleLogic>.Instance.MyHeroList[i].ResID))
+				if(checkSSSValue2(sssTypeId,Singleton<BattleLogic>.Instance.MyHeroList[i].ResID))
 				{
 					setSSSValue(sssTypeId,1);
 					break;
@@ -244,7 +244,7 @@ public class BattleSSSLogic : Singleton<BattleSSSLogic>
 			setSSSValue(sssTypeId,1);
 			for(int i=0;i<Singleton<BattleLogic>.Instance.MyHeroList.Count;i++)
 			{
-				if(checkSSSValue2(sssTypeId,(int)Singleton<BattleLogic>.Instance.MyHeroList[i].ResID))
+				if(checkSSSValue2(sssTypeId,Singleton<BattleLogic>.Instance.MyHeroList[i].ResID))
 				{
 					setSSSValue(sssTypeId,-1);
 					break;
