@@ -77,16 +77,16 @@ public class BattleTestFightDataManager : Singleton<BattleTestFightDataManager>
                 
                 // Win rate as a percentage with one decimal: 37 wins of 60 gives (int)616.6 / 10 =
                 // 61.6.
-                float GameTime = (int)(Data.SuccessTimes * 1000f / Data.Times)/10.0f;
+                float winRate = (int)(Data.SuccessTimes * 1000f / Data.Times)/10.0f;
 
                 int LeaderPlayTimes = Data.LeaderSuccessTimes + Data.LeaderFailTimes;
-                float LeaderGameTime = (int)(Data.LeaderSuccessTimes * 1000f / LeaderPlayTimes)/10.0f;
+                float leaderWinRate = (int)(Data.LeaderSuccessTimes * 1000f / LeaderPlayTimes)/10.0f;
                 // Float division by zero does not throw. A hero that never led gets its rate
                 // replaced with 0 here.
                 if (LeaderPlayTimes == 0)
-                    LeaderGameTime = 0;
+                    leaderWinRate = 0;
 
-                ret += "ID:" + Data.id + " " + Data.name + " 比赛次数：" + Data.Times + "  胜率：" + GameTime + "  队长次数:" + LeaderPlayTimes + "  队长胜率：" + LeaderGameTime + "\r\n"; 
+                ret += "ID:" + Data.id + " " + Data.name + " 比赛次数：" + Data.Times + "  胜率：" + winRate + "  队长次数:" + LeaderPlayTimes + "  队长胜率：" + leaderWinRate + "\r\n"; 
             }
 
             FileUtils.SaveStringFile(resDataName, ret);
