@@ -28,7 +28,7 @@ public class BattleTrigger
     private string triggerReskey;
     private string effectTypeReskey;
 
-    private bool isTrigger = false;
+    private bool hasFired = false;
     public BattleTrigger(TerrainEditor.TerrainTriggerData data)
     {
         triggerData = data;
@@ -99,7 +99,7 @@ public class BattleTrigger
             triggerReskey = "trigger_" + triggerData.TriggerId + triggerData.ResName;
             BattleFuncion.CreateEffectObj(   triggerData.ResName, triggerData.Pos.GetVector3(), triggerData.Rot.getQuaternaion(), triggerReskey, true);
         }
-        // A QTE door only places its barrier on activation; it is opened later through TriggerData
+        // A QTE door only places its barrier on activation; it is opened later through FireEffect
         // when the hero enters or leaves.
         if (effectType == TerrainEditor.ETriggerAffectType.Door && triggerData.BQTE)
         {
@@ -109,7 +109,7 @@ public class BattleTrigger
         {
             if (triggerData.BActiveTrigger)
             {
-                TriggerData();
+                FireEffect();
             }
         } 
     }
@@ -146,7 +146,7 @@ public class BattleTrigger
         // Without BLeave the effect fires on entering; with BLeave it fires on leaving instead.
         if (!triggerData.BLeave)
         {
-            TriggerData();
+            FireEffect();
         }
     }
     private void TriggerOut()
@@ -168,13 +168,13 @@ public class BattleTrigger
 
         if (triggerData.BLeave)
         {
-            TriggerData();
+            FireEffect();
         }
     }
     /// <summary>
     /// 产生效果
     /// </summary>
-    private void TriggerData()
+    private void FireEffect()
     {
         // Listeners get this trigger's id each time it fires, for every effect type.
         Singleton<GameEventMgr>.Instance.ExecuteEvent(GlobalVariable.Event_trigger_active, ID);
@@ -192,9 +192,9 @@ public class BattleTrigger
                 BattleFuncion.DestroyEffect(triggerReskey);
                 break;
             case TerrainEditor.ETriggerAffectType.Trap:
-                // isTrigger is set at the end of every firing, so a trap applies only the first
+                // hasFired is set at the end of every firing, so a trap applies only the first
                 // time this trigger fires.
-                if (isTrigger)
+                if (hasFired)
                 {
                     break;
                 }
@@ -288,7 +288,7 @@ public class BattleTrigger
 
             }, true);
          }
-        isTrigger = true;
+        hasFired = true;
 
     }
 } 
