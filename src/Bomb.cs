@@ -222,8 +222,8 @@ public class Bomb : Unit
 			VisibelBloodBar(false);
 			// The skill picked here is the explosion. With no usable skill, the unit just leaves
 			// the battle.
-			Skill nOutSkill = skillBagManger.GetACanUseSkill();
-            if (nOutSkill != null)
+			Skill explodeSkill = skillBagManger.GetACanUseSkill();
+            if (explodeSkill != null)
             {
 				// An early death (under 4 seconds alive) with the flag set halves the attack.
 				// AddAttack = -BaseAttack/2 uses integer-style halving if the attributes are
@@ -239,7 +239,7 @@ public class Bomb : Unit
 
 				// Removal is deferred to skillFinishCallback, which runs after the explosion skill
 				// ends.
-				m_iCurrUseSkillInstanceId = skillBagManger.PlaySkill(nOutSkill.SkillID, skillFinishCallback, true);
+				m_iCurrUseSkillInstanceId = skillBagManger.PlaySkill(explodeSkill.SkillID, skillFinishCallback, true);
 			}
 			else
 			{
