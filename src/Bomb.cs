@@ -111,19 +111,19 @@ public class Bomb : Unit
 
         // Att_value is read by fixed index. Index 0 and 11 are not read here, damage plus/minus
         // map to 8/9 in that order, and the list must hold at least 21 entries.
-        BaseMaxHP = m_HeroConfig.Att_value[1];
+        BaseMaxHP = m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_MaxHP];
         // HP is set from MaxHP right after BaseMaxHP, relying on ResetAddAttribute having cleared
         // the additions first.
         HP = MaxHP;
-        BaseAttack = m_HeroConfig.Att_value[2];
-        BaseDefense = m_HeroConfig.Att_value[3];
-        BaseHit = m_HeroConfig.Att_value[4];
-        BaseMiss = m_HeroConfig.Att_value[5];
-        BaseCrit = m_HeroConfig.Att_value[6];
-        BaseCritResis = m_HeroConfig.Att_value[7];
-        BaseDamageMinus = m_HeroConfig.Att_value[9];
-        BaseDamagePlus = m_HeroConfig.Att_value[8];
-        BaseMoveSpeed = m_HeroConfig.Att_value[10] * GlobalVariable.METRE_CHANGE;
+        BaseAttack = m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_Attack];
+        BaseDefense = m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_Defence];
+        BaseHit = m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_Hit];
+        BaseMiss = m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_Miss];
+        BaseCrit = m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_Crit];
+        BaseCritResis = m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_CritResis];
+        BaseDamageMinus = m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_DamageMinus];
+        BaseDamagePlus = m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_DamagePlus];
+        BaseMoveSpeed = m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_MoveSpeed] * GlobalVariable.METRE_CHANGE;
         SeekEnemyDistance = m_HeroConfig.Find_enemy_distance * GlobalVariable.METRE_CHANGE;
 
         BaseStealHp = m_HeroConfig.Att_value[20];
