@@ -108,14 +108,14 @@ public class Box : Unit
         // HP is filled after BaseMaxHP is set so the chest starts at full health; MaxHP is assumed
         // to derive from BaseMaxHP.
         HP = MaxHP;
-        BaseAttack = (int)m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_Attack];
-        BaseDefense = (int)m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_Defence];
-        BaseHit = (int)m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_Hit];
-        BaseMiss = (int)m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_Miss];
-        BaseCrit = (int)m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_Crit];
-        BaseCritResis = (int)m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_CritResis];
-        BaseDamageMinus = (int)m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_DamageMinus];
-        BaseDamagePlus = (int)m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_DamagePlus];
+        BaseAttack = m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_Attack];
+        BaseDefense = m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_Defence];
+        BaseHit = m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_Hit];
+        BaseMiss = m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_Miss];
+        BaseCrit = m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_Crit];
+        BaseCritResis = m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_CritResis];
+        BaseDamageMinus = m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_DamageMinus];
+        BaseDamagePlus = m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_DamagePlus];
         // Move speed and seek distance are config values converted by METRE_CHANGE into world
         // units.
         BaseMoveSpeed = m_HeroConfig.Att_value[(int)EHeroAttType.AttributeGrow_MoveSpeed] * GlobalVariable.METRE_CHANGE;
