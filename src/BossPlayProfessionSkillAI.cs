@@ -146,15 +146,15 @@ public class BossPlayProfessionSkillAI: Singleton<BossPlayProfessionSkillAI>
             // The random index is assumed to include both bounds, covering the whole list. A type
             // whose count is used up is removed and the pick retried, so this returns 0 once every
             // count is spent.
-            int type = BattleFuncion.GetRandom(0, skillType.Count - 1);
-            if (skillNum[skillType[type]] > 0)
+            int index = BattleFuncion.GetRandom(0, skillType.Count - 1);
+            if (skillNum[skillType[index]] > 0)
             {
-               skillNum[skillType[type]] = skillNum[skillType[type]] -1;
-                return skillType[type];
+               skillNum[skillType[index]] = skillNum[skillType[index]] -1;
+                return skillType[index];
             }
             else 
             {
-                skillType.RemoveAt(type);
+                skillType.RemoveAt(index);
                 return GetASkill();
             }            
         }
