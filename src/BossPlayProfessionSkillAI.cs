@@ -61,8 +61,7 @@ public class BossPlayProfessionSkillAI: Singleton<BossPlayProfessionSkillAI>
             {
                 time = 0;
 
-                int skill = GetASkill();
-                switch (skill) 
+                switch (GetASkill()) 
                 {
                       //机械的技能
                     case 3:
