@@ -40,7 +40,7 @@ public class BossPlayProfessionSkillAI: Singleton<BossPlayProfessionSkillAI>
     public void AddSkillNum(int type,int num) 
     {
         // Types 1 and 2 are never fired automatically.
-        if (type == 1 || type == 2) 
+        if (type == (int)EProfession.EPro_Thief || type == (int)EProfession.EPro_Gunner) 
         {
             return;
         }
@@ -64,7 +64,7 @@ public class BossPlayProfessionSkillAI: Singleton<BossPlayProfessionSkillAI>
                 switch (GetASkill()) 
                 {
                       //机械的技能
-                    case 3:
+                    case (int)EProfession.EPro_Machine:
                         {
                             // Each case acts on the first living hero only, because the break ends
                             // the loop after one hero.
@@ -91,7 +91,7 @@ public class BossPlayProfessionSkillAI: Singleton<BossPlayProfessionSkillAI>
                         }
                         break;
                    //刺客的技能
-                    case 4:
+                    case (int)EProfession.EPro_Ninja:
                         {
                             for (int h = 0; h < Singleton<BattleLogic>.Instance.MyHeroList.Count; h++) 
                             {
@@ -109,7 +109,7 @@ public class BossPlayProfessionSkillAI: Singleton<BossPlayProfessionSkillAI>
                         }
                         break;
                    //蛮子的技能
-                    case 5:
+                    case (int)EProfession.EPro_Muscle:
                         {                            
                             for (int h = 0; h < Singleton<BattleLogic>.Instance.MyHeroList.Count; h++)
                             {
