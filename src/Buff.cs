@@ -395,7 +395,7 @@ public class Buff : BuffBase
             }
             else if (BuffType == EBuffType.EBuffType_ChangeBuffTime)
             {
-                Singleton<GameEventMgr>.Instance.RegisterEvent(GlobalVariable.Event_skill_buff_add, HandleBuffEvent1);
+                Singleton<GameEventMgr>.Instance.RegisterEvent(GlobalVariable.Event_skill_buff_add, HandleBuffAddEvent);
             }
             else if (BuffType == EBuffType.EBuffType_ModelScaleChange)
             {
@@ -542,19 +542,19 @@ public class Buff : BuffBase
     {
         // Here the event payload is a Buff, not a Unit. An enemy-carried buff whose type matches
         // Value1 gets its damageCrit multiplier set to Value2, which must be positive.
-        Buff unit = (Buff)obj;
-        if ((int)unit.BuffType == buffConfig.Value1)
+        Buff addedBuff = (Buff)obj;
+        if ((int)addedBuff.BuffType == buffConfig.Value1)
         {
-            if (unit.carrier != null)
+            if (addedBuff.carrier != null)
             {
-                if (unit.carrier.GetFactionType() != carrier.GetFactionType())
+                if (addedBuff.carrier.GetFactionType() != carrier.GetFactionType())
                 {
                     if (buffConfig.Value2<=0)
                     {
                         Debug.LogError("buffid =" + BuffID + " Value2 error ");
                         return;
                     }
-                    unit.damageCrit = buffConfig.Value2;
+                    addedBuff.damageCrit = buffConfig.Value2;
                 }
             }
         }
@@ -580,27 +580,27 @@ public class Buff : BuffBase
         unit.buffManager.AddBuff(buffConfig.Value2, carrier);
     }
 
-    void HandleBuffEvent1(System.Object obj)
+    void HandleBuffAddEvent(System.Object obj)
     {
-        Buff unit = (Buff)obj;
+        Buff addedBuff = (Buff)obj;
         if (BuffType == EBuffType.EBuffType_ChangeBuffTime)
         {
             // Value3 holds the target buff type as a string. The reduction is in config units
             // scaled by METRE_CHANGE.
-            if ((int)unit.BuffType == int.Parse(buffConfig.Value3))
+            if ((int)addedBuff.BuffType == int.Parse(buffConfig.Value3))
             {
                 if (buffConfig.Value1 == 0)
                 {
-                    if (unit.carrier.GetFactionType() == carrier.GetFactionType())
+                    if (addedBuff.carrier.GetFactionType() == carrier.GetFactionType())
                     {
-                        unit.currentBuffTime -= buffConfig.Value2 * GlobalVariable.METRE_CHANGE;
+                        addedBuff.currentBuffTime -= buffConfig.Value2 * GlobalVariable.METRE_CHANGE;
                     }
                 }
                 else if (buffConfig.Value1 == 1 )
                 {
-                    if (unit.carrier.GetFactionType() != carrier.GetFactionType())
+                    if (addedBuff.carrier.GetFactionType() != carrier.GetFactionType())
                     {
-                        unit.currentBuffTime -= buffConfig.Value2 * GlobalVariable.METRE_CHANGE;
+                        addedBuff.currentBuffTime -= buffConfig.Value2 * GlobalVariable.METRE_CHANGE;
                     }
                 }
             }
@@ -732,14 +732,14 @@ public class Buff : BuffBase
                 List<Unit> list = Singleton<BattleLogic>.Instance.GetFactionUnitInRound(unit.Position, buffConfig.Value1 * GlobalVariable.METRE_CHANGE, unit.GetFactionType());
                 for (int i = 0; i < list.Count; i++)
                 {
-                    int index = 1;
+                    int damageMultiplier = 1;
                     // Units that are already burning take three times the damage. Base damage is
                     // the carrier's Attack times Value2 percent, with Value1 as the radius.
                     if (list[i].buffManager.GetBuffbyType(EBuffType.EBuffType_Burning).Count>0)
                     {
-                        index = 3;
+                        damageMultiplier = 3;
                     }
-                    list[i].DecHP((int)(carrier.Attack*GlobalVariable.PCT_CHANGE_1* buffConfig.Value2)*index, false,null,0,carrier);
+                    list[i].DecHP((int)(carrier.Attack*GlobalVariable.PCT_CHANGE_1* buffConfig.Value2)*damageMultiplier, false,null,0,carrier);
                 }
                 BattleFuncion.ShowEffect(buffConfig.Value3, unit.Position, false, 2.0f);
             }
@@ -749,7 +749,7 @@ public class Buff : BuffBase
         {
             if (unit.GetFactionType() == carrier.GetFactionType())
             {
-                bool bnoUnit = false;
+                bool otherHeroAlive = false;
                 for (int i = 0; i < Singleton<BattleLogic>.Instance.battleUnitList.Count; i++)
                 {
                     Unit tempUit = Singleton<BattleLogic>.Instance.battleUnitList[i];
@@ -759,12 +759,12 @@ public class Buff : BuffBase
                     {
                         if (tempUit.GetFactionType() == carrier.GetFactionType() && (int)EUnitType.Hero == (int)tempUit.UnitType && (!tempUit.isDeath()))
                         {
-                            bnoUnit = true;
+                            otherHeroAlive = true;
                             break;
                         }
                     }
                 }
-                if (!bnoUnit)
+                if (!otherHeroAlive)
                 {
                    carrier.buffManager.AddBuff(buffConfig.Value1,null);
                     carrier.buffManager.RemoveBuff(this.BuffID);
@@ -775,20 +775,20 @@ public class Buff : BuffBase
         {
             if (unit.GetFactionType()==carrier.GetFactionType()  && (int)EUnitType.Hero== (int)unit.UnitType)
             {
-                List<Unit> temp = null;
+                List<Unit> nearbyFoes = null;
                 if (carrier.GetFactionType() == EFactionType.Faction_hero)
                 {
                     // Picks the first opposing unit within 10 units that lacks buff Value1 and
                     // records the ID globally. Only one unit is infected per death.
-                    temp =  Singleton<BattleLogic>.Instance.GetFactionUnitInRound(carrier.Position, 10f, EFactionType.Faction_enemy);
+                    nearbyFoes =  Singleton<BattleLogic>.Instance.GetFactionUnitInRound(carrier.Position, 10f, EFactionType.Faction_enemy);
                 }
                 else
                 {
-                    temp = Singleton<BattleLogic>.Instance.GetFactionUnitInRound(carrier.Position, 10f, EFactionType.Faction_hero);
+                    nearbyFoes = Singleton<BattleLogic>.Instance.GetFactionUnitInRound(carrier.Position, 10f, EFactionType.Faction_hero);
                 }
-                for (int i = 0; i < temp.Count; i++)
+                for (int i = 0; i < nearbyFoes.Count; i++)
                 {
-                    Unit yiGuai = temp[i];
+                    Unit yiGuai = nearbyFoes[i];
                     if (!yiGuai.buffManager.BHaveBuffByID(buffConfig.Value1))
                     {
                         Singleton<BattleLogic>.Instance.WenYiBuffID = buffConfig.Value1;
@@ -966,7 +966,7 @@ public class Buff : BuffBase
         }
         else if (BuffType == EBuffType.EBuffType_ChangeBuffTime)
         {
-            Singleton<GameEventMgr>.Instance.UnRegisterEvent(GlobalVariable.Event_skill_buff_add, HandleBuffEvent1);
+            Singleton<GameEventMgr>.Instance.UnRegisterEvent(GlobalVariable.Event_skill_buff_add, HandleBuffAddEvent);
         }
         else if (BuffType == EBuffType.EBuffType_HaloBuff)
         {
