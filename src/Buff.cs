@@ -38,7 +38,7 @@ public class Buff : BuffBase
             cdTime = 0f;
             // Cooldown is stored in tenths of a second. For example, Value1 = 25 gives 2.5 s.
             // cdTime starts at 0, so the first trigger must wait a full cooldown.
-            BuffCD = (float)buffConfig.Value1 * 0.1f;
+            BuffCD = (float)buffConfig.Value1 * GlobalVariable.TIME_CHANGE;
         }
 
         if (BuffType == EBuffType.EBuffType_FriendMissEventDamageAttack)
@@ -46,7 +46,7 @@ public class Buff : BuffBase
             cdTime = 0f;
             // This type keeps its cooldown in Value2, because Value1 is used as the attack
             // percentage in HandleMissEvent.
-            BuffCD = (float)buffConfig.Value2 * 0.1f;
+            BuffCD = (float)buffConfig.Value2 * GlobalVariable.TIME_CHANGE;
         }
         attributeScale = 1.0f;
         // HeroFate counts the same-faction units on the field whose ResID equals Value1 or Value2,
@@ -342,7 +342,7 @@ public class Buff : BuffBase
         {
             // The cooldown change is in tenths of a second and is taken as an absolute value. The
             // target's active skill cooldown is changed by +skillcd and the source's by -skillcd.
-            float skillcd = Math.Abs(buffConfig.Value1 * 0.1f);
+            float skillcd = Math.Abs(buffConfig.Value1 * GlobalVariable.TIME_CHANGE);
             unit.skillBagManger.ChangeActiveSkillCD(skillcd);
             if (addUnit != null) {
                 addUnit.skillBagManger.ChangeActiveSkillCD((-skillcd));
