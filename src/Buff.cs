@@ -586,21 +586,21 @@ public class Buff : BuffBase
         if (BuffType == EBuffType.EBuffType_ChangeBuffTime)
         {
             // Value3 holds the target buff type as a string. The reduction is in config units
-            // scaled by METRE_CHANGE.
+            // scaled by TIME_CHANGE.
             if ((int)addedBuff.BuffType == int.Parse(buffConfig.Value3))
             {
                 if (buffConfig.Value1 == 0)
                 {
                     if (addedBuff.carrier.GetFactionType() == carrier.GetFactionType())
                     {
-                        addedBuff.currentBuffTime -= buffConfig.Value2 * GlobalVariable.METRE_CHANGE;
+                        addedBuff.currentBuffTime -= buffConfig.Value2 * GlobalVariable.TIME_CHANGE;
                     }
                 }
                 else if (buffConfig.Value1 == 1 )
                 {
                     if (addedBuff.carrier.GetFactionType() != carrier.GetFactionType())
                     {
-                        addedBuff.currentBuffTime -= buffConfig.Value2 * GlobalVariable.METRE_CHANGE;
+                        addedBuff.currentBuffTime -= buffConfig.Value2 * GlobalVariable.TIME_CHANGE;
                     }
                 }
             }
