@@ -171,7 +171,7 @@ public class BuffManager
 		{
 			// Target types 1, 3 and 5 side with the caster's faction; every other type takes the
 			// opposing faction.
-			if(type == 1 || type == 3 ||  type == 5)
+			if(type == (int)EBufferTargetType.EBTT_Self || type == (int)EBufferTargetType.EBTT_SingleFriend ||  type == (int)EBufferTargetType.EBTT_FriendPos)
 			{
 				buff.factionType = addunit.GetFactionType();
 			}
