@@ -16,9 +16,9 @@ public class BulletManager : Singleton<BulletManager>
 	private List<Bullet> bulletList = new List<Bullet>();
 	
 	
-	public Bullet CreateBulletID(Unit unit, Unit unit1, int id, Vector3 firePoint)
+	public Bullet CreateBulletID(Unit unit, Unit attackedUnit, int id, Vector3 firePoint)
 	{
-		Bullet bullet = new Bullet(unit, unit1, id, firePoint);
+		Bullet bullet = new Bullet(unit, attackedUnit, id, firePoint);
 		//放入队列 在update里面做处理
 		bulletList.Add(bullet);
 		
