@@ -24,7 +24,7 @@ public class BulletPath
     private List<Vector3> m_PosDesList = new List<Vector3>();
     private List<Vector3> m_DirectList = new List<Vector3>();
     private List<float> m_DistanceList = new List<float>();
-    private List<float> m_DisPercentList = new List<float>();
+    private List<float> m_SpeedList = new List<float>();
 
     // 飞行特效水平曲线
     private AnimationCurve m_CurveHorizon = new AnimationCurve();
@@ -145,12 +145,12 @@ public class BulletPath
                 m_DistanceList.Add(Vector3.Distance(m_PosSrcList[i], m_PosDesList[i]));
                 if (false == cfg.DataList[i].Move)
                 {
-                    m_DisPercentList.Add(0f);
+                    m_SpeedList.Add(0f);
                 }
                 else
                 {
                     // Units per second, e.g. 6 units over a 2-second segment gives 3.
-                    m_DisPercentList.Add(m_DistanceList[i] / (m_TimeEndList[i] - m_TimeBegList[i]));
+                    m_SpeedList.Add(m_DistanceList[i] / (m_TimeEndList[i] - m_TimeBegList[i]));
                 }
                 
                 lastTimeDuration = m_TimeEndList[i];
@@ -196,11 +196,11 @@ public class BulletPath
                 m_DistanceList.Add(distance);
                 if (false == cfg.DataList[i].Move)
                 {
-                    m_DisPercentList.Add(0f);
+                    m_SpeedList.Add(0f);
                 }
                 else
                 {
-                    m_DisPercentList.Add(m_DistanceList[i] / (m_TimeEndList[i] - m_TimeBegList[i]));
+                    m_SpeedList.Add(m_DistanceList[i] / (m_TimeEndList[i] - m_TimeBegList[i]));
                 }
 
                 lastTimeDuration = m_TimeEndList[i];
@@ -295,7 +295,7 @@ public class BulletPath
             ++m_CurStateIndex;
         }
         int i = m_CurStateIndex;
-        Vector3 pos = m_PosSrcList[i] + m_DirectList[i] * (m_DisPercentList[i] * (fDurTime - m_TimeBegList[i]));
+        Vector3 pos = m_PosSrcList[i] + m_DirectList[i] * (m_SpeedList[i] * (fDurTime - m_TimeBegList[i]));
 
         // 水平曲线: 整个飞行时间映射到曲线的时间跨度, 取值为垂直于飞行方向的水平偏移
         float offset = m_CurveHorizon.Evaluate(fDurTime / m_TotalTime * m_CurveHDurTime);
