@@ -260,8 +260,8 @@ public class Bullet
 			}
 			middle = new Vector3(middle.x, middle.y + Gravity * 0.1f, middle.z);
 			// Duration scales with configured Power; e.g. Power 140 gives 0.6 seconds.
-			float timePercent = bulletConfig.Power / 140.0f * 0.6f;
-			bulletTransform.DOPath(new Vector3[]{FirePosition, middle, aimPosition}, timePercent, PathType.CatmullRom).SetLookAt(aimPosition).SetEase(Ease.InCubic).OnComplete(parabolaHitCheck);
+			float flightTime = bulletConfig.Power / 140.0f * 0.6f;
+			bulletTransform.DOPath(new Vector3[]{FirePosition, middle, aimPosition}, flightTime, PathType.CatmullRom).SetLookAt(aimPosition).SetEase(Ease.InCubic).OnComplete(parabolaHitCheck);
 		}
 
 	}
