@@ -318,8 +318,7 @@ public class Bullet
 				List<Buff> attackBuffList = shooter.buffManager.GetBuffbyType(EBuffType.EBuffType_AttackEffect);
 				for (int i = 0; i < attackBuffList.Count; i++)
 				{
-					Buff buff = attackBuffList[i];
-					buff.AttackEffectLogic(unit);
+					attackBuffList[i].AttackEffectLogic(unit);
 				}
 			}
 
