@@ -10,8 +10,8 @@ public class Car : Monster
 	private int lootID2;
 	private int DifficultyType = 1;
 	private int modelType;
-	private float hpTemp1;
-	private float hpTemp2;
+	private float smallDropSteps;
+	private float bigDropSteps;
     public Car(long _UID, int iMonstetid)
         : base(_UID, iMonstetid)
     {
@@ -51,15 +51,15 @@ public class Car : Monster
 		int percent = (int)(dlt * 100f / MaxHP);
 		// One small drop per 2% of HP lost; recursion catches up when one hit crosses several
 		// steps, e.g. a 7% hit gives three drops.
-		if (percent / 2 > hpTemp1) {
-			hpTemp1 ++;
+		if (percent / 2 > smallDropSteps) {
+			smallDropSteps ++;
 			CreateDrop (0);
-			if (percent / 2 > hpTemp1)
+			if (percent / 2 > smallDropSteps)
 				OnDecHp (0);
 		}
 		// One larger drop per 10% lost, but only one per hit even if several steps are crossed.
-		if(percent/10 > hpTemp2){
-			hpTemp2 ++;
+		if(percent/10 > bigDropSteps){
+			bigDropSteps ++;
 			CreateDrop (1);
 		}
 
