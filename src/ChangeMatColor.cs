@@ -108,15 +108,15 @@ public class ChangeMatColor : MonoBehaviour
         }
         // All phase limits are cumulative sums measured from one start time. With every duration
         // at 1: FadeIn covers 0–1, Max 1–2, MaxInStay 2–3, Stay 3–4 and FadeOut 4–5.
-        float DeltaTime = TimeControl.Instance.GetTime() - m_StartTime;
+        float elapsed = TimeControl.Instance.GetTime() - m_StartTime;
         switch(m_eState)
         {
             case ChangeMatState.FadeIn: 
                 {
                     //颜色的渐变
-                    if (DeltaTime < FadeInTime)
+                    if (elapsed < FadeInTime)
                     {
-                        float Value = DeltaTime / FadeInTime;
+                        float Value = elapsed / FadeInTime;
                         m_ChangeMat.SetColor(MAT_COLOR, Color.Lerp(StartColor, MaxColor, Value) + oldColor);
                         m_ChangeMat.SetTextureScale(MAT_UV, Vector2.Lerp(StartTiling, StayTiling, Value));
                         m_ChangeMat.SetTextureOffset(MAT_UV, Vector2.Lerp(StartOffset, StayOffset, Value));
@@ -135,7 +135,7 @@ public class ChangeMatColor : MonoBehaviour
             // apply the next state's values.
             case ChangeMatState.Max: //闪烁到最最最亮
                 {
-                    if(DeltaTime > MaxStayTime + FadeInTime)
+                    if(elapsed > MaxStayTime + FadeInTime)
                     {
                         m_eState = ChangeMatState.MaxInStay;
                     }
@@ -149,9 +149,9 @@ public class ChangeMatColor : MonoBehaviour
                 break;
             case ChangeMatState.MaxInStay: //从最亮降到稳定状态
                 {
-                    if (DeltaTime < FadeInTime + MaxStayTime + MaxFadeStayTime)
+                    if (elapsed < FadeInTime + MaxStayTime + MaxFadeStayTime)
                     {
-                        float Value = (DeltaTime - FadeInTime - MaxStayTime) / MaxFadeStayTime;
+                        float Value = (elapsed - FadeInTime - MaxStayTime) / MaxFadeStayTime;
                         m_ChangeMat.SetColor(MAT_COLOR, Color.Lerp(MaxColor, StayColor, Value) + oldColor);
                         m_ChangeMat.SetTextureScale(MAT_UV, StayTiling);
                         m_ChangeMat.SetTextureOffset(MAT_UV, StayOffset);
@@ -171,7 +171,7 @@ public class ChangeMatColor : MonoBehaviour
                 {
                     // Stay writes nothing. The material keeps the values set when MaxInStay
                     // finished.
-                    if (DeltaTime >= FadeInTime + MaxStayTime + MaxFadeStayTime + Durtime)
+                    if (elapsed >= FadeInTime + MaxStayTime + MaxFadeStayTime + Durtime)
                     {
                         m_eState = ChangeMatState.FadeOut;
                     }
@@ -180,9 +180,9 @@ public class ChangeMatColor : MonoBehaviour
             case ChangeMatState.FadeOut:
                 {
                     float AllTime = FadeInTime + MaxStayTime + MaxFadeStayTime + Durtime;
-                    if ( DeltaTime < AllTime + FadeOutTime )
+                    if ( elapsed < AllTime + FadeOutTime )
                     {
-                        float Value = (DeltaTime - AllTime) / FadeOutTime;
+                        float Value = (elapsed - AllTime) / FadeOutTime;
                         m_ChangeMat.SetColor(MAT_COLOR, Color.Lerp(StayColor, EndColor, Value) + oldColor);
                         m_ChangeMat.SetTextureScale(MAT_UV, Vector2.Lerp(StayTiling, EndTiling, Value));
                         m_ChangeMat.SetTextureOffset(MAT_UV, Vector2.Lerp(StayOffset, EndOffset, Value));
