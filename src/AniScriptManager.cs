@@ -115,8 +115,7 @@ public class AniScriptManager : Singleton<AniScriptManager>
             return;
         }
         m_RepelDataList.Add(data);
-        int count = m_RepelDataList.Count - 1;
-        m_RepelDataList[count].Play();
+        m_RepelDataList[m_RepelDataList.Count - 1].Play();
     }
 
     private void UpdateRepelData()
@@ -153,8 +152,7 @@ public class AniScriptManager : Singleton<AniScriptManager>
             return;
         }
         m_AttractDataList.Add(data);
-        int count = m_AttractDataList.Count - 1;
-        m_AttractDataList[count].Play();
+        m_AttractDataList[m_AttractDataList.Count - 1].Play();
     }
 
     private void UpdateAttractData()
@@ -292,8 +290,7 @@ public class AniScriptManager : Singleton<AniScriptManager>
             return;
         }
         m_BulletDataList.Add(data);
-        int count = m_BulletDataList.Count - 1;
-        m_BulletDataList[count].Play();
+        m_BulletDataList[m_BulletDataList.Count - 1].Play();
     }
 
     private void UpdateBulletData()
@@ -329,8 +326,7 @@ public class AniScriptManager : Singleton<AniScriptManager>
             return;
         }
         m_ModelAlphaDataList.Add(data);
-        int count = m_ModelAlphaDataList.Count - 1;
-        m_ModelAlphaDataList[count].Play();
+        m_ModelAlphaDataList[m_ModelAlphaDataList.Count - 1].Play();
     }
 
     private void UpdateModelAlphaData()
@@ -364,8 +360,7 @@ public class AniScriptManager : Singleton<AniScriptManager>
             return;
         }
         m_LinkChainDataList.Add(data);
-        int count = m_LinkChainDataList.Count - 1;
-        m_LinkChainDataList[count].Play();
+        m_LinkChainDataList[m_LinkChainDataList.Count - 1].Play();
     }
 
     /// <summary>
