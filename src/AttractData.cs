@@ -137,8 +137,7 @@ public class AttractData
 
             // The vertical curve is an absolute height offset from the start, unscaled, and it
             // replaces the Y component that the horizontal move produced.
-            var y= m_SrcPos.y + v;
-            m_Target.RootTrans.position = new Vector3(pos.x, y, pos.z);
+            m_Target.RootTrans.position = new Vector3(pos.x, m_SrcPos.y + v, pos.z);
         }
         else
         {
