@@ -19,7 +19,7 @@ public class AppMain : MonoBehaviour
     private void Awake()
     {
         // -1 is SleepTimeout.NeverSleep, so the screen never dims or locks while the game runs.
-        Screen.sleepTimeout = -1;//SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
  
         Application.targetFrameRate = 30;
 
