@@ -380,8 +380,8 @@ public class ClientSession : Singleton<ClientSession>
         frame[1] = (byte)(length >> 16);
         frame[2] = (byte)(length >> 8);
         frame[3] = (byte)length;
-        frame[4] = (byte)(msgID >> 8);
-        frame[5] = (byte)msgID;
+        frame[LENGTH_SIZE] = (byte)(msgID >> 8);
+        frame[LENGTH_SIZE + 1] = (byte)msgID;
         if (bodyLength > 0)
         {
             Buffer.BlockCopy(body, 0, frame, LENGTH_SIZE + MSGID_SIZE, bodyLength);
