@@ -43,7 +43,7 @@ public class DamageAniSkillFrame : ModelAnimEffFrame
 
         // Only the target list is used below; the value returned by GetSrcUnit is not read.
         List<Unit> targetLst = m_ModelAnimEff.GetTarget();
-        Unit Target = m_ModelAnimEff.GetSrcUnit();
+        Unit srcUnit = m_ModelAnimEff.GetSrcUnit();
         if (null != targetLst)
         {
             foreach (Unit target in targetLst)
