@@ -9,7 +9,7 @@ using UnityEngine;
 /// </summary>
 public class GoldMonster : Monster
 {
-	private int indexx;
+	private int thinkTick;
     public GoldMonster(long _UID, int iMonstetid)
         : base(_UID, iMonstetid)
     {
@@ -26,13 +26,13 @@ public class GoldMonster : Monster
 	}
 
 	private int gold;
-	private int goldtemp;
+	private int goldPaid;
 
 	public override void updateThink(float fCurrtime)
 	{
 		base.updateThink (fCurrtime);
-		// indexx parity makes a new wander decision only on every other think tick.
-		if (m_currentAIBeahvior == EAIBehavior.Idle && indexx % 2 == 0 && getLifeState () != ELifeState.Move)
+		// thinkTick parity makes a new wander decision only on every other think tick.
+		if (m_currentAIBeahvior == EAIBehavior.Idle && thinkTick % 2 == 0 && getLifeState () != ELifeState.Move)
 		{
 			Idle_timemax = BattleFuncion.GetRandom (1, 4);
 			Rotation = Quaternion.Euler (new Vector3 (0, BattleFuncion.GetRandom (-180, 180), 0));
@@ -48,22 +48,22 @@ public class GoldMonster : Monster
 			ChangeAIBehavior (EAIBehavior.Move);
 			AIMoveTo (pos);
 		}
-		indexx++;
+		thinkTick++;
 	}
 
 	public override void OnDie ()
 	{
 		base.OnDie ();
 		// Drops whatever truncation and overkill left unpaid, so the total dropped equals gold.
-		int value = gold - goldtemp;
+		int value = gold - goldPaid;
 		Singleton<BattleLogic>.Instance.CreateDropGold (value, VBodyPoint.position);
 	}
 
 	public override void OnDecHp (int value)
 	{
 		// Share equals damage over MaxHP, e.g. 100 gold with a 250 hit on 1000 MaxHP drops 25.
-		int goldTemp = (int)(gold * value * 1f / MaxHP);
-		goldtemp += goldTemp;
-		Singleton<BattleLogic>.Instance.CreateDropGold (goldTemp, VBodyPoint.position);
+		int goldShare = (int)(gold * value * 1f / MaxHP);
+		goldPaid += goldShare;
+		Singleton<BattleLogic>.Instance.CreateDropGold (goldShare, VBodyPoint.position);
 	}
 }
