@@ -24,9 +24,9 @@ public class GoldDropManager : Singleton<GoldDropManager>
             GameObject go = Singleton<ResourceManager>.Instance.GetResource(dropGold) as GameObject;
             GameObject item = GameObject.Instantiate(go);
             item.transform.position = pos;
-            GoldDropItem manager = item.AddComponent<GoldDropItem>();
-            manager.SetData(num,pos);
-            dropItemList.Add(manager);
+            GoldDropItem dropItem = item.AddComponent<GoldDropItem>();
+            dropItem.SetData(num,pos);
+            dropItemList.Add(dropItem);
         });
     }
 
@@ -67,12 +67,12 @@ public class GoldDropManager : Singleton<GoldDropManager>
             
             GameObject item = GameObject.Instantiate(go);
             item.transform.position = pos;
-            GoldDropItem manager = item.AddComponent<GoldDropItem>();
+            GoldDropItem dropItem = item.AddComponent<GoldDropItem>();
             // bItem must be set before the item can be collected, so PopItem credits an item
             // rather than gold.
-            manager.bItem = true;
-            manager.SetData(itemid, pos);
-            dropItemList.Add(manager);
+            dropItem.bItem = true;
+            dropItem.SetData(itemid, pos);
+            dropItemList.Add(dropItem);
         });
     }
 
