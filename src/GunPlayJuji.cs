@@ -71,7 +71,7 @@ public class GunPlayJuji : Monster
         if (unit.GetFactionType() == EFactionType.EFactionType_UnAttackable)
             return null;
 
-        float faultDis = 10000; 
+        float nearestDis = 10000; 
 
         Unit target = null;
 
@@ -91,9 +91,9 @@ public class GunPlayJuji : Monster
 
             float dis = Vector3.Distance(unit.Position, tempUnit.Position);
 
-            if (dis < faultDis)
+            if (dis < nearestDis)
             {
-                faultDis = dis;
+                nearestDis = dis;
                 target = tempUnit;
             }
         }
