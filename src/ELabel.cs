@@ -36,7 +36,7 @@ public class ELabel : MonoBehaviour
     int mNextline = 550;
     bool mNeedNewLine = false;
 
-    bool mIsme = true;//是不是最后一个组件
+    bool mIsLast = true;//是不是最后一个组件
 
     private bool mIsEquipment = false;//是不是装备 可以点击
 
@@ -66,20 +66,20 @@ public class ELabel : MonoBehaviour
         }
 
         Split(s);
-        foreach (string i in mStrList)
+        foreach (string segment in mStrList)
         {
-            bool b = isETextCode(i);
+            bool b = isETextCode(segment);
             if (b)
             {
-                AddSprite(i.Substring(mSpecialStr.Length,2));
+                AddSprite(segment.Substring(mSpecialStr.Length,2));
             }
             else
             {
-                AddLabel(i);
+                AddLabel(segment);
             }
         }
 
-        if (!mNeedNewLine && mIsme)
+        if (!mNeedNewLine && mIsLast)
         {
             Vector3 pos = this.transform.localPosition;
             this.transform.localPosition = new Vector3(pos.x + mNextline-mOffsetx,pos.y,pos.z);
@@ -286,12 +286,12 @@ public class ELabel : MonoBehaviour
 
     private void isNeedNewLine(string str)
     {
-        int index = CalcStringLength(str);
-        mOffset += index;
+        int strWidth = CalcStringLength(str);
+        mOffset += strWidth;
         if (mOffset >= mNextline)
         {
             //需要断行
-            int pos = GetSplitPos(str, mOffset - index);
+            int pos = GetSplitPos(str, mOffset - strWidth);
             //添加不需要断行的字符串
             mStrList.Add(str.Substring(0, pos));
 
@@ -438,7 +438,7 @@ public class ELabel : MonoBehaviour
     {
         set
         {
-            mIsme = value;
+            mIsLast = value;
         }
     }
 
