@@ -68,8 +68,7 @@ public class ELabel : MonoBehaviour
         Split(s);
         foreach (string segment in mStrList)
         {
-            bool b = isETextCode(segment);
-            if (b)
+            if (isETextCode(segment))
             {
                 AddSprite(segment.Substring(mSpecialStr.Length,2));
             }
@@ -212,8 +211,7 @@ public class ELabel : MonoBehaviour
                 cutstr = str.Substring(index,4);
 
                 //判断是不是特殊字符
-                bool b = isETextCode(cutstr);
-                if (b)
+                if (isETextCode(cutstr))
                 {
                     mOffset += mSpriteSize;  //特殊字符 4个字符表示 但是是占32字节大小
                     mStrList.Add(cutstr);
