@@ -347,8 +347,8 @@ public static class LimitMethods
                 // For example, param1 3 and logicIndex 7 give 1, so the check passes if param2,
                 // param3 or param4 is 1. An unused slot left at 0 still matches every multiple of
                 // param1.
-                int _div = skill.logicIndex % Limit.param1;
-                if (_div == Limit.param2 || _div == Limit.param3 || _div == Limit.param4)
+                int remainder = skill.logicIndex % Limit.param1;
+                if (remainder == Limit.param2 || remainder == Limit.param3 || remainder == Limit.param4)
                 {
                     return true;
                 }
@@ -388,11 +388,11 @@ public static class LimitMethods
 
     private static bool HANDLE_LIMIT_CheckAttack(HandleTarget Target, LimitData Limit, LimitFuncContext context)//攻击力对比 暂时用于optype 3验证
     {
-        List<Unit> models = Target.GetTarget(EFuncTarget.EFT_User);
+        List<Unit> users = Target.GetTarget(EFuncTarget.EFT_User);
         List<Unit> targets = Target.GetTarget(EFuncTarget.EFT_Target);
-        if (targets.Count > 0 && targets[0] != null && models[0] != null)
+        if (targets.Count > 0 && targets[0] != null && users[0] != null)
         {
-            return LFCommonFunc.LimitOperatorValue((ELimitOperator)Limit.op, models[0].Attack, targets[0].Attack);
+            return LFCommonFunc.LimitOperatorValue((ELimitOperator)Limit.op, users[0].Attack, targets[0].Attack);
         }
         return false;
     }
