@@ -201,7 +201,7 @@ public class LocalPushManager : MonoBehaviour
      /// <param name="interval">间隔多少时间</param>
      public void RegisterRepeatLocalPush(int id, string title, string content, int hour, int minute, int week, long interval)
      {
-         Notification notification = CreateNFC(title, content, hour, minute);
+         Notification notification = CreateNotification(title, content, hour, minute);
          // DelayTime returns milliseconds, and interval is also in milliseconds.
          NotificationManager.ShowNotification(id, notification, DelayTime(hour, minute, week), interval);
      }
@@ -216,7 +216,7 @@ public class LocalPushManager : MonoBehaviour
      /// <param name="interval">间隔多少时间-1为单次推送</param>
      public void RegisterOnceLocalPush(int id, string title, string content, long OfflineTime, long interval)
      {
-         Notification notification = CreateNFC(title, content, 0, 0);
+         Notification notification = CreateNotification(title, content, 0, 0);
          // OfflineTime is in seconds. Multiplying by 1000L keeps the product a long.
          NotificationManager.ShowNotification(id, notification, OfflineTime * 1000L, interval);
      }
@@ -233,7 +233,7 @@ public class LocalPushManager : MonoBehaviour
 
      public void RegisterLocalPush(int id, string title, string content, int hour, int minute)
      {
-         Notification notification = CreateNFC(title, content, hour, minute);
+         Notification notification = CreateNotification(title, content, hour, minute);
          // Single notification at the next occurrence of hour:minute, today or tomorrow. There is
          // no weekday offset and no repeat.
          NotificationManager.ShowNotification(id, notification, DelayTime(hour, minute), -1);
@@ -247,7 +247,7 @@ public class LocalPushManager : MonoBehaviour
      /// <param name="hour">指定小时推送</param>
      /// <param name="minute">执行分钟推送</param>
      /// <returns></returns>
-     private Notification CreateNFC(string title, string content, int hour, int minute)
+     private Notification CreateNotification(string title, string content, int hour, int minute)
      {
          Notification notification = new Notification(title, content);
          notification.EnableSound(true);
@@ -271,7 +271,7 @@ public class LocalPushManager : MonoBehaviour
          // be chosen as week.
          long delayTime = 0;
          int currentHour = DateTime.Now.Hour;//当前的小时啊
-         int currentMinute1 = DateTime.Now.Minute;//当前分钟
+         int currentMinute = DateTime.Now.Minute;//当前分钟
          int currentSecond = DateTime.Now.Second;//当前秒
 
          int currentDayOfWeek = (int)DateTime.Now.DayOfWeek;
@@ -282,23 +282,23 @@ public class LocalPushManager : MonoBehaviour
          if (currentHour < hour)
          {
              //如果小于一点，1： 30 ：30 = 0：30：30 + （1 - 0）*3600 - 30*60 + 0*60 *1000 ms
-             delayTime = (hour - currentHour) * 60 * 60 - currentMinute1 * 60 - currentSecond + minute * 60;
+             delayTime = (hour - currentHour) * 60 * 60 - currentMinute * 60 - currentSecond + minute * 60;
              isToday = true;
          } else if(currentHour == hour)
          {
-             if(currentMinute1 < minute)
+             if(currentMinute < minute)
              {
-                 delayTime = (minute - currentMinute1) * 60 - currentSecond;    // 秒延迟
+                 delayTime = (minute - currentMinute) * 60 - currentSecond;    // 秒延迟
                  isToday = true;
              }else
              {
-                 delayTime = DAY_S - (currentMinute1 - minute) * 60 -  currentSecond;       // 秒延迟 即推送时间为第二天的这个时候了
+                 delayTime = DAY_S - (currentMinute - minute) * 60 -  currentSecond;       // 秒延迟 即推送时间为第二天的这个时候了
                  isToday = false;
              }
          }else
          {
              //如果大于一点， : 15:10 , 配置为14:30:22 = 18000 - (15 - 14)*3600 + 10*60 + + 22 +minute*60
-             delayTime = DAY_S - (currentHour - hour) * 60 * 60 - currentMinute1 * 60 - currentSecond + minute * 60;
+             delayTime = DAY_S - (currentHour - hour) * 60 * 60 - currentMinute * 60 - currentSecond + minute * 60;
              isToday = false;
          }
 
