@@ -282,7 +282,7 @@ public class LocalPushManager : MonoBehaviour
          if (currentHour < hour)
          {
              //如果小于一点，1： 30 ：30 = 0：30：30 + （1 - 0）*3600 - 30*60 + 0*60 *1000 ms
-             delayTime = (hour - currentHour) * 60 * 60 - currentMinute * 60 - currentSecond + minute * 60;
+             delayTime = (hour - currentHour) * HOUR_S - currentMinute * 60 - currentSecond + minute * 60;
              isToday = true;
          } else if(currentHour == hour)
          {
@@ -298,7 +298,7 @@ public class LocalPushManager : MonoBehaviour
          }else
          {
              //如果大于一点， : 15:10 , 配置为14:30:22 = 18000 - (15 - 14)*3600 + 10*60 + + 22 +minute*60
-             delayTime = DAY_S - (currentHour - hour) * 60 * 60 - currentMinute * 60 - currentSecond + minute * 60;
+             delayTime = DAY_S - (currentHour - hour) * HOUR_S - currentMinute * 60 - currentSecond + minute * 60;
              isToday = false;
          }
 
