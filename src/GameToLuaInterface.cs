@@ -440,10 +440,10 @@ public class GameToLuaInterface : Singleton<GameToLuaInterface>
         func.Push(eid);
 
         func.PCall();
-        int easyid = (int)func.CheckNumber();
+        int enValue = (int)func.CheckNumber();
         func.EndPCall();
 
-        return easyid;
+        return enValue;
     }
 
     /// <summary>
@@ -675,12 +675,12 @@ public class GameToLuaInterface : Singleton<GameToLuaInterface>
         func.EndPCall();
 
         object[] objs = table.ToArray();
-        List<int> petIdList = new List<int>();
+        List<int> teamIdList = new List<int>();
         for (int i = 0; i < objs.Length && i < 10; i++)
         {
-            petIdList.Add(Util.Int(objs[i]));
+            teamIdList.Add(Util.Int(objs[i]));
         }
-        return petIdList;
+        return teamIdList;
     }
 
 
@@ -858,12 +858,12 @@ public class GameToLuaInterface : Singleton<GameToLuaInterface>
         func.EndPCall();
 
         object[] objs = table.ToArray();
-        List<int> petIdList = new List<int>();
+        List<int> teamIdList = new List<int>();
         for (int i = 0; i < objs.Length && i < 10; i++)
         {
-            petIdList.Add(Util.Int(objs[i]));
+            teamIdList.Add(Util.Int(objs[i]));
         }
-        return petIdList;
+        return teamIdList;
     }
     /// <summary>
     /// sdk 登录成功返回信息
