@@ -157,9 +157,7 @@ public class GameToLuaInterface : Singleton<GameToLuaInterface>
         func.PCall();
         // CheckObject asks for a HeroAttribute, so the script has to return that userdata type.
         // The cast that follows assumes it.
-        object showInfo = func.CheckObject(typeof(HeroAttribute));
-
-        HeroAttribute attribute = (HeroAttribute)showInfo;
+        HeroAttribute attribute = (HeroAttribute)func.CheckObject(typeof(HeroAttribute));
       
         func.EndPCall();
 
