@@ -152,8 +152,8 @@ namespace LuaFramework
 						this.parent = gameObject.transform;
 					}
 
-					GameObject gameObject2 = GameObject.Find("UIRoot_uipkg/Camera/normalUIEffect");
-					TweenScale[] components = gameObject2.GetComponents<TweenScale>();
+					GameObject effectTemplateObj = GameObject.Find("UIRoot_uipkg/Camera/normalUIEffect");
+					TweenScale[] components = effectTemplateObj.GetComponents<TweenScale>();
 					for (int i = 0; i < components.Length; i++)
 					{
 						if (components[i].tweenGroup == 0)
@@ -237,8 +237,8 @@ namespace LuaFramework
 				string resourceName = name + "_uipkg";
 				Singleton<DependResourceManager>.Instance.CreateResource(resourceName, delegate
 				{
-					GameObject gameObject = Singleton<ResourceManager>.Instance.GetResource(resourceName) as GameObject;
-					if (null != gameObject)
+					GameObject prefab = Singleton<ResourceManager>.Instance.GetResource(resourceName) as GameObject;
+					if (null != prefab)
 					{
 						if (newParnt.transform.FindChild(name) != null)
 						{
@@ -246,13 +246,13 @@ namespace LuaFramework
 						}
 						else
 						{
-							GameObject gameObject2 = UnityEngine.Object.Instantiate(gameObject) as GameObject;
-							gameObject2.name = name;
-							gameObject2.layer = LayerMask.NameToLayer("UI");
-							gameObject2.transform.parent = newParnt.transform;
-							gameObject2.transform.localScale = Vector3.one;
-							gameObject2.transform.localPosition = Vector3.zero;
-							gameObject2.AddComponent<LuaBehaviour>().OnInit();
+							GameObject panel = UnityEngine.Object.Instantiate(prefab) as GameObject;
+							panel.name = name;
+							panel.layer = LayerMask.NameToLayer("UI");
+							panel.transform.parent = newParnt.transform;
+							panel.transform.localScale = Vector3.one;
+							panel.transform.localPosition = Vector3.zero;
+							panel.AddComponent<LuaBehaviour>().OnInit();
 							if (func != null)
 							{
 								func.Call();
@@ -281,8 +281,8 @@ namespace LuaFramework
 				string resourceName = name + "_uipkg";
 				Singleton<DependResourceManager>.Instance.CreateResource(resourceName, delegate
 				{
-					GameObject gameObject2 = Singleton<ResourceManager>.Instance.GetResource(resourceName) as GameObject;
-					if (null != gameObject2)
+					GameObject prefab = Singleton<ResourceManager>.Instance.GetResource(resourceName) as GameObject;
+					if (null != prefab)
 					{
 						if (this.Parent.FindChild(name) != null)
 						{
@@ -290,10 +290,10 @@ namespace LuaFramework
 						}
 						else
 						{
-							GameObject gameObject3 = UnityEngine.Object.Instantiate(gameObject2) as GameObject;
-							gameObject3.name = name;
-							gameObject3.transform.localScale = Vector3.one;
-							gameObject3.AddComponent<LuaBehaviour>().OnInit();
+							GameObject panel = UnityEngine.Object.Instantiate(prefab) as GameObject;
+							panel.name = name;
+							panel.transform.localScale = Vector3.one;
+							panel.AddComponent<LuaBehaviour>().OnInit();
 							if (func != null)
 							{
 								func.Call();
@@ -552,22 +552,22 @@ namespace LuaFramework
 					}
 				}
 			}
-			bool flag = false;
-			bool flag2 = false;
+			bool keepLoadingUI = false;
+			bool keepLoading2UI = false;
 			if (this.openListPanel.Contains("LoadingUI"))
 			{
-				flag = true;
+				keepLoadingUI = true;
 			}
 			if (this.openListPanel.Contains("Loading2UI"))
 			{
-				flag2 = true;
+				keepLoading2UI = true;
 			}
 			this.openListPanel.Clear();
-			if (flag)
+			if (keepLoadingUI)
 			{
 				this.openListPanel.Add("LoadingUI");
 			}
-			if (flag2)
+			if (keepLoading2UI)
 			{
 				this.openListPanel.Add("Loading2UI");
 			}
