@@ -215,47 +215,47 @@ public class LogicOpenScene : LogicSceneBase
     {
         Singleton<GameToLuaInterface>.Instance.OpenOpenSceneMainUI();
         HeroAttribute attribute = Singleton<GameToLuaInterface>.Instance.GetMyHeroShowInfo();
-        Hero hobj00 = new Hero(Singleton<GameToLuaInterface>.Instance.GetMyServerID(), attribute.HeroID);
-        UnitList.Add(hobj00);
+        Hero hero = new Hero(Singleton<GameToLuaInterface>.Instance.GetMyServerID(), attribute.HeroID);
+        UnitList.Add(hero);
         attribute.EAID_MoveSpeed = moveSpeed;
-        hobj00.initAttribute(attribute);
+        hero.initAttribute(attribute);
         // Zero doubles as "no saved position", so a hero saved at exactly the origin would respawn
         // at the born point.
         if (lastPosition != Vector3.zero)
         {
-            hobj00.tempPosition = lastPosition;
+            hero.tempPosition = lastPosition;
         }
         else
         {
-            hobj00.tempPosition = terrainData.HeroBornData.Pos.GetVector3();
+            hero.tempPosition = terrainData.HeroBornData.Pos.GetVector3();
         }
 
-        hobj00.tempRotation = terrainData.HeroBornData.Rot.getQuaternaion();
-        MyMoveHero = hobj00;
+        hero.tempRotation = terrainData.HeroBornData.Rot.getQuaternaion();
+        MyMoveHero = hero;
         // Naming, camera target and the end of loading wait until the model has loaded. Until then
         // the position stays in tempPosition.
-        hobj00.LoadInstanceResrouces(delegate(object LoadBack)
+        hero.LoadInstanceResrouces(delegate(object LoadBack)
         {
-            hobj00.Instance();
-            GlobalScripts.Instance.mGameCamera.SetTarget(hobj00.RootTrans, true);
+            hero.Instance();
+            GlobalScripts.Instance.mGameCamera.SetTarget(hero.RootTrans, true);
             CloseLoading();
 
 
 
-            hobj00.VisibleName(true);
+            hero.VisibleName(true);
             SceneConfig config = Singleton<DataManager>.Instance.GetSceneConfigData(mapid);
             // Scenes of the Opensevice subtype add the server id after the name, e.g. "Name 12服".
             if (config.Sub_type == (int)SceneBaseType.Opensevice)
             {
-                hobj00.SetName(attribute.Name + " " + attribute.Serverid + "服");
+                hero.SetName(attribute.Name + " " + attribute.Serverid + "服");
             }
             else
             {
-                hobj00.SetName(attribute.Name);
+                hero.SetName(attribute.Name);
             }
             if (!string.IsNullOrEmpty(attribute.TitleStr))
             {
-                hobj00.VisibleGuidIcon(true, attribute.TitleStr);
+                hero.VisibleGuidIcon(true, attribute.TitleStr);
             }
         }, null);
     }
@@ -286,7 +286,7 @@ public class LogicOpenScene : LogicSceneBase
         MyMoveHero.ReleaseResource(true);
         HeroAttribute attribute = Singleton<GameToLuaInterface>.Instance.GetMyHeroShowInfo();
         // The new hero keeps the old UID, so GetUnit and the server messages still find it.
-        Hero hobj00 = new Hero(MyMoveHero.UID, attribute.HeroID);
+        Hero hero = new Hero(MyMoveHero.UID, attribute.HeroID);
 
         for(int i=0;i< UnitList.Count;i++)
         {
@@ -297,32 +297,32 @@ public class LogicOpenScene : LogicSceneBase
             }
         }
 
-        UnitList.Add(hobj00);
+        UnitList.Add(hero);
         attribute.EAID_MoveSpeed = moveSpeed;
-        hobj00.initAttribute(attribute);
+        hero.initAttribute(attribute);
 
-        hobj00.tempPosition = tempPos;
-        hobj00.tempRotation = tempQ;
-        MyMoveHero = hobj00;
+        hero.tempPosition = tempPos;
+        hero.tempRotation = tempQ;
+        MyMoveHero = hero;
 
-        hobj00.LoadInstanceResrouces(delegate(object LoadBack)
+        hero.LoadInstanceResrouces(delegate(object LoadBack)
         {
-            hobj00.Instance();
-            GlobalScripts.Instance.mGameCamera.SetTarget(hobj00.RootTrans, true);
-            hobj00.VisibleName(true);
+            hero.Instance();
+            GlobalScripts.Instance.mGameCamera.SetTarget(hero.RootTrans, true);
+            hero.VisibleName(true);
             SceneConfig config = Singleton<DataManager>.Instance.GetSceneConfigData(mapid);
             if (config.Sub_type == (int)SceneBaseType.Opensevice)
             {
-                hobj00.SetName(attribute.Name + " " + attribute.Serverid + "服");
+                hero.SetName(attribute.Name + " " + attribute.Serverid + "服");
             }
             else
             {
-                hobj00.SetName(attribute.Name);
+                hero.SetName(attribute.Name);
             }
            
             if (!string.IsNullOrEmpty(attribute.TitleStr))
             {
-                hobj00.VisibleGuidIcon(true, attribute.TitleStr);
+                hero.VisibleGuidIcon(true, attribute.TitleStr);
             }
         }, null);
     }
@@ -562,8 +562,8 @@ public class LogicOpenScene : LogicSceneBase
 
         // The target stops 1 unit short of the unit along the approach line, e.g. a unit 5 units
         // away is walked to 4 units away.
-        Vector3 dd = (u.Position - MyMoveHero.Position).normalized * 1f;
-        Vector3 goPos = u.Position - dd;
+        Vector3 offset = (u.Position - MyMoveHero.Position).normalized * 1f;
+        Vector3 goPos = u.Position - offset;
 
         if (!MyMoveHero.StartMove(goPos, UnitMoveBack))
         {
@@ -772,8 +772,8 @@ public class LogicOpenScene : LogicSceneBase
         {
             // A blocked single step is allowed if the double-length step ahead is walkable, so a
             // thin unwalkable gap can be crossed. The hero still moves only to des.
-            Vector3 ss = MyMoveHero.RootTrans.TransformPoint(Vector3.forward * MyMoveHero.MoveSpeed * Time.deltaTime*2f);
-            if (AstarPath.active.IsPosCanReach(ss))
+            Vector3 probePos = MyMoveHero.RootTrans.TransformPoint(Vector3.forward * MyMoveHero.MoveSpeed * Time.deltaTime*2f);
+            if (AstarPath.active.IsPosCanReach(probePos))
             {
                 isok = true;
             }
@@ -817,10 +817,10 @@ public class LogicOpenScene : LogicSceneBase
             // walkable.
             if (!AstarPath.active.IsPosCanReach(MyMoveHero.Position))
             {
-                Vector3 ss = MyMoveHero.RootTrans.TransformPoint(Vector3.forward * 0.2f);
-                if (AstarPath.active.IsPosCanReach(ss))
+                Vector3 probePos = MyMoveHero.RootTrans.TransformPoint(Vector3.forward * 0.2f);
+                if (AstarPath.active.IsPosCanReach(probePos))
                 {
-                    MyMoveHero.Position = ss;
+                    MyMoveHero.Position = probePos;
                 }
             }
         }
@@ -837,10 +837,10 @@ public class LogicOpenScene : LogicSceneBase
             Debug.LogError("UID=="+UID);
             return;
         }
-        Hero hobj00 = new Hero(UID, id);
-        UnitList.Add(hobj00);
+        Hero hero = new Hero(UID, id);
+        UnitList.Add(hero);
         // Remote players move at a tenth of moveSpeed as their base speed, e.g. 45 → 4.5.
-        hobj00.BaseMoveSpeed = moveSpeed * 0.1f;
+        hero.BaseMoveSpeed = moveSpeed * 0.1f;
         Vector3 temp = new Vector3(x * 0.1f, y * 0.1f, z * 0.1f);
         float checky = AstarPath.active.GetYValueByPosXZ(temp);
         Vector3 finalpos = new Vector3(x * 0.1f, checky, z * 0.1f);
@@ -850,37 +850,37 @@ public class LogicOpenScene : LogicSceneBase
         // horizontal direction, if that spot is walkable, so arrivals do not stack.
         if (Vector3.Distance(finalpos, SafePos) < 3f)
         {
-            Vector3 lastPosition = finalpos + new Vector3(BattleFuncion.GetRandom(-180, 180), 0, BattleFuncion.GetRandom(-180, 180)).normalized * 2f;
-            if(AstarPath.active.IsPosCanReach(lastPosition))
+            Vector3 offsetPos = finalpos + new Vector3(BattleFuncion.GetRandom(-180, 180), 0, BattleFuncion.GetRandom(-180, 180)).normalized * 2f;
+            if(AstarPath.active.IsPosCanReach(offsetPos))
             {
-                finalpos = lastPosition;
+                finalpos = offsetPos;
             }
 
         }
-        hobj00.serverid = ainfo.Serverid;
-        hobj00.tempPosition = finalpos;
-        hobj00.SetWeapon(wr, wl);
+        hero.serverid = ainfo.Serverid;
+        hero.tempPosition = finalpos;
+        hero.SetWeapon(wr, wl);
         
-        hobj00.LoadInstanceResrouces(delegate(object LoadBack)
+        hero.LoadInstanceResrouces(delegate(object LoadBack)
         {
-            hobj00.Instance();
-            hobj00.VisibleName(true);
-          hobj00.SetName(name);
+            hero.Instance();
+            hero.VisibleName(true);
+          hero.SetName(name);
             if (ainfo.BRedName)
             {
-               hobj00.SetNameColor(Color.red);
+               hero.SetNameColor(Color.red);
             }
             
             if (!string.IsNullOrEmpty(ainfo.TitleStr))
             {
-                hobj00.VisibleGuidIcon(true, ainfo.TitleStr);
+                hero.VisibleGuidIcon(true, ainfo.TitleStr);
             }
            // A player that finishes loading during a battle is parked far away and flagged. Update
            // restores it from tempPosition after the battle.
            if (bBattle)
             {
-                hobj00.bAddInHide = true;
-                hobj00.Position = new Vector3(10000f,0f,0f);
+                hero.bAddInHide = true;
+                hero.Position = new Vector3(10000f,0f,0f);
             }
         }, null);
     }
