@@ -66,7 +66,7 @@ public class LogicOpenScene : LogicSceneBase
 
         if (type == 0)
         {
-            type = 2;
+            type = (int)EBattleOperationModel.EBattleOperationModel_Click;
         }
         SetControlModel(type);
     }
@@ -840,7 +840,7 @@ public class LogicOpenScene : LogicSceneBase
         Hero hero = new Hero(UID, id);
         UnitList.Add(hero);
         // Remote players move at a tenth of moveSpeed as their base speed, e.g. 45 → 4.5.
-        hero.BaseMoveSpeed = moveSpeed * 0.1f;
+        hero.BaseMoveSpeed = moveSpeed * GlobalVariable.METRE_CHANGE;
         Vector3 temp = new Vector3(x * 0.1f, y * 0.1f, z * 0.1f);
         float checky = AstarPath.active.GetYValueByPosXZ(temp);
         Vector3 finalpos = new Vector3(x * 0.1f, checky, z * 0.1f);
