@@ -845,12 +845,12 @@ public class LogicRankBattleScene : LogicSceneBase
     }
     public void UpdateOtherPlayer(int UID, int status, int targetUID)
     {
-        Unit tageUnit = GetUnit(UID);
-        if (tageUnit != null)
+        Unit playerUnit = GetUnit(UID);
+        if (playerUnit != null)
         {
             // A unit still loading is retried every 0.5 s until it is instantiated. A unit that is
             // never instantiated keeps retrying.
-            if (!tageUnit.isInstanceOk)
+            if (!playerUnit.isInstanceOk)
             {
                 Singleton<TimerManager>.Instance.Schedule(0.5f, (Timer) =>
                 {
@@ -863,19 +863,19 @@ public class LogicRankBattleScene : LogicSceneBase
             // shielded, 2 = shielded, 3 = dead.
             if (status == 4)
             {
-                tageUnit.setLifeState(ELifeState.Caiji);
+                playerUnit.setLifeState(ELifeState.Caiji);
             }
             else if (status == 0)
             {
-                tageUnit.setLifeState(ELifeState.Idle);
-                tageUnit.buffManager.RemoveBuffEffect("st060_juedou_effectpkg", EBufferPointType.EBPT_Head);
-                tageUnit.buffManager.RemoveBuffEffect("st060_dunpai_effectpkg", EBufferPointType.EBPT_Head);
-                tageUnit.buffManager.RemoveBuffEffect("st059_die_effectpkg", EBufferPointType.EBPT_Foot);
+                playerUnit.setLifeState(ELifeState.Idle);
+                playerUnit.buffManager.RemoveBuffEffect("st060_juedou_effectpkg", EBufferPointType.EBPT_Head);
+                playerUnit.buffManager.RemoveBuffEffect("st060_dunpai_effectpkg", EBufferPointType.EBPT_Head);
+                playerUnit.buffManager.RemoveBuffEffect("st059_die_effectpkg", EBufferPointType.EBPT_Foot);
             }
             else if (status == 1)
             {
-                tageUnit.setLifeState(ELifeState.Idle);
-                tageUnit.buffManager.AddBuffEffect("st060_juedou_effectpkg", EBufferPointType.EBPT_Head);
+                playerUnit.setLifeState(ELifeState.Idle);
+                playerUnit.buffManager.AddBuffEffect("st060_juedou_effectpkg", EBufferPointType.EBPT_Head);
                 Unit targetUnit = GetUnit(targetUID);
                 if (targetUnit != null)
                 {
@@ -889,16 +889,16 @@ public class LogicRankBattleScene : LogicSceneBase
             }
             else if (status == 2)
             {
-                tageUnit.setLifeState(ELifeState.Idle);
-                tageUnit.buffManager.AddBuffEffect("st060_dunpai_effectpkg", EBufferPointType.EBPT_Head);
+                playerUnit.setLifeState(ELifeState.Idle);
+                playerUnit.buffManager.AddBuffEffect("st060_dunpai_effectpkg", EBufferPointType.EBPT_Head);
             }
             else if (status == 3)
             {
-                tageUnit.PlayAnimation(Unit.ANI_DIE);
-                tageUnit.setLifeState(ELifeState.None);
-                tageUnit.buffManager.RemoveBuffEffect("st060_juedou_effectpkg", EBufferPointType.EBPT_Head);
-                tageUnit.buffManager.RemoveBuffEffect("st060_dunpai_effectpkg", EBufferPointType.EBPT_Head);
-                tageUnit.buffManager.AddBuffEffect("st059_die_effectpkg", EBufferPointType.EBPT_Foot);
+                playerUnit.PlayAnimation(Unit.ANI_DIE);
+                playerUnit.setLifeState(ELifeState.None);
+                playerUnit.buffManager.RemoveBuffEffect("st060_juedou_effectpkg", EBufferPointType.EBPT_Head);
+                playerUnit.buffManager.RemoveBuffEffect("st060_dunpai_effectpkg", EBufferPointType.EBPT_Head);
+                playerUnit.buffManager.AddBuffEffect("st059_die_effectpkg", EBufferPointType.EBPT_Foot);
             }
         }
         // This runs even when the unit was not found or is still loading, so the hero's movement
