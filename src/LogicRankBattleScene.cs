@@ -1005,8 +1005,7 @@ public class LogicRankBattleScene : LogicSceneBase
         if (unit is Mine)
         {
             Mine temp = unit as Mine;
-            bool out1 = Singleton<GameToLuaInterface>.Instance.RankBattleCaijiStart(temp.MineID);
-            if (out1)
+            if (Singleton<GameToLuaInterface>.Instance.RankBattleCaijiStart(temp.MineID))
             {
                 MyMoveHero.setLifeState(ELifeState.Caiji);
                 isCaiji = true;
