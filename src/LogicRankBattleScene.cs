@@ -55,7 +55,7 @@ public class LogicRankBattleScene : LogicSceneBase
         int model = PlayerPrefs.GetInt("EBattleOperationModel");
         if (model == 0)
         {
-            model = 2;
+            model = (int)EBattleOperationModel.EBattleOperationModel_Click;
         }
         SetControlModel(model);
         
@@ -760,7 +760,7 @@ public class LogicRankBattleScene : LogicSceneBase
         Hero temp = new Hero(UID, id);
         UnitList.Add(temp);
         // Others move at moveSpeed / 10. With 45 that gives 4.5.
-        temp.BaseMoveSpeed = moveSpeed * 0.1f;
+        temp.BaseMoveSpeed = moveSpeed * GlobalVariable.METRE_CHANGE;
         Vector3 basepos = new Vector3(x * 0.1f, y * 0.1f, z * 0.1f);
         float yvalue = AstarPath.active.GetYValueByPosXZ(basepos);
         Vector3 temppos = new Vector3(x * 0.1f, yvalue, z * 0.1f);
