@@ -233,8 +233,8 @@ public class LogicGuildScene : LogicSceneBase
         // Server coordinates arrive in tenths of a unit, so 125 becomes 12.5. The server's y is
         // replaced by the pathfinding ground height at that x/z.
         Vector3 p = new Vector3((float)x * 0.1f, (float)y * 0.1f, (float)z * 0.1f);
-        float NPCy = AstarPath.active.GetYValueByPosXZ(p);
-        Vector3 v3 = new Vector3((float)x * 0.1f, NPCy, (float)z * 0.1f);
+        float groundY = AstarPath.active.GetYValueByPosXZ(p);
+        Vector3 v3 = new Vector3((float)x * 0.1f, groundY, (float)z * 0.1f);
 
 
         MyMoveHero.Position = v3;
@@ -378,50 +378,50 @@ public class LogicGuildScene : LogicSceneBase
         // world heading.
         float joyAngle = move.Axis2Angle(true);
         MyMoveHero.Rotation = Quaternion.Euler(new Vector3(0f, joyAngle + GlobalScripts.Instance.mGameCamera.xAngel, 0f));
-        Vector3 b = MyMoveHero.RootTrans.TransformPoint(Vector3.forward * MyMoveHero.MoveSpeed * Time.deltaTime);
+        Vector3 nextStep = MyMoveHero.RootTrans.TransformPoint(Vector3.forward * MyMoveHero.MoveSpeed * Time.deltaTime);
         // If the next step is blocked, headings are tried at +15° up to +75° and then at -15° down
         // to -75°. A heading is accepted only if it is reachable and in the same pathfinding area
         // as the hero, so the hero slides along walls instead of stopping.
-        if (!AstarPath.active.IsPosCanReach(b))
+        if (!AstarPath.active.IsPosCanReach(nextStep))
         {
             for (int i = 1; i < 6; i++)
             {
 
                 MyMoveHero.Rotation = Quaternion.Euler(new Vector3(0f, joyAngle + GlobalScripts.Instance.mGameCamera.xAngel + 15 * i, 0f));
-                b = MyMoveHero.RootTrans.TransformPoint(Vector3.forward * MyMoveHero.MoveSpeed * Time.deltaTime);
-                if (AstarPath.active.IsPosCanReach(b) && AstarPath.active.GetPosArea(b) == AstarPath.active.GetPosArea(MyMoveHero.Position))
+                nextStep = MyMoveHero.RootTrans.TransformPoint(Vector3.forward * MyMoveHero.MoveSpeed * Time.deltaTime);
+                if (AstarPath.active.IsPosCanReach(nextStep) && AstarPath.active.GetPosArea(nextStep) == AstarPath.active.GetPosArea(MyMoveHero.Position))
                 {
                     break;
                 }
             }
-            if (!AstarPath.active.IsPosCanReach(b))
+            if (!AstarPath.active.IsPosCanReach(nextStep))
             {
                 for (int i = 1; i < 6; i++)
                 {
                     MyMoveHero.Rotation = Quaternion.Euler(new Vector3(0f, joyAngle + GlobalScripts.Instance.mGameCamera.xAngel - 15 * i, 0f));
-                    b = MyMoveHero.RootTrans.TransformPoint(Vector3.forward * MyMoveHero.MoveSpeed * Time.deltaTime);
-                    if (AstarPath.active.IsPosCanReach(b) && AstarPath.active.GetPosArea(b) == AstarPath.active.GetPosArea(MyMoveHero.Position))
+                    nextStep = MyMoveHero.RootTrans.TransformPoint(Vector3.forward * MyMoveHero.MoveSpeed * Time.deltaTime);
+                    if (AstarPath.active.IsPosCanReach(nextStep) && AstarPath.active.GetPosArea(nextStep) == AstarPath.active.GetPosArea(MyMoveHero.Position))
                     {
                         break;
                     }
                 }
             }
 
-            // Facing is reset to the joystick direction even when a deflected step b is used, so
+            // Facing is reset to the joystick direction even when a deflected step nextStep is used, so
             // the model keeps pointing where the stick points.
             MyMoveHero.Rotation = Quaternion.Euler(new Vector3(0f, joyAngle + GlobalScripts.Instance.mGameCamera.xAngel, 0f));
         }
-        bool keyPointArrive = AstarPath.active.IsPosCanReach(b);
+        bool keyPointArrive = AstarPath.active.IsPosCanReach(nextStep);
         bool skipArea = false;
         // When no step is reachable, a point 0.8 units ahead is tested. If its ground height is
         // within 0.5 of the hero's and it is reachable, the move is allowed anyway. skipArea is
         // set here but never read.
         if (!keyPointArrive)//检查一下更前方的区域
         {
-            Vector3 c = MyMoveHero.RootTrans.TransformPoint(Vector3.forward * 0.8f);
+            Vector3 aheadPos = MyMoveHero.RootTrans.TransformPoint(Vector3.forward * 0.8f);
 
-            if (Mathf.Abs(AstarPath.active.GetYValueByPosXZ(c) - MyMoveHero.Position.y) < 0.5f
-                && AstarPath.active.IsPosCanReach(c))
+            if (Mathf.Abs(AstarPath.active.GetYValueByPosXZ(aheadPos) - MyMoveHero.Position.y) < 0.5f
+                && AstarPath.active.IsPosCanReach(aheadPos))
             {
                 keyPointArrive = true;
                 skipArea = true;
@@ -429,16 +429,16 @@ public class LogicGuildScene : LogicSceneBase
         }
         if (keyPointArrive)
         {
-            float tempy = AstarPath.active.GetYValueByPosXZ(b);
+            float tempy = AstarPath.active.GetYValueByPosXZ(nextStep);
             if (tempy == MyMoveHero.Position.y)
             {
-                MyMoveHero.Position = b;
+                MyMoveHero.Position = nextStep;
             }
             else
             {
                 // A reachable step whose ground height differs by more than 1 unit is refused,
                 // which blocks jumping onto ledges.
-                if (AstarPath.active.IsPosCanReach(b))
+                if (AstarPath.active.IsPosCanReach(nextStep))
                 {
                     if (Mathf.Abs(tempy - MyMoveHero.Position.y) > 1)
                     {
@@ -449,7 +449,7 @@ public class LogicGuildScene : LogicSceneBase
                 // onto visible ground. The pathfinding height is used when the ray hits nothing
                 // within 100 units.
                 Camera cam = GlobalScripts.Instance.mGameCamera.GetCamera();
-                Ray ray = cam.ScreenPointToRay(cam.WorldToScreenPoint(b));
+                Ray ray = cam.ScreenPointToRay(cam.WorldToScreenPoint(nextStep));
                 RaycastHit hit;
                 LayerMask mask = (int)1 << LayerMask.NameToLayer("Terrain");
                 if (Physics.Raycast(ray, out hit, 100, mask.value))
@@ -458,7 +458,7 @@ public class LogicGuildScene : LogicSceneBase
                 }
                 else
                 {
-                    MyMoveHero.Position = new Vector3(b.x, tempy, b.z);
+                    MyMoveHero.Position = new Vector3(nextStep.x, tempy, nextStep.z);
                 }
             }
 
@@ -506,15 +506,15 @@ public class LogicGuildScene : LogicSceneBase
         if (Input.GetMouseButtonDown(0))
         {
 
-            LayerMask mask2 = (int)1 << LayerMask.NameToLayer("Life");
-            Ray ray3 = GlobalScripts.Instance.mGameCamera.GetCamera().ScreenPointToRay(Input.mousePosition);
-            RaycastHit hit3;
-            if (Physics.Raycast(ray3, out hit3, 100, mask2.value))
+            LayerMask lifeMask = (int)1 << LayerMask.NameToLayer("Life");
+            Ray ray = GlobalScripts.Instance.mGameCamera.GetCamera().ScreenPointToRay(Input.mousePosition);
+            RaycastHit hit;
+            if (Physics.Raycast(ray, out hit, 100, lifeMask.value))
             {
-                UnitMonoBehaviour unitLogic3 = hit3.transform.gameObject.GetComponent<UnitMonoBehaviour>();
-                if (unitLogic3 != null)
+                UnitMonoBehaviour unitMono = hit.transform.gameObject.GetComponent<UnitMonoBehaviour>();
+                if (unitMono != null)
                 {
-                    lastClickID = unitLogic3.OwnerUID;
+                    lastClickID = unitMono.OwnerUID;
                 }
                 return;
             }
@@ -522,12 +522,12 @@ public class LogicGuildScene : LogicSceneBase
             if (controlModel == EBattleOperationModel.EBattleOperationModel_Click)
             {
                 LayerMask mask = (int)1 << LayerMask.NameToLayer("Terrain");
-                if (Physics.Raycast(ray3, out hit3, 100, mask.value))
+                if (Physics.Raycast(ray, out hit, 100, mask.value))
                 {
                     // Clicks on terrain in a different pathfinding area than the hero are ignored,
                     // so unreachable targets are never requested.
-                    if (AstarPath.active.GetPosArea(hit3.point) == AstarPath.active.GetPosArea(MyMoveHero.Position))
-                        OnClickMove(hit3.point);
+                    if (AstarPath.active.GetPosArea(hit.point) == AstarPath.active.GetPosArea(MyMoveHero.Position))
+                        OnClickMove(hit.point);
 
                 }
             }
@@ -535,17 +535,17 @@ public class LogicGuildScene : LogicSceneBase
         }
         if (Input.GetMouseButtonUp(0))
         {
-            Ray ray2 = GlobalScripts.Instance.mGameCamera.GetCamera().ScreenPointToRay(Input.mousePosition);
-            RaycastHit hit2;
-            LayerMask mask2 = (int)1 << LayerMask.NameToLayer("Life");
-            if (Physics.Raycast(ray2, out hit2, 100, mask2.value))
+            Ray ray = GlobalScripts.Instance.mGameCamera.GetCamera().ScreenPointToRay(Input.mousePosition);
+            RaycastHit hit;
+            LayerMask lifeMask = (int)1 << LayerMask.NameToLayer("Life");
+            if (Physics.Raycast(ray, out hit, 100, lifeMask.value))
             {
-                UnitMonoBehaviour unitLogic2 = hit2.transform.gameObject.GetComponent<UnitMonoBehaviour>();
-                if (unitLogic2 != null)
+                UnitMonoBehaviour unitMono = hit.transform.gameObject.GetComponent<UnitMonoBehaviour>();
+                if (unitMono != null)
                 {
                     // Release must land on the same unit as the press, and not while operating a
                     // machine.
-                    if (lastClickID == unitLogic2.OwnerUID && !isHandle)
+                    if (lastClickID == unitMono.OwnerUID && !isHandle)
                     {
                         Unit u = GetUnit(lastClickID);
                         // Slot 1 of either side is clickable from any area. All other units must
@@ -571,13 +571,13 @@ public class LogicGuildScene : LogicSceneBase
         {
             if (controlModel == EBattleOperationModel.EBattleOperationModel_Click)
             {
-                Ray ray3 = GlobalScripts.Instance.mGameCamera.GetCamera().ScreenPointToRay(Input.mousePosition);
-                RaycastHit hit3;
+                Ray ray = GlobalScripts.Instance.mGameCamera.GetCamera().ScreenPointToRay(Input.mousePosition);
+                RaycastHit hit;
                 LayerMask mask = (int)1 << LayerMask.NameToLayer("Terrain");
-                if (Physics.Raycast(ray3, out hit3, 100, mask.value))
+                if (Physics.Raycast(ray, out hit, 100, mask.value))
                 {
-                    if (AstarPath.active.GetPosArea(hit3.point) == AstarPath.active.GetPosArea(MyMoveHero.Position))
-                        OnClickMove(hit3.point);
+                    if (AstarPath.active.GetPosArea(hit.point) == AstarPath.active.GetPosArea(MyMoveHero.Position))
+                        OnClickMove(hit.point);
 
                 }
             }
@@ -760,8 +760,8 @@ public class LogicGuildScene : LogicSceneBase
         }
 
         Vector3 p = ret;
-        float NPCy = AstarPath.active.GetYValueByPosXZ(p);
-        Vector3 v3 = new Vector3(p.x, NPCy, p.z);
+        float groundY = AstarPath.active.GetYValueByPosXZ(p);
+        Vector3 v3 = new Vector3(p.x, groundY, p.z);
         ret = v3;
         return ret;
     }
@@ -951,38 +951,38 @@ public class LogicGuildScene : LogicSceneBase
             ForceSetPosition(UID, x, y, z);
             return;
         }
-        Hero npc = new Hero(UID, id);
-        npc.UnitType = EUnitType.Hero;
-        UnitList.Add(npc);
+        Hero player = new Hero(UID, id);
+        player.UnitType = EUnitType.Hero;
+        UnitList.Add(player);
         // moveSpeed is stored at tenths scale (45), so other players move at 4.5.
-        npc.BaseMoveSpeed = moveSpeed * 0.1f;
+        player.BaseMoveSpeed = moveSpeed * 0.1f;
         Vector3 p = new Vector3((float)x * 0.1f, (float)y * 0.1f, (float)z * 0.1f);
-        float NPCy = AstarPath.active.GetYValueByPosXZ(p);
-        Vector3 v3 = new Vector3((float)x * 0.1f, NPCy, (float)z * 0.1f);
-        npc.serverid = ainfo.Serverid;
-        npc.tempPosition = v3;
+        float groundY = AstarPath.active.GetYValueByPosXZ(p);
+        Vector3 v3 = new Vector3((float)x * 0.1f, groundY, (float)z * 0.1f);
+        player.serverid = ainfo.Serverid;
+        player.tempPosition = v3;
 
-        npc.SetWeapon(wr, wl);
+        player.SetWeapon(wr, wl);
 
-        npc.LoadInstanceResrouces(delegate (object LoadBack)
+        player.LoadInstanceResrouces(delegate (object LoadBack)
         {
-            npc.Instance();
-            npc.VisibleName(true);
-            npc.SetName(name);
+            player.Instance();
+            player.VisibleName(true);
+            player.SetName(name);
             if (ainfo.BRedName)
             {
-                npc.SetNameColor(Color.red);
+                player.SetNameColor(Color.red);
             }
             if (!string.IsNullOrEmpty(ainfo.TitleStr))
             {
-                npc.VisibleGuidIcon(true, ainfo.TitleStr);
+                player.VisibleGuidIcon(true, ainfo.TitleStr);
             }
             // A player who arrives during a duel is moved to x=10000 and flagged, so it stays out
             // of sight. Update restores tempPosition once the duel ends.
             if (LogicGuildScene.bBattle)
             {
-                npc.bAddInHide = true;
-                npc.Position = new Vector3(10000, 0, 0);
+                player.bAddInHide = true;
+                player.Position = new Vector3(10000, 0, 0);
             }
 
         }, null);
@@ -998,13 +998,13 @@ public class LogicGuildScene : LogicSceneBase
         if (u != null)
         {
             Vector3 p = new Vector3((float)x * 0.1f, (float)y * 0.1f, (float)z * 0.1f);
-            float NPCy = AstarPath.active.GetYValueByPosXZ(p);
+            float groundY = AstarPath.active.GetYValueByPosXZ(p);
             // Until the model is instanced, only tempPosition is recorded. It is used when the
             // instance is created.
             if (!u.isInstanceOk)
             {
 
-                u.tempPosition = new Vector3((float)x * 0.1f, NPCy, (float)z * 0.1f);
+                u.tempPosition = new Vector3((float)x * 0.1f, groundY, (float)z * 0.1f);
                 return;
             }
 
@@ -1014,18 +1014,18 @@ public class LogicGuildScene : LogicSceneBase
             {
                 if (u.bAddInHide)
                 {
-                    u.tempPosition = new Vector3((float)x * 0.1f, NPCy, (float)z * 0.1f);
+                    u.tempPosition = new Vector3((float)x * 0.1f, groundY, (float)z * 0.1f);
                 }
                 else
                 {
-                    u.Position = new Vector3((float)x * 0.1f, NPCy, (float)z * 0.1f);
+                    u.Position = new Vector3((float)x * 0.1f, groundY, (float)z * 0.1f);
                 }
             }
             else
             {
                 // If no path can be started, the unit is set to Idle instead of being left in a
                 // move state.
-                if (!u.StartMove(new Vector3((float)x * 0.1f, NPCy, (float)z * 0.1f), null, false))
+                if (!u.StartMove(new Vector3((float)x * 0.1f, groundY, (float)z * 0.1f), null, false))
                 {
                     u.setLifeState(ELifeState.Idle);
                 }
@@ -1225,20 +1225,20 @@ public class LogicGuildScene : LogicSceneBase
                 MyMoveHero.BOpenSceneCanMove = true;
             }
             Vector3 p = new Vector3((float)x * 0.1f, (float)y * 0.1f, (float)z * 0.1f);
-            float NPCy = AstarPath.active.GetYValueByPosXZ(p);
+            float groundY = AstarPath.active.GetYValueByPosXZ(p);
             if (!u.isInstanceOk)
             {
 
-                u.tempPosition = new Vector3((float)x * 0.1f, NPCy, (float)z * 0.1f);
+                u.tempPosition = new Vector3((float)x * 0.1f, groundY, (float)z * 0.1f);
                 return;
             }
             if (u.bAddInHide)
             {
-                u.tempPosition = new Vector3((float)x * 0.1f, NPCy, (float)z * 0.1f);
+                u.tempPosition = new Vector3((float)x * 0.1f, groundY, (float)z * 0.1f);
             }
             else
             {
-                u.Position = new Vector3((float)x * 0.1f, NPCy, (float)z * 0.1f);
+                u.Position = new Vector3((float)x * 0.1f, groundY, (float)z * 0.1f);
             }
         }
     }
