@@ -451,7 +451,7 @@ public class LogicGuildScene : LogicSceneBase
                 Camera cam = GlobalScripts.Instance.mGameCamera.GetCamera();
                 Ray ray = cam.ScreenPointToRay(cam.WorldToScreenPoint(nextStep));
                 RaycastHit hit;
-                LayerMask mask = (int)1 << LayerMask.NameToLayer("Terrain");
+                LayerMask mask = 1 << LayerMask.NameToLayer("Terrain");
                 if (Physics.Raycast(ray, out hit, 100, mask.value))
                 {
                     MyMoveHero.Position = hit.point;
@@ -506,7 +506,7 @@ public class LogicGuildScene : LogicSceneBase
         if (Input.GetMouseButtonDown(0))
         {
 
-            LayerMask lifeMask = (int)1 << LayerMask.NameToLayer("Life");
+            LayerMask lifeMask = 1 << LayerMask.NameToLayer("Life");
             Ray ray = GlobalScripts.Instance.mGameCamera.GetCamera().ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
             if (Physics.Raycast(ray, out hit, 100, lifeMask.value))
@@ -521,7 +521,7 @@ public class LogicGuildScene : LogicSceneBase
 
             if (controlModel == EBattleOperationModel.EBattleOperationModel_Click)
             {
-                LayerMask mask = (int)1 << LayerMask.NameToLayer("Terrain");
+                LayerMask mask = 1 << LayerMask.NameToLayer("Terrain");
                 if (Physics.Raycast(ray, out hit, 100, mask.value))
                 {
                     // Clicks on terrain in a different pathfinding area than the hero are ignored,
@@ -537,7 +537,7 @@ public class LogicGuildScene : LogicSceneBase
         {
             Ray ray = GlobalScripts.Instance.mGameCamera.GetCamera().ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
-            LayerMask lifeMask = (int)1 << LayerMask.NameToLayer("Life");
+            LayerMask lifeMask = 1 << LayerMask.NameToLayer("Life");
             if (Physics.Raycast(ray, out hit, 100, lifeMask.value))
             {
                 UnitMonoBehaviour unitMono = hit.transform.gameObject.GetComponent<UnitMonoBehaviour>();
@@ -573,7 +573,7 @@ public class LogicGuildScene : LogicSceneBase
             {
                 Ray ray = GlobalScripts.Instance.mGameCamera.GetCamera().ScreenPointToRay(Input.mousePosition);
                 RaycastHit hit;
-                LayerMask mask = (int)1 << LayerMask.NameToLayer("Terrain");
+                LayerMask mask = 1 << LayerMask.NameToLayer("Terrain");
                 if (Physics.Raycast(ray, out hit, 100, mask.value))
                 {
                     if (AstarPath.active.GetPosArea(hit.point) == AstarPath.active.GetPosArea(MyMoveHero.Position))
@@ -761,8 +761,7 @@ public class LogicGuildScene : LogicSceneBase
 
         Vector3 p = ret;
         float groundY = AstarPath.active.GetYValueByPosXZ(p);
-        Vector3 v3 = new Vector3(p.x, groundY, p.z);
-        ret = v3;
+        ret = new Vector3(p.x, groundY, p.z);
         return ret;
     }
 
@@ -1454,7 +1453,7 @@ public class LogicGuildScene : LogicSceneBase
             {
                 EasyTouch.instance.nGUICameras.Add(nGUICamera);
             }
-            EasyTouch.instance.nGUILayers = (int)1 << LayerMask.NameToLayer("UI");
+            EasyTouch.instance.nGUILayers = 1 << LayerMask.NameToLayer("UI");
         }
         else
         {
