@@ -63,11 +63,11 @@ public class LogicGuildScene : LogicSceneBase
 
         if (terrainData.GameCamera != null)
         {
-            if (teamID == 1)
+            if (teamID == (int)EGuildTeamNUMber.eTeamNumber_First)
             {
                 GlobalScripts.Instance.mGameCamera.xAngel = (float)terrainData.GameCamera.AngelX;
             }
-            else if (teamID == 2)
+            else if (teamID == (int)EGuildTeamNUMber.eTeamNumber_Second)
             {
                 GlobalScripts.Instance.mGameCamera.xAngel = (float)terrainData.GameCamera.AngelX - 90;
             }
@@ -241,7 +241,7 @@ public class LogicGuildScene : LogicSceneBase
 
         // On entering a duel, team 1's camera turns 180° from its base angle. Team 2 keeps its
         // angle.
-        if (teamID == 1)
+        if (teamID == (int)EGuildTeamNUMber.eTeamNumber_First)
         {
             GlobalScripts.Instance.mGameCamera.xAngel = (float)terrainData.GameCamera.AngelX - 180;
         }
@@ -271,10 +271,10 @@ public class LogicGuildScene : LogicSceneBase
             Unit u = GetUnit(UID);
             if (u != null)
             {
-                if (teamID == 1)
-                    u.tempPosition = GetBornPos(2, 0);
-                else if (teamID == 2)
-                    u.tempPosition = GetBornPos(1, 0);
+                if (teamID == (int)EGuildTeamNUMber.eTeamNumber_First)
+                    u.tempPosition = GetBornPos((int)EGuildTeamNUMber.eTeamNumber_Second, 0);
+                else if (teamID == (int)EGuildTeamNUMber.eTeamNumber_Second)
+                    u.tempPosition = GetBornPos((int)EGuildTeamNUMber.eTeamNumber_First, 0);
             }
         }
         else if (selfUIDList.Contains((long)UID))
@@ -746,11 +746,11 @@ public class LogicGuildScene : LogicSceneBase
             Debug.LogError("@@ dev 地编数据错误 null id=" + mapid);
             return ret;
         }
-        if (_teamId == 1)
+        if (_teamId == (int)EGuildTeamNUMber.eTeamNumber_First)
         {
             ret = terrainData.GroupPathPointList[0].PathPointList[index].Pos.GetVector3();
         }
-        else if (_teamId == 2)
+        else if (_teamId == (int)EGuildTeamNUMber.eTeamNumber_Second)
         {
             ret = terrainData.GroupPathPointList[1].PathPointList[index].Pos.GetVector3();
         }
@@ -954,7 +954,7 @@ public class LogicGuildScene : LogicSceneBase
         player.UnitType = EUnitType.Hero;
         UnitList.Add(player);
         // moveSpeed is stored at tenths scale (45), so other players move at 4.5.
-        player.BaseMoveSpeed = moveSpeed * 0.1f;
+        player.BaseMoveSpeed = moveSpeed * GlobalVariable.METRE_CHANGE;
         Vector3 p = new Vector3((float)x * 0.1f, (float)y * 0.1f, (float)z * 0.1f);
         float groundY = AstarPath.active.GetYValueByPosXZ(p);
         Vector3 v3 = new Vector3((float)x * 0.1f, groundY, (float)z * 0.1f);
@@ -1295,11 +1295,11 @@ public class LogicGuildScene : LogicSceneBase
             // the same after a duel.
             if (terrainData.GameCamera != null)
             {
-                if (teamID == 1)
+                if (teamID == (int)EGuildTeamNUMber.eTeamNumber_First)
                 {
                     GlobalScripts.Instance.mGameCamera.xAngel = (float)terrainData.GameCamera.AngelX;
                 }
-                else if (teamID == 2)
+                else if (teamID == (int)EGuildTeamNUMber.eTeamNumber_Second)
                 {
                     GlobalScripts.Instance.mGameCamera.xAngel = (float)terrainData.GameCamera.AngelX - 90;
                 }
