@@ -464,12 +464,12 @@ public class LogicCityScene : LogicSceneBase
             starty = Input.mousePosition.y;
             // A press on a unit only remembers its UID and returns without moving; the unit is
             // acted on at release only if the same unit is still under the pointer.
-            LayerMask al = 1 << LayerMask.NameToLayer("Life");
+            LayerMask lifeMask = 1 << LayerMask.NameToLayer("Life");
             //生命
             Ray curRay = GlobalScripts.Instance.mGameCamera.GetCamera().ScreenPointToRay(Input.mousePosition);
             lastClickID = 0;
             RaycastHit curHit;
-            if (Physics.Raycast(curRay, out curHit, 100f, al.value))
+            if (Physics.Raycast(curRay, out curHit, 100f, lifeMask.value))
             {
                 UnitMonoBehaviour t = curHit.transform.gameObject.GetComponent<UnitMonoBehaviour>();
                 if (t != null)
@@ -481,8 +481,8 @@ public class LogicCityScene : LogicSceneBase
 
             if (controlModel == EBattleOperationModel.EBattleOperationModel_Click)
             {
-                LayerMask terrainAl = 1 << LayerMask.NameToLayer("Terrain");
-                if (Physics.Raycast(curRay, out curHit, 100f, terrainAl.value))
+                LayerMask terrainMask = 1 << LayerMask.NameToLayer("Terrain");
+                if (Physics.Raycast(curRay, out curHit, 100f, terrainMask.value))
                 {
                     OnClickMove(curHit.point);
                 }
@@ -522,9 +522,9 @@ public class LogicCityScene : LogicSceneBase
             Ray curRay = GlobalScripts.Instance.mGameCamera.GetCamera().ScreenPointToRay(Input.mousePosition);
             RaycastHit curHit;
             //生命
-            LayerMask al = 1 << LayerMask.NameToLayer("Life");
+            LayerMask lifeMask = 1 << LayerMask.NameToLayer("Life");
 
-            if (Physics.Raycast(curRay, out curHit, 100f, al.value))
+            if (Physics.Raycast(curRay, out curHit, 100f, lifeMask.value))
             {
                 //OnCollider hit
                 UnitMonoBehaviour t = curHit.transform.gameObject.GetComponent<UnitMonoBehaviour>();
@@ -540,8 +540,8 @@ public class LogicCityScene : LogicSceneBase
         {
             Ray curRay = GlobalScripts.Instance.mGameCamera.GetCamera().ScreenPointToRay(Input.mousePosition);
             RaycastHit tHit;
-            LayerMask terrainAl = 1 << LayerMask.NameToLayer("Terrain");
-            if (Physics.Raycast(curRay, out tHit, 100f, terrainAl.value))
+            LayerMask terrainMask = 1 << LayerMask.NameToLayer("Terrain");
+            if (Physics.Raycast(curRay, out tHit, 100f, terrainMask.value))
             {
                 OnClickMove(tHit.point);
                 return;
@@ -668,10 +668,10 @@ public class LogicCityScene : LogicSceneBase
                     Singleton<DependResourceManager>.Instance.CreateResource("NpcSay_uipkg", delegate()
                     {
                         object obj = Singleton<ResourceManager>.Instance.GetResource("NpcSay_uipkg");
-                        GameObject resge = obj as GameObject;
-                        if (null != resge)
+                        GameObject prefab = obj as GameObject;
+                        if (null != prefab)
                         {
-                            GameObject go = GameObject.Instantiate(resge) as GameObject;
+                            GameObject go = GameObject.Instantiate(prefab) as GameObject;
                             WorldToScreenPosition wr = go.GetComponent<WorldToScreenPosition>();
                             if (wr != null)
                             {
@@ -812,8 +812,8 @@ public class LogicCityScene : LogicSceneBase
                 Camera cc = GlobalScripts.Instance.mGameCamera.GetCamera();
                 Ray sray = cc.ScreenPointToRay(cc.WorldToScreenPoint(pos));
                 RaycastHit hit;
-                LayerMask terrainAl = 1 << LayerMask.NameToLayer("Terrain");
-                if (Physics.Raycast(sray, out hit, 100f, terrainAl.value))
+                LayerMask terrainMask = 1 << LayerMask.NameToLayer("Terrain");
+                if (Physics.Raycast(sray, out hit, 100f, terrainMask.value))
                 {
                     MyMoveHero.Position = hit.point;
                 }
