@@ -667,8 +667,7 @@ public class LogicCityScene : LogicSceneBase
                 {
                     Singleton<DependResourceManager>.Instance.CreateResource("NpcSay_uipkg", delegate()
                     {
-                        object obj = Singleton<ResourceManager>.Instance.GetResource("NpcSay_uipkg");
-                        GameObject prefab = obj as GameObject;
+                        GameObject prefab = Singleton<ResourceManager>.Instance.GetResource("NpcSay_uipkg") as GameObject;
                         if (null != prefab)
                         {
                             GameObject go = GameObject.Instantiate(prefab) as GameObject;
