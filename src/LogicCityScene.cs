@@ -835,7 +835,7 @@ public class LogicCityScene : LogicSceneBase
         Hero unit = new Hero(UID, id);
         cityUnitList.Add(unit);
         // moveSpeed is scaled by 0.1 for other players, as their coordinates arrive in tenths.
-        unit.BaseMoveSpeed = moveSpeed * 0.1f;
+        unit.BaseMoveSpeed = moveSpeed * GlobalVariable.METRE_CHANGE;
         unit.tempPosition = new Vector3(x * 0.1f, y * 0.1f, z * 0.1f);
         unit.SetWeapon(wr, wl);
         unit.LoadInstanceResrouces((object LoadBack) =>
