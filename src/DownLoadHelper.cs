@@ -55,7 +55,7 @@ public class DownLoadHelper : MonoBehaviour
         HttpWebRequest request = null;
         HttpWebRequest requestGetCount = null;
 
-        String fProgress = System.String.Empty;
+        String sizeText = System.String.Empty;
         String aProgress = System.String.Empty;
 
         var countLength = 0L;
@@ -138,9 +138,9 @@ public class DownLoadHelper : MonoBehaviour
                     runFram = 0;
 
                     flProgress = Math.Round(System.Convert.ToDecimal((System.Convert.ToDouble(fs.Length ) / System.Convert.ToDouble(countLength)) * 100), 2);
-                    fProgress = "ダウンロード:" + fs.Length / 1024 + "kb /" + countLength / 1024 + "kb";
+                    sizeText = "ダウンロード:" + fs.Length / 1024 + "kb /" + countLength / 1024 + "kb";
                     aProgress = "ダウンロード中です:" + flProgress.ToString() + "%";
-                    onProgressCallback(fProgress+ aProgress, 1f * fs.Length / countLength);
+                    onProgressCallback(sizeText+ aProgress, 1f * fs.Length / countLength);
                 }
                 else
                 {
