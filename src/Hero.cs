@@ -55,8 +55,7 @@ public class Hero : Unit,DeepClone
     {
         // The copy is built only from UID and config ID. Attributes, skills and loaded objects are
         // not carried over.
-        Hero tempHero = new Hero(UID, m_HeroConfig.Id);
-        return tempHero;
+        return new Hero(UID, m_HeroConfig.Id);
     }
 
     /// <summary>
@@ -189,8 +188,8 @@ public class Hero : Unit,DeepClone
             return;
         }
 
-        GameObject BaseObj = Object.Instantiate((Object)TempHeroBase) as GameObject;
-        GameObject ModelObj = Object.Instantiate((Object)TempHeroObj) as GameObject;
+        GameObject BaseObj = Object.Instantiate(TempHeroBase) as GameObject;
+        GameObject ModelObj = Object.Instantiate(TempHeroObj) as GameObject;
         
         if (null == BaseObj || null == ModelObj)
         {
