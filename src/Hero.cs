@@ -392,7 +392,7 @@ public class Hero : Unit,DeepClone
             // Server HPPCt is in ten-thousandths and is applied only in the open-scene modes. For
             // example, MaxHP 2000 with HPPCt 5000 gives HP = (int)(2000 * 0.5) = 1000. It has to
             // run after HP = MaxHP above.
-            HP = (int)(HP * (attribute.HPPCt * 0.0001f));
+            HP = (int)(HP * (attribute.HPPCt * GlobalVariable.PCT_CHANGE_1));
         }
             // The const config Values list is indexed by the profession set in the constructor.
             // Server data then adds its own bonus on top. The local-config path below adds no
@@ -408,27 +408,27 @@ public class Hero : Unit,DeepClone
         ResetAddAttribute();
         // Att_value is read at indices 1 to 20, and index 0 is never read, so the list needs at
         // least 21 entries. DamagePlus comes from index 8 and DamageMinus from 9.
-        this.BaseMaxHP = m_HeroConfig.Att_value[1];
+        this.BaseMaxHP = m_HeroConfig.Att_value[(int)EAttID.EAID_MaxHP];
         HP = MaxHP;
-        this.BaseAttack = m_HeroConfig.Att_value[2];
-        this.BaseDefense = m_HeroConfig.Att_value[3];
-        this.BaseHit = m_HeroConfig.Att_value[4];
-        this.BaseMiss = m_HeroConfig.Att_value[5];
-        this.BaseCrit = m_HeroConfig.Att_value[6];
-        this.BaseCritResis = m_HeroConfig.Att_value[7];
-        this.BaseDamageMinus = m_HeroConfig.Att_value[9];
-        this.BaseDamagePlus = m_HeroConfig.Att_value[8];
-        this.BaseMoveSpeed = m_HeroConfig.Att_value[10]*GlobalVariable.METRE_CHANGE;
-        this.BaseCritRate = m_HeroConfig.Att_value[11];
-        this.BaseStealHp = m_HeroConfig.Att_value[20];
-        this.ExAttackThief = m_HeroConfig.Att_value[12];
-        this.ExAttackGunner = m_HeroConfig.Att_value[13];
-        this.ExAttackMachine = m_HeroConfig.Att_value[14];
-        this.ExAttackNinja = m_HeroConfig.Att_value[15];
-        this.ExAttackMuscle = m_HeroConfig.Att_value[16];
-        this.ExAttackActor = m_HeroConfig.Att_value[17];
-        this.ExAttackPharmacist = m_HeroConfig.Att_value[18];
-        this.ExAttackFighter = m_HeroConfig.Att_value[19];
+        this.BaseAttack = m_HeroConfig.Att_value[(int)EAttID.EAID_Attack];
+        this.BaseDefense = m_HeroConfig.Att_value[(int)EAttID.EAID_Defense];
+        this.BaseHit = m_HeroConfig.Att_value[(int)EAttID.EAID_Hit];
+        this.BaseMiss = m_HeroConfig.Att_value[(int)EAttID.EAID_Dodge];
+        this.BaseCrit = m_HeroConfig.Att_value[(int)EAttID.EAID_Crit];
+        this.BaseCritResis = m_HeroConfig.Att_value[(int)EAttID.EAID_CritResis];
+        this.BaseDamageMinus = m_HeroConfig.Att_value[(int)EAttID.EAID_DamageMinus];
+        this.BaseDamagePlus = m_HeroConfig.Att_value[(int)EAttID.EAID_DamagePlus];
+        this.BaseMoveSpeed = m_HeroConfig.Att_value[(int)EAttID.EAID_MoveSpeed]*GlobalVariable.METRE_CHANGE;
+        this.BaseCritRate = m_HeroConfig.Att_value[(int)EAttID.EAID_CritRate];
+        this.BaseStealHp = m_HeroConfig.Att_value[(int)EAttID.EAID_StealHp];
+        this.ExAttackThief = m_HeroConfig.Att_value[(int)EAttID.EAID_ExAttackThief];
+        this.ExAttackGunner = m_HeroConfig.Att_value[(int)EAttID.EAID_ExAttackGunner];
+        this.ExAttackMachine = m_HeroConfig.Att_value[(int)EAttID.EAID_ExAttackMachine];
+        this.ExAttackNinja = m_HeroConfig.Att_value[(int)EAttID.EAID_ExAttackNinja];
+        this.ExAttackMuscle = m_HeroConfig.Att_value[(int)EAttID.EAID_ExAttackMuscle];
+        this.ExAttackActor = m_HeroConfig.Att_value[(int)EAttID.EAID_ExAttackActor];
+        this.ExAttackPharmacist = m_HeroConfig.Att_value[(int)EAttID.EAID_ExAttackPharmacist];
+        this.ExAttackFighter = m_HeroConfig.Att_value[(int)EAttID.EAID_ExAttackFighter];
 
 
         ProfessionSkillPCT = Singleton<DataManager>.Instance.GetConstConfig((int)EConstDefineID.EConstDefineProfessionID).Values[(int)Profession];
