@@ -20,15 +20,11 @@ public static class FilePath
     /// </summary>
     public static string GetBuildPath(EAssetType eType)
     {
-        string ret = GetBuildPath() + GetAssetTypeName(eType) + "/";
-
-        return ret;
+        return GetBuildPath() + GetAssetTypeName(eType) + "/";
     }
     public static string GetBuildPath()
     {
-        string ret = String.Empty;
-
-        return ret;
+        return String.Empty;
     }
 
     /// <summary>
@@ -103,9 +99,7 @@ public static class FilePath
     /// </summary>
     public static string GetSavePath(EAssetType eType, bool bWWW)
     {
-        string ret = GetSavePath(bWWW) + GetAssetTypeName(eType) + "/";
-
-        return ret;
+        return GetSavePath(bWWW) + GetAssetTypeName(eType) + "/";
     }
     ///////////////////////////////////////////////////////////////////////////
     public static EAssetType GetAssetType(string strName)
