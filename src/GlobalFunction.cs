@@ -303,8 +303,7 @@ public static class GlobalFunction
             using (WebResponse response = httpWebRequest.GetResponse())
             using (StreamReader streamReader = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8))
             {
-                string result = streamReader.ReadToEnd();
-                return result;
+                return streamReader.ReadToEnd();
             }
         }
         catch (Exception httpEx)
