@@ -31,8 +31,7 @@ using UnityEngine;
         /// <param name="hostOrHostName">IPV6 地址，或者域名</param>
         /// <returns>当前主机连接模式下，用来连接到该主机服务的地址</returns>
         public static string GetIpV6(string hostOrHostName) {
-            string ip = hostOrHostName;
-            return ip;
+            return hostOrHostName;
         }
         /// <summary>
         /// 是否符合Ip地址格式
@@ -41,8 +40,7 @@ using UnityEngine;
         /// <returns>是否成功</returns>
         private static bool IsIPAdress(string str)
         {
-            Match m = Regex.Match(str, @"\b\d{1,3}\.\d{1,3}\.\d{1,3}\.\d{1,3}\b");
-            return m.Success;
+            return Regex.Match(str, @"\b\d{1,3}\.\d{1,3}\.\d{1,3}\.\d{1,3}\b").Success;
 
 
         }
