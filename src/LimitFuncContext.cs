@@ -23,8 +23,7 @@ public class LimitFuncContext
     
     public static LimitFuncContext Create()
     {
-        LimitFuncContext instance = new LimitFuncContext();
-        return instance;
+        return new LimitFuncContext();
     }
 
     /// <summary>
