@@ -43,8 +43,7 @@ public class LogicSceneBase
     {
         // The scene manager reports progress and completion through these two callbacks. The id it
         // returns is what OnDestroy releases.
-        SceneInfo obj                  = new SceneInfo(name, LoadSceneFinish, LoadSceneProgress);
-        m_nSceneId                     = Singleton<SceneManager>.Instance.CreateScene(obj);
+        m_nSceneId                     = Singleton<SceneManager>.Instance.CreateScene(new SceneInfo(name, LoadSceneFinish, LoadSceneProgress));
     }
 
     protected virtual void OnLevelLoadProgress(float fProgress)
