@@ -23,7 +23,7 @@ public class EditorDataLoader
 
     public static void ReloadTerrainData()
     {
-        TerrainData.ParseData(LoadFileData(TXT_DATA_PATH + "/" + ContantVariable.TXT_NAME_ARRAY[0] + ".bytes"));
+        TerrainData.ParseData(LoadFileData(TXT_DATA_PATH + "/" + ContantVariable.TXT_NAME_ARRAY[(int)ETXT_NAME.Terrain] + ".bytes"));
     }
 
     /// <summary>
@@ -33,13 +33,13 @@ public class EditorDataLoader
     {    
         // Each database reads the file at a fixed index (4, 6, 3, 0, 8), so these indices must
         // stay in step with TXT_NAME_ARRAY. Terrain uses index 0 here and in ReloadTerrainData.
-        ModelData.ParseData(LoadFileData(TXT_DATA_PATH + "/" + ContantVariable.TXT_NAME_ARRAY[4] + ".bytes"));
-        SkillData.ParseData(LoadFileData(TXT_DATA_PATH + "/" + ContantVariable.TXT_NAME_ARRAY[6] + ".bytes"));      
-        MonsterData.ParseData(LoadFileData(TXT_DATA_PATH + "/" + ContantVariable.TXT_NAME_ARRAY[3] + ".bytes"));
+        ModelData.ParseData(LoadFileData(TXT_DATA_PATH + "/" + ContantVariable.TXT_NAME_ARRAY[(int)ETXT_NAME.ModelBaseConfig] + ".bytes"));
+        SkillData.ParseData(LoadFileData(TXT_DATA_PATH + "/" + ContantVariable.TXT_NAME_ARRAY[(int)ETXT_NAME.SkillConfig] + ".bytes"));      
+        MonsterData.ParseData(LoadFileData(TXT_DATA_PATH + "/" + ContantVariable.TXT_NAME_ARRAY[(int)ETXT_NAME.HeroConfig] + ".bytes"));
       
-        TerrainData.ParseData(LoadFileData(TXT_DATA_PATH + "/" + ContantVariable.TXT_NAME_ARRAY[0] + ".bytes"));
+        TerrainData.ParseData(LoadFileData(TXT_DATA_PATH + "/" + ContantVariable.TXT_NAME_ARRAY[(int)ETXT_NAME.Terrain] + ".bytes"));
 
-        SceneData.ParseData(LoadFileData(TXT_DATA_PATH + "/" + ContantVariable.TXT_NAME_ARRAY[8] + ".bytes"));
+        SceneData.ParseData(LoadFileData(TXT_DATA_PATH + "/" + ContantVariable.TXT_NAME_ARRAY[(int)ETXT_NAME.Scene] + ".bytes"));
     }
 
     /// <summary>
