@@ -64,8 +64,8 @@ public class DataManager : Singleton<DataManager>
         // Reloads only the translation table at index 18 of TXT_NAME_ARRAY; this index must stay
         // in step with the array order, and resetting the count here means the 20-callback signal
         // is never reached by this call alone.
-        Singleton<ResourceManager>.Instance.CreateResource(ContantVariable.TXT_NAME_ARRAY[18], LoadTxtCallBack
-            , ContantVariable.TXT_NAME_ARRAY[18], null);
+        Singleton<ResourceManager>.Instance.CreateResource(ContantVariable.TXT_NAME_ARRAY[(int)ETXT_NAME.ChangeLanguageConfig], LoadTxtCallBack
+            , ContantVariable.TXT_NAME_ARRAY[(int)ETXT_NAME.ChangeLanguageConfig], null);
     }
 
     /// <summary>
@@ -111,7 +111,7 @@ public class DataManager : Singleton<DataManager>
             // Completion is counted, not tracked per table: 20 callbacks of any kind fire the
             // ready signal, so one table loading twice can stand in for one that never arrived,
             // and a table that throws is still counted, so the signal still fires.
-            if (++m_iLoadCount >= 20)
+            if (++m_iLoadCount >= (int)ETXT_NAME.Max)
             {
                 // Without a callback from LoadAllData, the Lua side is told instead; a callback
                 // stored by an earlier LoadAllData is still used after LoadLanguageData.
