@@ -876,21 +876,21 @@ public class LogicMainScene : LogicSceneBase
         string parentName = "point/";
         // Professions 1 to 5 each have a stand point; any other value leaves "point/" alone, which
         // is expected to miss and return.
-        switch (DefData.Profession)
+        switch ((EProfession)DefData.Profession)
         {
-            case 1:
+            case EProfession.EPro_Thief:
                 parentName += "xd_point";
                 break;
-            case 2:
+            case EProfession.EPro_Gunner:
                 parentName += "qs_point";
                 break;
-            case 3:
+            case EProfession.EPro_Machine:
                 parentName += "jx_point";
                 break;
-            case 4:
+            case EProfession.EPro_Ninja:
                 parentName += "rz_point";
                 break;
-            case 5:
+            case EProfession.EPro_Muscle:
                 parentName += "ds_point";
                 break;
         }
