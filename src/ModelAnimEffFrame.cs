@@ -71,104 +71,104 @@ public abstract class ModelAnimEffFrame
     /// </summary>
     public static ModelAnimEffFrame CreateSkillFrame(ModelAnimEffect skill, AnimationEditor.AniFrameData data, Unit Unit, AnimationEditor.SkillFrameData aniData)
     {
-        ModelAnimEffFrame magefl = null;
+        ModelAnimEffFrame frame = null;
 
         if (data == null || aniData == null)
         {
-            return magefl;
+            return frame;
         }
 
         // Each branch passes the same animation name list from aniData to the frame.
         switch ((ESkillFrameType)data.Type)
         {
             case ESkillFrameType.PlayParticle:
-                magefl = new PlayParticleSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
+                frame = new PlayParticleSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
                 break;
             case ESkillFrameType.RandomEffect:
-                magefl = new RandomPlayParticleSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
+                frame = new RandomPlayParticleSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
                 break;
             case ESkillFrameType.MoveCamera:
-                magefl = new MoveCameraSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
+                frame = new MoveCameraSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
                 break;
             case ESkillFrameType.PlaySound:
-                magefl = new PlaySoundSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
+                frame = new PlaySoundSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
                 break;
             case ESkillFrameType.RandomSound:
-                magefl = new RandomPlaySoundSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
+                frame = new RandomPlaySoundSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
                 break;
             case ESkillFrameType.ScreenMasking:
                 break;
             case ESkillFrameType.TimeControl:
-                magefl = new TimeControlSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
+                frame = new TimeControlSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
                 break;
             case ESkillFrameType.AniSpeed:
-                magefl = new AniSpeedSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
+                frame = new AniSpeedSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
                 break;
             case ESkillFrameType.VisiablePart:
-                magefl = new VisiablePartSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
+                frame = new VisiablePartSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
                 break;
             case ESkillFrameType.TraceAttack:
-                magefl = new TraceAttackSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
+                frame = new TraceAttackSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
                 break;
             case ESkillFrameType.LoopAni:
-                magefl = new LoopAniSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
+                frame = new LoopAniSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
                 break;
             case ESkillFrameType.SkillLogicState:
-                magefl = new SkillLogicStateSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
+                frame = new SkillLogicStateSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
                 break;
             case ESkillFrameType.AttackPoint:
-                magefl = new AttackPointSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
+                frame = new AttackPointSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
                 break;
             case ESkillFrameType.Emotion:
-                magefl = new EmotionSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
+                frame = new EmotionSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
                 break;
             case ESkillFrameType.Move:
-                magefl = new MoveSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
+                frame = new MoveSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
                 break;
             case ESkillFrameType.VisibleTarget:
                 break;
             case ESkillFrameType.DamageAni:
-                magefl = new DamageAniSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
+                frame = new DamageAniSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
                 break;
             case ESkillFrameType.DamageEff:
-                magefl = new DamageEffSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
+                frame = new DamageEffSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
                 break;
             case ESkillFrameType.RotaSelf:
                 break;
             case ESkillFrameType.ChangeMat:
-                magefl = new ChangeMatSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
+                frame = new ChangeMatSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
                 break;
             case ESkillFrameType.Pause:
                 break;
             case ESkillFrameType.ShakeCamera:
-                magefl = new ShakeCameraSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
+                frame = new ShakeCameraSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
                 break;
             case ESkillFrameType.ScaleSelf:
-                magefl = new ScaleSelfFrame(skill, data, Unit, aniData.GetAnimNameList());
+                frame = new ScaleSelfFrame(skill, data, Unit, aniData.GetAnimNameList());
                 break;
             case ESkillFrameType.ScreenDark:
-                magefl = new ScreenDarkFrame(skill, data, Unit, aniData.GetAnimNameList());
+                frame = new ScreenDarkFrame(skill, data, Unit, aniData.GetAnimNameList());
                 break;
             case ESkillFrameType.Attract:
-                magefl = new AttractFrame(skill, data, Unit, aniData.GetAnimNameList());
+                frame = new AttractFrame(skill, data, Unit, aniData.GetAnimNameList());
                 break;
             case ESkillFrameType.WarningArea:
-                magefl = new WarningAreaFrame(skill, data, Unit, aniData.GetAnimNameList());
+                frame = new WarningAreaFrame(skill, data, Unit, aniData.GetAnimNameList());
                 break;
             case ESkillFrameType.WeaponTrail:
-                magefl = new WeaponTrailFrame(skill, data, Unit, aniData.GetAnimNameList());
+                frame = new WeaponTrailFrame(skill, data, Unit, aniData.GetAnimNameList());
                 break;
             case ESkillFrameType.Bullet:
-                magefl = new BulletSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
+                frame = new BulletSkillFrame(skill, data, Unit, aniData.GetAnimNameList());
                 break;
 			case ESkillFrameType.ModelAlpha:
-    			magefl = new ModelAlphaSkillFrame(skill,data,Unit,aniData.GetAnimNameList());
+    			frame = new ModelAlphaSkillFrame(skill,data,Unit,aniData.GetAnimNameList());
     			break;
 			case ESkillFrameType.LinkChain:
-    			magefl = new LinkDamageFrame(skill,data,Unit,aniData.GetAnimNameList());
+    			frame = new LinkDamageFrame(skill,data,Unit,aniData.GetAnimNameList());
     			break;
          }
 
-        return magefl;
+        return frame;
     }
 }
