@@ -136,19 +136,19 @@ public class ProfessionSkill_Ninja : MonoBehaviour
             for (int i = 0; i < fighterList.Count; i++)
             {
                 Unit u = fighterList[i];
-                int tmpda = damage;
+                int hitDamage = damage;
                 // With crit 20, there is about a 20% chance of 1.5x damage. For example, 240
                 // becomes 360.
                 if (BattleFuncion.GetRandomPCT() < crit)
                 {
-                    tmpda = (int)(damage * (1.5f));
-                    u.DecHP(tmpda, true, "st_hit09_effectpkg", 0, null, false, EHeroHeadTextLevel.Feibiao);
-                    Singleton<GameEventMgr>.Instance.ExecuteEvent(GlobalVariable.Event_profession_ninja_damage, tmpda);
+                    hitDamage = (int)(damage * (1.5f));
+                    u.DecHP(hitDamage, true, "st_hit09_effectpkg", 0, null, false, EHeroHeadTextLevel.Feibiao);
+                    Singleton<GameEventMgr>.Instance.ExecuteEvent(GlobalVariable.Event_profession_ninja_damage, hitDamage);
                 }
                 else
                 {
-                    Singleton<GameEventMgr>.Instance.ExecuteEvent(GlobalVariable.Event_profession_ninja_damage, tmpda);
-                    u.DecHP(tmpda, false, "st_hit09_effectpkg", 0, null, false, EHeroHeadTextLevel.Feibiao);
+                    Singleton<GameEventMgr>.Instance.ExecuteEvent(GlobalVariable.Event_profession_ninja_damage, hitDamage);
+                    u.DecHP(hitDamage, false, "st_hit09_effectpkg", 0, null, false, EHeroHeadTextLevel.Feibiao);
                 }
                 Singleton<GameEventMgr>.Instance.ExecuteEvent(GlobalVariable.Event_profession_ninja_damage_unit, u);
             }
