@@ -56,17 +56,17 @@ public class OpenMonster : Unit, DeepClone
     public override void Instance()
     {
         //加载资源
-        UnityEngine.Object CommonBoots = Singleton<ResourceManager>.Instance.GetResource(GlobalVariable.UNIT_COMMON_BASE);
+        UnityEngine.Object assetBase = Singleton<ResourceManager>.Instance.GetResource(GlobalVariable.UNIT_COMMON_BASE);
         UnityEngine.Object assetObj = Singleton<ResourceManager>.Instance.GetResource(m_modelRes.Model);
         // Both assets must already be loaded by LoadInstanceResrouces.
-        if (null == CommonBoots || null == assetObj)
+        if (null == assetBase || null == assetObj)
         {
             Debug.LogError("Instance monstre failed! Asset is null!");
             return;
         }
 
         //实例化资源
-        GameObject baseObj = UnityEngine.Object.Instantiate(CommonBoots) as GameObject;
+        GameObject baseObj = UnityEngine.Object.Instantiate(assetBase) as GameObject;
         GameObject  modelObj = UnityEngine.Object.Instantiate(assetObj) as GameObject;
 
         if (null == baseObj || null == modelObj)
@@ -131,12 +131,12 @@ public class OpenMonster : Unit, DeepClone
 	/// <summary>
 	/// Counts think ticks. A wander is triggered on the 202nd tick after each reset.
 	/// </summary>
-	int indexx=0;
+	int wanderTickCount=0;
 	public override void updateThink(float fCurrtime)
     {
         if (!isBoss)
         {
-            if (indexx > 200)
+            if (wanderTickCount > 200)
             {
                 Rotation = Quaternion.Euler(new Vector3(0, BattleFuncion.GetRandom(-180, 180), 0));
                 // The target is taken from RootTrans's forward direction, so the new heading is
@@ -146,10 +146,10 @@ public class OpenMonster : Unit, DeepClone
                 // replaced by a point 2 units from the current position toward tempPosition.
                 if (Vector3.Distance(tempPosition, MovePos) > 3)
                 {
-                    Vector3 _send = Vector3.Normalize(tempPosition - MovePos);
-                    MovePos = Position + _send * 2;
+                    Vector3 toAnchorDir = Vector3.Normalize(tempPosition - MovePos);
+                    MovePos = Position + toAnchorDir * 2;
                 }
-                indexx = 0;
+                wanderTickCount = 0;
                 ChangeAIBehavior(EAIBehavior.contralMove);
                 // Snaps the target height to the pathfinding graph's surface.
                 MovePos.y = AstarPath.active.GetYValueByPosXZ(MovePos);
@@ -189,7 +189,7 @@ public class OpenMonster : Unit, DeepClone
                     }
                 }
             }
-            indexx++;
+            wanderTickCount++;
         }
         
     }
