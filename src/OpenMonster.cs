@@ -40,8 +40,7 @@ public class OpenMonster : Unit, DeepClone
     {
         // Builds a fresh monster from the UID and config id only. Position, HP and AI state are
         // not carried over.
-        OpenMonster CloneObj = new OpenMonster(this.UID, this.m_HeroConfig.Id);
-        return CloneObj;
+        return new OpenMonster(this.UID, this.m_HeroConfig.Id);
     }
 
     public override void LoadInstanceResrouces(ResourceLoadFinish callback, object param)
