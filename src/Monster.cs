@@ -44,9 +44,7 @@ public class Monster : Unit , DeepClone
     {
         // Only the UID and the table id are copied; runtime state such as HP, buffs and skills is
         // rebuilt from the tables.
-        Monster monster = new Monster(UID, m_HeroConfig.Id);
-
-        return monster;
+        return new Monster(UID, m_HeroConfig.Id);
     }   
 
 
