@@ -21,7 +21,7 @@ public class ProfessionSkill_Thief : MonoBehaviour
     GameObject choiceNullEffect;
     GameObject choiceLifeEffect;
     GameObject thiefObj;
-    Unit thief_unit;
+    Unit targetUnit;
     Vector3 lastInputPosition = Vector3.zero;
     int lastTouchCount;
     int State;
@@ -154,8 +154,8 @@ public class ProfessionSkill_Thief : MonoBehaviour
             Vector3 targetPositon;
             // While the unit's root still exists the thief homes on its body point, which follows
             // it as it moves; otherwise it flies to the raw hit point.
-            if (thief_unit != null && thief_unit.RootTrans != null){
-                targetPositon = thief_unit.VBodyPoint.position;
+            if (targetUnit != null && targetUnit.RootTrans != null){
+                targetPositon = targetUnit.VBodyPoint.position;
             }
             else{
                 targetPositon = hitPoint;
@@ -174,14 +174,14 @@ public class ProfessionSkill_Thief : MonoBehaviour
                 {
                     backSpeed = 70;
 
-                    if (thief_unit != null)
+                    if (targetUnit != null)
                     {
                         // HP is zeroed and the life state cleared on arrival, so the unit stops
                         // acting during the 0.3 s pause; the same values are set again when the
                         // pause ends.
-                        thief_unit.HP = 0;
-                        thief_unit.RoundIndex = 0;
-                        thief_unit.setLifeState(ELifeState.None);
+                        targetUnit.HP = 0;
+                        targetUnit.RoundIndex = 0;
+                        targetUnit.setLifeState(ELifeState.None);
                     }
 
                     Animation ani = thiefObj.GetComponent<Animation>();
@@ -240,17 +240,17 @@ public class ProfessionSkill_Thief : MonoBehaviour
                 State = 4;
                 if (resultState == 1)
                 {
-                    if (thief_unit != null)
+                    if (targetUnit != null)
                     {
-                        thief_unit.HP = 0;
-                        Singleton<GameEventMgr>.Instance.ExecuteEvent(GlobalVariable.Event_profession_thief_kill_enemy, thief_unit);
+                        targetUnit.HP = 0;
+                        Singleton<GameEventMgr>.Instance.ExecuteEvent(GlobalVariable.Event_profession_thief_kill_enemy, targetUnit);
 
-                        thief_unit.attackMeLevel = EHeroHeadTextLevel.Thief;
-                        thief_unit.State_SeekTargetOff = true;
+                        targetUnit.attackMeLevel = EHeroHeadTextLevel.Thief;
+                        targetUnit.State_SeekTargetOff = true;
 
-                        thief_unit.RoundIndex = 0;
-                        thief_unit.setLifeState(ELifeState.None);
-                        thief_unit.PlayAnimation(Unit.ANI_Gouzi_Die);
+                        targetUnit.RoundIndex = 0;
+                        targetUnit.setLifeState(ELifeState.None);
+                        targetUnit.PlayAnimation(Unit.ANI_Gouzi_Die);
                     }
                 }
             }
@@ -261,13 +261,13 @@ public class ProfessionSkill_Thief : MonoBehaviour
             thiefObj.transform.position = Vector3.MoveTowards(thiefObj.transform.position, startObj.transform.position, backSpeed * Time.deltaTime);
             thiefObj.transform.rotation = Quaternion.LookRotation(thiefObj.transform.position - startObj.transform.position);
 
-            if (resultState == 1 && thief_unit != null && thief_unit.RootTrans != null)
+            if (resultState == 1 && targetUnit != null && targetUnit.RootTrans != null)
             {
                 // Grows by 0.2 every frame, so the enemy's pull toward the camera speeds up with
                 // frame count, not with time. At 60 fps it gains 12 units per second each second.
                 monsterScreenSpeed = monsterScreenSpeed + 0.2f;
-                thief_unit.RootTrans.position = Vector3.MoveTowards(thief_unit.RootTrans.position, monsterScreenobj.transform.position, monsterScreenSpeed * Time.deltaTime);
-                thief_unit.RootTrans.LookAt(GlobalScripts.Instance.mGameCamera.gameObject.transform.position);
+                targetUnit.RootTrans.position = Vector3.MoveTowards(targetUnit.RootTrans.position, monsterScreenobj.transform.position, monsterScreenSpeed * Time.deltaTime);
+                targetUnit.RootTrans.LookAt(GlobalScripts.Instance.mGameCamera.gameObject.transform.position);
 
                 // Only hides the thief; the skill keeps going until the enemy reaches the point in
                 // front of the camera.
@@ -278,7 +278,7 @@ public class ProfessionSkill_Thief : MonoBehaviour
 
                 // Reaching the camera point ends state 4 for a removed enemy even if the thief has
                 // not made it back yet.
-                if (Vector3.Distance(thief_unit.RootTrans.position, monsterScreenobj.transform.position) < 0.1f)
+                if (Vector3.Distance(targetUnit.RootTrans.position, monsterScreenobj.transform.position) < 0.1f)
                 {
                     State = 5;
 
@@ -306,14 +306,14 @@ public class ProfessionSkill_Thief : MonoBehaviour
             {
                 if (resultState == 2)
                 {
-                    Singleton<BattleLogic>.Instance.ThiefSteal(thief_unit);
+                    Singleton<BattleLogic>.Instance.ThiefSteal(targetUnit);
                 }
                 playEnd();
             }
         }
         if (State == 5)
         {
-            if (thief_unit == null || thief_unit.RootTrans == null)
+            if (targetUnit == null || targetUnit.RootTrans == null)
             {
                 playEnd();
                 return;
@@ -333,8 +333,8 @@ public class ProfessionSkill_Thief : MonoBehaviour
             }
 
             
-            thief_unit.RootTrans.position = Vector3.MoveTowards(thief_unit.RootTrans.position, monsterScreenobj.transform.position, 10 * Time.deltaTime);
-            thief_unit.RootTrans.transform.LookAt(GlobalScripts.Instance.mGameCamera.gameObject.transform.position);
+            targetUnit.RootTrans.position = Vector3.MoveTowards(targetUnit.RootTrans.position, monsterScreenobj.transform.position, 10 * Time.deltaTime);
+            targetUnit.RootTrans.transform.LookAt(GlobalScripts.Instance.mGameCamera.gameObject.transform.position);
 
             // The enemy stays in front of the camera for 1 s before the steal is applied and it
             // drops.
@@ -342,12 +342,12 @@ public class ProfessionSkill_Thief : MonoBehaviour
             if (screenStayTime > 1)
             {
                 State = 6;
-                Singleton<BattleLogic>.Instance.ThiefSteal(thief_unit);
+                Singleton<BattleLogic>.Instance.ThiefSteal(targetUnit);
             }
         }
         if (State == 6)
         {
-            if (thief_unit == null || thief_unit.RootTrans == null || monsterdownObj == null)
+            if (targetUnit == null || targetUnit.RootTrans == null || monsterdownObj == null)
             {
                 playEnd();
                 return;
@@ -355,17 +355,17 @@ public class ProfessionSkill_Thief : MonoBehaviour
 
             // Moves through Position rather than RootTrans; the distance check below reads
             // RootTrans, so it relies on Position moving the root.
-            thief_unit.Position = Vector3.MoveTowards(thief_unit.RootTrans.position, monsterdownObj.transform.position, 5 * Time.deltaTime);
+            targetUnit.Position = Vector3.MoveTowards(targetUnit.RootTrans.position, monsterdownObj.transform.position, 5 * Time.deltaTime);
 
             // The 0.5 threshold is looser than the 0.1 used elsewhere, so the drop ends a few
             // frames before the enemy reaches the point.
-            if (Vector3.Distance(thief_unit.RootTrans.position, monsterdownObj.transform.position) < 0.5f)
+            if (Vector3.Distance(targetUnit.RootTrans.position, monsterdownObj.transform.position) < 0.5f)
             {
                 // Removed from battle before the die event is sent, so listeners get a unit that
                 // is already out of the battle list.
-                Singleton<BattleLogic>.Instance.RemoveBattleUnit(thief_unit);
+                Singleton<BattleLogic>.Instance.RemoveBattleUnit(targetUnit);
                 
-                Singleton<GameEventMgr>.Instance.ExecuteEvent(GlobalVariable.Event_unit_die, thief_unit);
+                Singleton<GameEventMgr>.Instance.ExecuteEvent(GlobalVariable.Event_unit_die, targetUnit);
                 playEnd();
             }
         }
@@ -412,7 +412,7 @@ public class ProfessionSkill_Thief : MonoBehaviour
         {
             LuaHelper.GetPanelManager().ClosePanel("ProfessionSkillCancle");
             Time.timeScale = 1;
-            thief_unit = null;
+            targetUnit = null;
             State = 100;
             Destroy();
             Singleton<ProfessionSkillManager>.Instance.PlayThiefSkilEnd();
@@ -432,20 +432,20 @@ public class ProfessionSkill_Thief : MonoBehaviour
 
         if (targetTrans != null && targetTrans.gameObject.GetComponent<UnitMonoBehaviour>() != null)
         {
-            thief_unit = Singleton<BattleLogic>.Instance.GetBattleUnit(targetTrans.gameObject.GetComponent<UnitMonoBehaviour>().OwnerUID);
-            // Any unit failing these checks counts as no target, so thief_unit is null and playEnd
+            targetUnit = Singleton<BattleLogic>.Instance.GetBattleUnit(targetTrans.gameObject.GetComponent<UnitMonoBehaviour>().OwnerUID);
+            // Any unit failing these checks counts as no target, so targetUnit is null and playEnd
             // raises no success event.
-            if ((thief_unit != null) && !thief_unit.isDeath() && thief_unit.GetFactionType() != EFactionType.Faction_hero && thief_unit.UnitType != EUnitType.SaveUnit && thief_unit.UnitType != EUnitType.Bomb && !thief_unit.bNeedSave && thief_unit.UnitType != EUnitType.Box && thief_unit.UnitType != EUnitType.LandMine)
+            if ((targetUnit != null) && !targetUnit.isDeath() && targetUnit.GetFactionType() != EFactionType.Faction_hero && targetUnit.UnitType != EUnitType.SaveUnit && targetUnit.UnitType != EUnitType.Bomb && !targetUnit.bNeedSave && targetUnit.UnitType != EUnitType.Box && targetUnit.UnitType != EUnitType.LandMine)
             {
                 // Bosses, elites, Terrorists and Thief units only lose loot; everything else is
                 // carried off the field.
-                if (!thief_unit.isBoss && thief_unit.monsterType != EMonsterType.EMonster_Elite && thief_unit.UnitType != EUnitType.Terrorists && thief_unit.UnitType != EUnitType.Thief)
+                if (!targetUnit.isBoss && targetUnit.monsterType != EMonsterType.EMonster_Elite && targetUnit.UnitType != EUnitType.Terrorists && targetUnit.UnitType != EUnitType.Thief)
                 {
                     resultState = 1;
                     // AI and blood bar are turned off at once so the enemy does not act or show a
                     // bar while the thief flies to it.
-                    thief_unit.SetAiState(false);
-                    thief_unit.VisibelBloodBar(false);
+                    targetUnit.SetAiState(false);
+                    targetUnit.VisibelBloodBar(false);
 
                     monsterScreenobj = new GameObject();
                     monsterScreenobj.transform.parent = GlobalScripts.Instance.mGameCamera.gameObject.transform;
@@ -462,7 +462,7 @@ public class ProfessionSkill_Thief : MonoBehaviour
             }
             else
             {
-                thief_unit = null;
+                targetUnit = null;
             }
         }
 
@@ -486,7 +486,7 @@ public class ProfessionSkill_Thief : MonoBehaviour
     {
         // Success events and the chance of a refund come only when a unit was hit, so a miss
         // spends the skill with no reward.
-        if (null != thief_unit)
+        if (null != targetUnit)
         {
             Singleton<LuaEventManager>.Instance.SendEvent(GlobalVariable.Event_battle_ProfessionDropDec, 1);
             Singleton<GameEventMgr>.Instance.ExecuteEvent(GlobalVariable.Event_profession_skill_success, 1);
@@ -514,7 +514,7 @@ public class ProfessionSkill_Thief : MonoBehaviour
         }
        
 
-        thief_unit = null;
+        targetUnit = null;
         // 100 matches no handled state, so Update stops doing anything after this.
         State = 100;
         Destroy();
