@@ -18,7 +18,7 @@ public class ProfessionSkill_Machine : MonoBehaviour
     private int damage;
     private Machine MachineUnit;
     private int State;
-    private float time1;
+    private float tickTimer;
     private float index;
     private List<Unit> fighterList = new List<Unit>();
     private int level = 1;
@@ -60,27 +60,27 @@ public class ProfessionSkill_Machine : MonoBehaviour
                 // Prefers the "Terrain" layer. If that misses, it falls back to any collider
                 // within 100 units.
                 int mask = 1 << LayerMask.NameToLayer("Terrain");
-                Vector3 touchWorldPos = Input.GetTouch(0).position;
+                Vector3 touchScreenPos = Input.GetTouch(0).position;
                 if (Input.touchCount >= 2)
                 {
-                    touchWorldPos = Input.GetTouch(1).position;
+                    touchScreenPos = Input.GetTouch(1).position;
                 }
                 // A second finger lifting after moving more than 3 pixels confirms the target, the
                 // same way the sniper's trigger works.
-                if (lastTouchCount == 2 && Input.touchCount == 1 && Vector3.Distance(touchWorldPos, lastInputPosition) > 3)
+                if (lastTouchCount == 2 && Input.touchCount == 1 && Vector3.Distance(touchScreenPos, lastInputPosition) > 3)
                 {
-                    lastInputPosition = touchWorldPos;
+                    lastInputPosition = touchScreenPos;
                     showRedEffect();
                     return;
                 }
                 else
                 {
-                    lastInputPosition = touchWorldPos;
+                    lastInputPosition = touchScreenPos;
                     Singleton<ProfessionSkillManager>.Instance.CheckSkillPlay(lastInputPosition); 
                 }
                 lastTouchCount = Input.touchCount;
 
-                Ray ray = gameCamera.ScreenPointToRay(touchWorldPos);
+                Ray ray = gameCamera.ScreenPointToRay(touchScreenPos);
                 RaycastHit rayHit;
 
                 if (Physics.Raycast(ray, out rayHit, 100, mask))
@@ -110,12 +110,12 @@ public class ProfessionSkill_Machine : MonoBehaviour
         // is called, and it immediately leaves state 2.
         if (State == 2)
         {
-            time1 += Time.deltaTime;
-            if (time1 > 0.3f)
+            tickTimer += Time.deltaTime;
+            if (tickTimer > 0.3f)
             {
                 // Subtracting instead of resetting to zero keeps the leftover time, so a slow
                 // frame does not push later ticks back.
-                time1 -= 0.3f;
+                tickTimer -= 0.3f;
                 index++;
                 if (index < 6)
                 {
