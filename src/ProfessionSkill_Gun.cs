@@ -83,24 +83,24 @@ public class ProfessionSkill_Gun : MonoBehaviour
             if (gunState == 0 || gunState == 1)
             {
                 int mask = 1 << LayerMask.NameToLayer("Life");
-                Vector3 touchWorldPos = Input.GetTouch(0).position;
+                Vector3 touchScreenPos = Input.GetTouch(0).position;
                 // With two fingers down, the second touch aims, which leaves the first finger
                 // free.
                 if (Input.touchCount >= 2)
                 {
-                    touchWorldPos = Input.GetTouch(1).position;
+                    touchScreenPos = Input.GetTouch(1).position;
                 }
                 // A second finger has just lifted and the aim point moved more than 3 pixels,
                 // which counts as releasing the trigger. The 3-pixel threshold keeps a finger that
                 // barely moved from firing.
-                if (gunState == 1 && lastTouchCount == 2 && Input.touchCount == 1 && Vector3.Distance(touchWorldPos, lastInputPosition) > 3)
+                if (gunState == 1 && lastTouchCount == 2 && Input.touchCount == 1 && Vector3.Distance(touchScreenPos, lastInputPosition) > 3)
                 {
                     FireBullet();
                     return;
                 }
                 else
                 {
-                    lastInputPosition = touchWorldPos;
+                    lastInputPosition = touchScreenPos;
                     // The result is ignored here. This call appears to only report the touch
                     // position, for example for the cancel panel.
                     Singleton<ProfessionSkillManager>.Instance.CheckSkillPlay(lastInputPosition);
@@ -108,7 +108,7 @@ public class ProfessionSkill_Gun : MonoBehaviour
 
                 lastTouchCount = Input.touchCount;
 
-                Ray ray = gameCamera.ScreenPointToRay(touchWorldPos);
+                Ray ray = gameCamera.ScreenPointToRay(touchScreenPos);
       
                 // Enemies on the "Life" layer get priority. If none is hit, any collider within
                 // 100 units still moves the crosshair, but it is shown faded and white instead of
