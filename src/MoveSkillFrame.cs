@@ -50,8 +50,7 @@ public class MoveSkillFrame : ModelAnimEffFrame
         if (m_SrcUnit == null || null == m_SrcUnit.RootTrans || m_ModelAnimEff == null)
             return;
 
-        bool Index = SetJumpData();
-        if (!Index)
+        if (!SetJumpData())
             return;
         PlayJump();
     }
@@ -124,10 +123,10 @@ public class MoveSkillFrame : ModelAnimEffFrame
         // This scales the curve so its last key value matches the move distance. Both curves need
         // at least one key, and a last value of 0 divides by zero.
         m_HPercent = m_MoveDistance / m_CurveHorizon.keys[kinum - 1].value;
-        m_TimeHPercent = (float)(m_CurveHorizon.keys[kinum - 1].time - m_CurveHorizon.keys[0].time) / m_DurTime;
+        m_TimeHPercent = (m_CurveHorizon.keys[kinum - 1].time - m_CurveHorizon.keys[0].time) / m_DurTime;
 
         int vinum = m_CurveVertical.keys.Length;
-        m_TimeVPercent = (float)(m_CurveVertical.keys[vinum - 1].time - m_CurveVertical.keys[0].time) / m_DurTime;
+        m_TimeVPercent = (m_CurveVertical.keys[vinum - 1].time - m_CurveVertical.keys[0].time) / m_DurTime;
 
         m_JumpBeginTime = TimeControl.Instance.GetTime();
         m_JumpPlaying = true;
