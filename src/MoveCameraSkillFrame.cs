@@ -129,7 +129,7 @@ public class MoveCameraSkillFrame : ModelAnimEffFrame
         m_HPerDistance = (float)m_Config.Distance / m_PosCurve.keys[kinum - 1].value;
         // Maps elapsed seconds onto curve time. For example, keys from 0 to 1 over DurTime 2 give
         // a factor of 0.5.
-        m_HPosPerTime = (float)(m_PosCurve.keys[kinum - 1].time - m_PosCurve.keys[0].time) / (float)m_Config.DurTime;
+        m_HPosPerTime = (m_PosCurve.keys[kinum - 1].time - m_PosCurve.keys[0].time) / (float)m_Config.DurTime;
     }
 
     //帧被终止返回,帧已设置钩子就返回false，没设置则返回true（帧已销毁）
