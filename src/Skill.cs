@@ -46,7 +46,7 @@ public class Skill : SkillBase
     public int AimState;
 
     private int RefreshCDCount = 0;//刷新现有CD，次数
-    private float playTime = 0f; //Time.time 时间
+    private float lastRefreshChargeTime = 0f; //Time.time 时间
     private bool bxiru = false;
 
 	/// <summary>
@@ -56,7 +56,7 @@ public class Skill : SkillBase
 
     public bool bAutoPlay = false;
 
-    private bool skillbooltemp = true;
+    private bool canCritClearCD = true;
 
     private int eventTimes;
 
@@ -441,11 +441,11 @@ public class Skill : SkillBase
         Unit attack = (Unit)obj;
         if (attack != null && attack == player)
         {
-            // skillbooltemp lets only the first crit of a cast clear the cooldown, and only while
+            // canCritClearCD lets only the first crit of a cast clear the cooldown, and only while
             // refresh charges remain. PlaySkill sets it back to true.
-            if (RefreshCDCount > 0 && skillbooltemp)
+            if (RefreshCDCount > 0 && canCritClearCD)
             {
-                skillbooltemp = false;
+                canCritClearCD = false;
                 currentCDTime = 0f;
                 SkillWaitTime = 2f; //设置等待时间
             }
@@ -485,7 +485,7 @@ public class Skill : SkillBase
         }
         PrePlayLogic();
         critNum = 0;
-        skillbooltemp = true;
+        canCritClearCD = true;
         logicIndex = 0;
         // The counter is raised before the cast actually runs. It feeds the event-charge check and
         // the heal-friend buff counter.
@@ -609,16 +609,16 @@ public class Skill : SkillBase
                     for (int i = 0; i < skillFrame.FrameDatalist.Count; i++)
                     {
 
-                        AniFrameData uiF = skillFrame.FrameDatalist[i];
-                        if (uiF.Type == (int)ESkillFrameType.AttackPoint && uiF.AttackPointFrame.SeekType != (int)ESkillRangeType.EBRT_Single)
+                        AniFrameData frameData = skillFrame.FrameDatalist[i];
+                        if (frameData.Type == (int)ESkillFrameType.AttackPoint && frameData.AttackPointFrame.SeekType != (int)ESkillRangeType.EBRT_Single)
                         {
                             WarningData data = new WarningData();
-                            data.type = (ESkillRangeType)uiF.AttackPointFrame.SeekType;
-                            data.value1 = (float)uiF.AttackPointFrame.SeekAgu1;
-                            data.value2 = (float)uiF.AttackPointFrame.SeekAgu2;
+                            data.type = (ESkillRangeType)frameData.AttackPointFrame.SeekType;
+                            data.value1 = (float)frameData.AttackPointFrame.SeekAgu1;
+                            data.value2 = (float)frameData.AttackPointFrame.SeekAgu2;
                             // The warning is centred the damage-point distance ahead of the boss,
                             // along its facing.
-                            data.pos = player.RootTrans.TransformPoint(Vector3.forward * uiF.AttackPointFrame.DamagePos.GetVector3().z);
+                            data.pos = player.RootTrans.TransformPoint(Vector3.forward * frameData.AttackPointFrame.DamagePos.GetVector3().z);
                             data.rotation = player.RootTrans.forward;
                             Singleton<BattleLogic>.Instance.BossWarningData = data;
                             break;
@@ -939,9 +939,9 @@ public class Skill : SkillBase
             {
                 // The four refresh charges are refilled only when more than CDMaxTime - 1 seconds
                 // have passed since the last refill. With a 10 s cooldown, that is at least 9 s.
-                if (Time.time - playTime > CDMaxTime - 1)
+                if (Time.time - lastRefreshChargeTime > CDMaxTime - 1)
                 {
-                    playTime = Time.time;
+                    lastRefreshChargeTime = Time.time;
                     RefreshCDCount = 4;//次数
                 }
                 Singleton<GameEventMgr>.Instance.RegisterEvent(GlobalVariable.Event_skill_Crit, handleCritEnvent);
@@ -999,7 +999,7 @@ public class Skill : SkillBase
                     // the event charges are compared against in IsCanUse, so lowering it here also
                     // frees charges.
                     PlayTimes -= bb.buffConfig.Value1;
-                    Unit add = null;
+                    Unit lowestHpAlly = null;
                     float minHpPct = 1f;
                     for (int i = 0; i < Singleton<BattleLogic>.Instance.battleUnitList.Count; i++)
                     {
@@ -1011,14 +1011,14 @@ public class Skill : SkillBase
                             if (f < minHpPct)
                             {
                                 minHpPct = f;
-                                add = uu;
+                                lowestHpAlly = uu;
                             }
                         }
                     }
 
-                    if (add != null)
+                    if (lowestHpAlly != null)
                     {
-                        add.IncHP((int)(add.MaxHP * bb.buffConfig.Value2 * GlobalVariable.PCT_CHANGE_1), false, player);
+                        lowestHpAlly.IncHP((int)(lowestHpAlly.MaxHP * bb.buffConfig.Value2 * GlobalVariable.PCT_CHANGE_1), false, player);
                     }
                 }
             }
@@ -1398,8 +1398,8 @@ public class Skill : SkillBase
                             player.State_Blink = true;
                             if (targetlist.Count > 0)
                             {
-                                int pos = BattleFuncion.GetRandom(0, targetlist.Count - 1);
-                                player.AttackTarget = targetlist[pos];
+                                int targetIndex = BattleFuncion.GetRandom(0, targetlist.Count - 1);
+                                player.AttackTarget = targetlist[targetIndex];
                                 Vector3 v = Vector3.Normalize(player.Position - player.AttackTarget.Position);
 
                                 float dist = 1.5f;
@@ -1750,21 +1750,21 @@ public class Skill : SkillBase
                     case ESkillType.ESkillType_NiuDunXiru:
                         {
                             List<Unit> targetList = GetTargetList(param, targetFaction);
-                            AttackPointCallBackInfo ff = (AttackPointCallBackInfo)param; 
+                            AttackPointCallBackInfo point = (AttackPointCallBackInfo)param; 
                             for (int j = 0; j < targetList.Count; j++)
                             {
-                                if (ff.AttackPointFrameConfig.Repel)
+                                if (point.AttackPointFrameConfig.Repel)
                                 {
                                     if(value1 == 1)//牧York怪
                                     { 
                                         // value1 1 knocks the targets back from the caster.
                                         // Otherwise the reference is the caster's target, with a
                                         // smaller factor.
-                                        targetList[j].HitBack(player, ff.AttackPointFrameConfig, true, 0.8f);
+                                        targetList[j].HitBack(player, point.AttackPointFrameConfig, true, 0.8f);
                                     }
                                     else
                                     { 
-                                        targetList[j].HitBack(player.AttackTarget, ff.AttackPointFrameConfig, true, 0.5f);
+                                        targetList[j].HitBack(player.AttackTarget, point.AttackPointFrameConfig, true, 0.5f);
                                     }
                                 }
                             }
@@ -1775,7 +1775,7 @@ public class Skill : SkillBase
                             if (player.AttackTarget != null)
                                 player.AttackTarget.DecHP((int)(player.Attack * (value1 * GlobalVariable.PCT_CHANGE_1)), false, null, 1, player, false, EHeroHeadTextLevel.HP);
 
-                            Unit add = null;    
+                            Unit lowestHpAlly = null;    
                             float minHpPct = 1f;
                             for (int j = 0; j < Singleton<BattleLogic>.Instance.battleUnitList.Count; j++)
                             {
@@ -1787,15 +1787,15 @@ public class Skill : SkillBase
                                     if (f < minHpPct)
                                     {
                                         minHpPct = f;
-                                        add = uu;
+                                        lowestHpAlly = uu;
                                     }
                                 }
                             }
 
-                            if (add != null)
+                            if (lowestHpAlly != null)
                             {
-                                add.IncHP((int)(player.Attack * (value1 * GlobalVariable.PCT_CHANGE_1)), false, player);
-                                BattleFuncion.ShowEffect("qs008_2a4_effectpkg", add.VBodyPoint, false, 2f);
+                                lowestHpAlly.IncHP((int)(player.Attack * (value1 * GlobalVariable.PCT_CHANGE_1)), false, player);
+                                BattleFuncion.ShowEffect("qs008_2a4_effectpkg", lowestHpAlly.VBodyPoint, false, 2f);
                             }
 
                         }
@@ -1807,15 +1807,15 @@ public class Skill : SkillBase
                             float huadist = Vector3.Distance(player.Position, player.AttackTarget.Position);
                             if (huadist < 1f) break;
 
-                            AttackPointFrameConfig ff = new AnimationEditor.AttackPointFrameConfig();
+                            AttackPointFrameConfig pullConfig = new AnimationEditor.AttackPointFrameConfig();
                             // Pulls the target to stop 1 unit in front of the caster over 0.5 s.
                             // Targets already within 1 unit and bosses are left alone.
-                            ff.Distance = huadist - 1f;
-                            ff.Time = 0.5f;
-                            ff.MoveCurveStyle = false;
-                            ff.Repel = true;
+                            pullConfig.Distance = huadist - 1f;
+                            pullConfig.Time = 0.5f;
+                            pullConfig.MoveCurveStyle = false;
+                            pullConfig.Repel = true;
 
-                            player.AttackTarget.HitBack(player, ff, true, 1f);
+                            player.AttackTarget.HitBack(player, pullConfig, true, 1f);
                         }
                         break;
 
