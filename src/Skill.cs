@@ -418,8 +418,7 @@ public class Skill : SkillBase
             context.Put(LimitFuncContext.ContextKey.Skill, this);
 
             HandleTarget limitTarget = new HandleTarget(player);
-            bool result1 = LimitMethods.HandleLimitExec(limitTarget, skillConfig.Limit_id, context);
-            return result1;
+            return LimitMethods.HandleLimitExec(limitTarget, skillConfig.Limit_id, context);
         }
         return false;
     }
