@@ -642,7 +642,7 @@ public class Skill : SkillBase
                         {
                             // Value1 is in tenths of a second: 20 shortens the controlled skill's
                             // cooldown by 2 s. The result is clamped at zero.
-                            player.playerControlSkill.currentCDTime = Mathf.Max(0.0f, player.playerControlSkill.currentCDTime - (float)buffList[i].buffConfig.Value1 * 0.1f);
+                            player.playerControlSkill.currentCDTime = Mathf.Max(0.0f, player.playerControlSkill.currentCDTime - (float)buffList[i].buffConfig.Value1 * GlobalVariable.TIME_CHANGE);
                         }
                     }
                     else
@@ -651,7 +651,7 @@ public class Skill : SkillBase
                         {
                             // When Value2 is set, the attack target's controlled skill cooldown is
                             // lengthened instead of the caster's being shortened.
-                            player.AttackTarget.playerControlSkill.currentCDTime = Mathf.Max(0.0f, player.AttackTarget.playerControlSkill.currentCDTime + (float)buffList[i].buffConfig.Value1 * 0.1f);
+                            player.AttackTarget.playerControlSkill.currentCDTime = Mathf.Max(0.0f, player.AttackTarget.playerControlSkill.currentCDTime + (float)buffList[i].buffConfig.Value1 * GlobalVariable.TIME_CHANGE);
                         }
                     }
                 }
@@ -1573,7 +1573,7 @@ public class Skill : SkillBase
                                 if (targetList[ii].playerControlSkill != null)
                                 {
                                     //策划说只需要增加减少CD
-                                    targetList[ii].playerControlSkill.currentCDTime += value1 * 0.1f;
+                                    targetList[ii].playerControlSkill.currentCDTime += value1 * GlobalVariable.TIME_CHANGE;
                                 }
 
                             }
@@ -2018,7 +2018,7 @@ public class Skill : SkillBase
                                 {
                                     // Shortens allied heroes' controlled skill cooldowns by value1
                                     // tenths of a second. The caster itself is excluded.
-                                    unit.playerControlSkill.currentCDTime -= value1 * 0.1f;
+                                    unit.playerControlSkill.currentCDTime -= value1 * GlobalVariable.TIME_CHANGE;
                                 }
                             }
                         }
