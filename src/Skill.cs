@@ -1391,7 +1391,7 @@ public class Skill : SkillBase
                         break;
                     case ESkillType.ESkillType_RandomBlink:
                         {
-                            List<Unit> targetlist = Singleton<BattleLogic>.Instance.GetFactionUnitInRound(player.Position, skillConfig.Atk_range * 0.1f * 2, player.AttackTarget.GetFactionType());
+                            List<Unit> targetlist = Singleton<BattleLogic>.Instance.GetFactionUnitInRound(player.Position, skillConfig.Atk_range * GlobalVariable.METRE_CHANGE * 2, player.AttackTarget.GetFactionType());
 
                             isRandomBlink = true;
                             player.State_Blink = true;
@@ -1643,7 +1643,7 @@ public class Skill : SkillBase
                                     BattleFuncion.ShowEffect("rz004_2a2_effectpkg", target.VFootPoint.position, false, 3f);
                                     // value2 is the splash radius in tenths: 30 gives 3 units
                                     // around each frozen target. Damage is always a hit.
-                                    List<Unit> targetlist1 = Singleton<BattleLogic>.Instance.GetFactionUnitInRound(target.Position, value2 * 0.1f, target.GetFactionType());
+                                    List<Unit> targetlist1 = Singleton<BattleLogic>.Instance.GetFactionUnitInRound(target.Position, value2 * GlobalVariable.METRE_CHANGE, target.GetFactionType());
                                     for (int k = 0; k < targetlist1.Count; k++)
                                     {
                                         BattleFuncion.CalculationDamageAndShow(player, targetlist1[k], true, IsCritMust, string.Empty, 0);
