@@ -121,12 +121,12 @@ public class PlayParticleSkillFrame : ModelAnimEffFrame
 			Singleton<TimerManager>.Instance.Init();
 			// Interval between loop spawns in seconds, e.g. PerSecondExec 4 gives 0.25 s;
 			// PerSecondExec 0 makes this infinite.
-			float num = 1f / (float)this.m_Config.LoopData.PerSecondExec;
-			float num2 = (float)this.m_Config.Durtime / num;
+			float interval = 1f / (float)this.m_Config.LoopData.PerSecondExec;
+			float spawnCount = (float)this.m_Config.Durtime / interval;
 			// The first timer tick counts as one spawn, hence the minus one, e.g. Durtime 2 at
 			// 0.25 s gives 8 ticks and repetCount 7.
-			this.repetCount = (int)num2 - 1;
-			Singleton<TimerManager>.Instance.Schedule(num, new TimerTickCallback(this.LoopPlay), GlobalVariable.TIMER_GROUP_LOOPPARTICLE, true, false, false);
+			this.repetCount = (int)spawnCount - 1;
+			Singleton<TimerManager>.Instance.Schedule(interval, new TimerTickCallback(this.LoopPlay), GlobalVariable.TIMER_GROUP_LOOPPARTICLE, true, false, false);
 		}
 	}
 
@@ -145,15 +145,15 @@ public class PlayParticleSkillFrame : ModelAnimEffFrame
 			this.repetCount--;
 			timer.Restart();
 		}
-		Vector3 zero = Vector3.zero;
+		Vector3 offset = Vector3.zero;
 		// Random jitter only on the horizontal X and Z axes, within plus or minus Range; Y comes
 		// from the offset alone.
-		zero.x = UnityEngine.Random.Range((float)(-(float)this.m_Config.LoopData.Range), (float)this.m_Config.LoopData.Range);
-		zero.z = UnityEngine.Random.Range((float)(-(float)this.m_Config.LoopData.Range), (float)this.m_Config.LoopData.Range);
-		zero.x += this.m_Config.Offset.fX;
-		zero.y += this.m_Config.Offset.fY;
-		zero.z += this.m_Config.Offset.fZ;
-		this.LoadEffect(zero, this.m_Config.Scale.GetVector3(), this.m_Config.Rot.GetVector3(), (float)this.m_Config.LoopData.PerEffPlayTime);
+		offset.x = UnityEngine.Random.Range((float)(-(float)this.m_Config.LoopData.Range), (float)this.m_Config.LoopData.Range);
+		offset.z = UnityEngine.Random.Range((float)(-(float)this.m_Config.LoopData.Range), (float)this.m_Config.LoopData.Range);
+		offset.x += this.m_Config.Offset.fX;
+		offset.y += this.m_Config.Offset.fY;
+		offset.z += this.m_Config.Offset.fZ;
+		this.LoadEffect(offset, this.m_Config.Scale.GetVector3(), this.m_Config.Rot.GetVector3(), (float)this.m_Config.LoopData.PerEffPlayTime);
 	}
 
 	public override bool IsFinish(float fRealTime)
@@ -264,20 +264,20 @@ public class PlayParticleSkillFrame : ModelAnimEffFrame
 			return;
 		}
 		float time = TimeControl.Instance.GetTime();
-		float num = time - this.m_fLoopPlayTime;
-		float num2 = 1f / (float)this.m_Config.LoopData.PerSecondExec;
-		if (num >= num2)
+		float elapsed = time - this.m_fLoopPlayTime;
+		float interval = 1f / (float)this.m_Config.LoopData.PerSecondExec;
+		if (elapsed >= interval)
 		{
 			// The schedule advances by a fixed step rather than jumping to now, so after a frame
 			// hitch later calls catch up one spawn at a time.
-			this.m_fLoopPlayTime += num2;
-			Vector3 zero = Vector3.zero;
-			zero.x = UnityEngine.Random.Range((float)(-(float)this.m_Config.LoopData.Range), (float)this.m_Config.LoopData.Range);
-			zero.z = UnityEngine.Random.Range((float)(-(float)this.m_Config.LoopData.Range), (float)this.m_Config.LoopData.Range);
-			zero.x += this.m_Config.Offset.fX;
-			zero.y += this.m_Config.Offset.fY;
-			zero.z += this.m_Config.Offset.fZ;
-			this.LoadEffect(zero, this.m_Config.Scale.GetVector3(), this.m_Config.Rot.GetVector3(), (float)this.m_Config.LoopData.PerEffPlayTime);
+			this.m_fLoopPlayTime += interval;
+			Vector3 offset = Vector3.zero;
+			offset.x = UnityEngine.Random.Range((float)(-(float)this.m_Config.LoopData.Range), (float)this.m_Config.LoopData.Range);
+			offset.z = UnityEngine.Random.Range((float)(-(float)this.m_Config.LoopData.Range), (float)this.m_Config.LoopData.Range);
+			offset.x += this.m_Config.Offset.fX;
+			offset.y += this.m_Config.Offset.fY;
+			offset.z += this.m_Config.Offset.fZ;
+			this.LoadEffect(offset, this.m_Config.Scale.GetVector3(), this.m_Config.Rot.GetVector3(), (float)this.m_Config.LoopData.PerEffPlayTime);
 			if (time - this.m_fLoopPlayStartTime >= this.m_Config.Durtime)
 			{
 				this.m_fLoopPlayStartTime = 0f;
@@ -479,16 +479,16 @@ public class PlayParticleSkillFrame : ModelAnimEffFrame
 	/// </summary>
 	private void SetParticleData(GameObject objEff, Vector3 vPos, Vector3 vRot, PlayParticleSkillFrame.ParentInfo root, Vector3 position, Vector3 forward, Vector3 up, Vector3 right, Vector3 cameraPos)
 	{
-		Vector3 a = Vector3.zero;
+		Vector3 offset = Vector3.zero;
 		if (this.m_Config.Type == 2)
 		{
-			a = vPos;
+			offset = vPos;
 		}
 		else
 		{
-			a += -vPos.z * forward;
-			a += vPos.y * up;
-			a += -vPos.x * right;
+			offset += -vPos.z * forward;
+			offset += vPos.y * up;
+			offset += -vPos.x * right;
 		}
 		this.m_ParticleSystem.Add(objEff);
 		objEff.transform.parent = root.AttachRoot;
@@ -522,7 +522,7 @@ public class PlayParticleSkillFrame : ModelAnimEffFrame
 		}
 		if (this.m_Config.Type == 2)
 		{
-			objEff.transform.localPosition = a - ((!this.m_Config.NearCamera) ? Vector3.zero : (position - vector).normalized);
+			objEff.transform.localPosition = offset - ((!this.m_Config.NearCamera) ? Vector3.zero : (position - vector).normalized);
 		}
 		else if (!this.m_Config.ParentName.StartsWith("point_"))
 		{
@@ -530,7 +530,7 @@ public class PlayParticleSkillFrame : ModelAnimEffFrame
 		}
 		else
 		{
-			objEff.transform.position = position + a - ((!this.m_Config.NearCamera) ? Vector3.zero : (position - vector).normalized);
+			objEff.transform.position = position + offset - ((!this.m_Config.NearCamera) ? Vector3.zero : (position - vector).normalized);
 		}
 	}
 
