@@ -148,8 +148,8 @@ public class PlayParticleSkillFrame : ModelAnimEffFrame
 		Vector3 offset = Vector3.zero;
 		// Random jitter only on the horizontal X and Z axes, within plus or minus Range; Y comes
 		// from the offset alone.
-		offset.x = UnityEngine.Random.Range((float)(-(float)this.m_Config.LoopData.Range), (float)this.m_Config.LoopData.Range);
-		offset.z = UnityEngine.Random.Range((float)(-(float)this.m_Config.LoopData.Range), (float)this.m_Config.LoopData.Range);
+		offset.x = UnityEngine.Random.Range(-(float)this.m_Config.LoopData.Range, (float)this.m_Config.LoopData.Range);
+		offset.z = UnityEngine.Random.Range(-(float)this.m_Config.LoopData.Range, (float)this.m_Config.LoopData.Range);
 		offset.x += this.m_Config.Offset.fX;
 		offset.y += this.m_Config.Offset.fY;
 		offset.z += this.m_Config.Offset.fZ;
@@ -272,8 +272,8 @@ public class PlayParticleSkillFrame : ModelAnimEffFrame
 			// hitch later calls catch up one spawn at a time.
 			this.m_fLoopPlayTime += interval;
 			Vector3 offset = Vector3.zero;
-			offset.x = UnityEngine.Random.Range((float)(-(float)this.m_Config.LoopData.Range), (float)this.m_Config.LoopData.Range);
-			offset.z = UnityEngine.Random.Range((float)(-(float)this.m_Config.LoopData.Range), (float)this.m_Config.LoopData.Range);
+			offset.x = UnityEngine.Random.Range(-(float)this.m_Config.LoopData.Range, (float)this.m_Config.LoopData.Range);
+			offset.z = UnityEngine.Random.Range(-(float)this.m_Config.LoopData.Range, (float)this.m_Config.LoopData.Range);
 			offset.x += this.m_Config.Offset.fX;
 			offset.y += this.m_Config.Offset.fY;
 			offset.z += this.m_Config.Offset.fZ;
