@@ -11,8 +11,8 @@ using UnityEngine;
 public class PlayParticleSkillFrame : ModelAnimEffFrame
 {
 	/// <summary>
-	/// Stored in config as an int and cast; Screen (2) is also compared as the literal 2 in several
-	/// places below.
+	/// Stored in config as an int and cast; Screen (2) is also compared as (int)EType.Screen in
+	/// several places below.
 	/// </summary>
 	public enum EType
 	{
@@ -112,7 +112,7 @@ public class PlayParticleSkillFrame : ModelAnimEffFrame
 	/// </summary>
 	public override void Execute()
 	{
-		if (this.m_Config.PlayStyle == 0)
+		if (this.m_Config.PlayStyle == (int)PlayParticleSkillFrame.EPlayStyle.Once)
 		{
 			this.LoadEffect(this.m_Config.Offset.GetVector3(), this.m_Config.Scale.GetVector3(), this.m_Config.Rot.GetVector3(), (float)this.m_Config.Durtime);
 		}
@@ -167,7 +167,7 @@ public class PlayParticleSkillFrame : ModelAnimEffFrame
 	/// </summary>
 	public override void Stop()
 	{
-		if (this.m_Config.DisappearType != 1)
+		if (this.m_Config.DisappearType != (int)PlayParticleSkillFrame.EDisappearType.FollowAnim)
 		{
 			return;
 		}
@@ -176,7 +176,7 @@ public class PlayParticleSkillFrame : ModelAnimEffFrame
 
 	public override void Destory()
 	{
-		if (this.m_Config.DisappearType != 1)
+		if (this.m_Config.DisappearType != (int)PlayParticleSkillFrame.EDisappearType.FollowAnim)
 		{
 			return;
 		}
@@ -431,7 +431,7 @@ public class PlayParticleSkillFrame : ModelAnimEffFrame
 						{
 							if (followType2 == PlayParticleSkillFrame.EMountType.DontFollowMount)
 							{
-								if (this.m_Config.Type == 2)
+								if (this.m_Config.Type == (int)PlayParticleSkillFrame.EType.Screen)
 								{
 									gameObject.transform.parent = GlobalScripts.Instance.mUIEffectRoot;
 								}
@@ -458,7 +458,7 @@ public class PlayParticleSkillFrame : ModelAnimEffFrame
 	/// </summary>
 	private void InitFirstTimePosition(PlayParticleSkillFrame.ParentInfo root, PlayParticleSkillFrame.EPlayStyle style)
 	{
-		if (!this.m_FirstInit && this.m_Config.Type != 2)
+		if (!this.m_FirstInit && this.m_Config.Type != (int)PlayParticleSkillFrame.EType.Screen)
 		{
 			Vector3 position = root.ParentUnit.Position;
 			this.m_FirstPosition = new Vector3(position.x, position.y, position.z);
@@ -480,7 +480,7 @@ public class PlayParticleSkillFrame : ModelAnimEffFrame
 	private void SetParticleData(GameObject objEff, Vector3 vPos, Vector3 vRot, PlayParticleSkillFrame.ParentInfo root, Vector3 position, Vector3 forward, Vector3 up, Vector3 right, Vector3 cameraPos)
 	{
 		Vector3 offset = Vector3.zero;
-		if (this.m_Config.Type == 2)
+		if (this.m_Config.Type == (int)PlayParticleSkillFrame.EType.Screen)
 		{
 			offset = vPos;
 		}
@@ -520,7 +520,7 @@ public class PlayParticleSkillFrame : ModelAnimEffFrame
 			// up.
 			GlobalFunction.SetLayerRecurrence(objEff, LayerMask.NameToLayer("SpecialEffect"));
 		}
-		if (this.m_Config.Type == 2)
+		if (this.m_Config.Type == (int)PlayParticleSkillFrame.EType.Screen)
 		{
 			objEff.transform.localPosition = offset - ((!this.m_Config.NearCamera) ? Vector3.zero : (position - vector).normalized);
 		}
