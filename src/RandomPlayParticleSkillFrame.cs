@@ -135,18 +135,18 @@ public class RandomPlayParticleSkillFrame : ModelAnimEffFrame
 			return;
 		}
 		float time = TimeControl.Instance.GetTime();
-		float num = time - this.m_fLoopPlayTime;
-		float num2 = 1f / (float)this.m_Config.LoopData.PerSecondExec;
-		if (num >= num2)
+		float elapsed = time - this.m_fLoopPlayTime;
+		float interval = 1f / (float)this.m_Config.LoopData.PerSecondExec;
+		if (elapsed >= interval)
 		{
-			this.m_fLoopPlayTime += num2;
-			Vector3 zero = Vector3.zero;
-			zero.x = UnityEngine.Random.Range((float)(-(float)this.m_Config.LoopData.Range), (float)this.m_Config.LoopData.Range);
-			zero.z = UnityEngine.Random.Range((float)(-(float)this.m_Config.LoopData.Range), (float)this.m_Config.LoopData.Range);
-			zero.x += this.m_Config.Offset.fX;
-			zero.y += this.m_Config.Offset.fY;
-			zero.z += this.m_Config.Offset.fZ;
-			this.LoadEffect(zero, this.m_Config.Scale.GetVector3(), this.m_Config.Rot.GetVector3());
+			this.m_fLoopPlayTime += interval;
+			Vector3 offset = Vector3.zero;
+			offset.x = UnityEngine.Random.Range((float)(-(float)this.m_Config.LoopData.Range), (float)this.m_Config.LoopData.Range);
+			offset.z = UnityEngine.Random.Range((float)(-(float)this.m_Config.LoopData.Range), (float)this.m_Config.LoopData.Range);
+			offset.x += this.m_Config.Offset.fX;
+			offset.y += this.m_Config.Offset.fY;
+			offset.z += this.m_Config.Offset.fZ;
+			this.LoadEffect(offset, this.m_Config.Scale.GetVector3(), this.m_Config.Rot.GetVector3());
 			// Each loop spawn replaces m_ParticleSystem, so this destroy timer covers only the
 			// newest copies.
 			this.ClearEffect((float)this.m_Config.LoopData.PerEffPlayTime);
@@ -321,16 +321,16 @@ public class RandomPlayParticleSkillFrame : ModelAnimEffFrame
 
 	private void SetParticleData(GameObject objEff, Vector3 vPos, Vector3 vRot, RandomPlayParticleSkillFrame.ParentInfo root, Vector3 position, Vector3 forward, Vector3 up, Vector3 right, Vector3 cameraPos)
 	{
-		Vector3 a = Vector3.zero;
+		Vector3 offset = Vector3.zero;
 		if (this.m_Config.Type == 2)
 		{
-			a = vPos;
+			offset = vPos;
 		}
 		else
 		{
-			a += -vPos.z * forward;
-			a += vPos.y * up;
-			a += -vPos.x * right;
+			offset += -vPos.z * forward;
+			offset += vPos.y * up;
+			offset += -vPos.x * right;
 		}
 		this.m_ParticleSystem.Add(objEff);
 		objEff.transform.parent = root.AttachRoot;
@@ -362,7 +362,7 @@ public class RandomPlayParticleSkillFrame : ModelAnimEffFrame
 		{
 			// Unlike the other class, screen effects here add the world anchor and set a world
 			// position.
-			objEff.transform.position = position + a - ((!this.m_Config.NearCamera) ? Vector3.zero : (position - vector).normalized);
+			objEff.transform.position = position + offset - ((!this.m_Config.NearCamera) ? Vector3.zero : (position - vector).normalized);
 		}
 		else if (!this.m_Config.ParentName.StartsWith("point_"))
 		{
@@ -370,7 +370,7 @@ public class RandomPlayParticleSkillFrame : ModelAnimEffFrame
 		}
 		else
 		{
-			objEff.transform.position = position + a - ((!this.m_Config.NearCamera) ? Vector3.zero : (position - vector).normalized);
+			objEff.transform.position = position + offset - ((!this.m_Config.NearCamera) ? Vector3.zero : (position - vector).normalized);
 		}
 	}
 
