@@ -141,8 +141,8 @@ public class RandomPlayParticleSkillFrame : ModelAnimEffFrame
 		{
 			this.m_fLoopPlayTime += interval;
 			Vector3 offset = Vector3.zero;
-			offset.x = UnityEngine.Random.Range((float)(-(float)this.m_Config.LoopData.Range), (float)this.m_Config.LoopData.Range);
-			offset.z = UnityEngine.Random.Range((float)(-(float)this.m_Config.LoopData.Range), (float)this.m_Config.LoopData.Range);
+			offset.x = UnityEngine.Random.Range(-(float)this.m_Config.LoopData.Range, (float)this.m_Config.LoopData.Range);
+			offset.z = UnityEngine.Random.Range(-(float)this.m_Config.LoopData.Range, (float)this.m_Config.LoopData.Range);
 			offset.x += this.m_Config.Offset.fX;
 			offset.y += this.m_Config.Offset.fY;
 			offset.z += this.m_Config.Offset.fZ;
