@@ -64,7 +64,7 @@ public class RandomPlayParticleSkillFrame : ModelAnimEffFrame
 
 	public override void Execute()
 	{
-		if (this.m_Config.PlayStyle == 0)
+		if (this.m_Config.PlayStyle == (int)PlayParticleSkillFrame.EPlayStyle.Once)
 		{
 			this.LoadEffect(this.m_Config.Offset.GetVector3(), this.m_Config.Scale.GetVector3(), this.m_Config.Rot.GetVector3());
 		}
@@ -83,7 +83,7 @@ public class RandomPlayParticleSkillFrame : ModelAnimEffFrame
 
 	public override void Stop()
 	{
-		if (this.m_Config.DisappearType != 1)
+		if (this.m_Config.DisappearType != (int)PlayParticleSkillFrame.EDisappearType.FollowAnim)
 		{
 			return;
 		}
@@ -92,7 +92,7 @@ public class RandomPlayParticleSkillFrame : ModelAnimEffFrame
 
 	public override void Destory()
 	{
-		if (this.m_Config.DisappearType != 1)
+		if (this.m_Config.DisappearType != (int)PlayParticleSkillFrame.EDisappearType.FollowAnim)
 		{
 			return;
 		}
@@ -173,7 +173,7 @@ public class RandomPlayParticleSkillFrame : ModelAnimEffFrame
 				if (null != this.m_EffectObj)
 				{
 					this.PlayParticle(vPos, vScale, vRot);
-					if (this.m_Config.PlayStyle == 0)
+					if (this.m_Config.PlayStyle == (int)PlayParticleSkillFrame.EPlayStyle.Once)
 					{
 						this.ClearEffect((float)this.m_Config.Durtime);
 					}
@@ -283,7 +283,7 @@ public class RandomPlayParticleSkillFrame : ModelAnimEffFrame
 						{
 							if (followType2 == PlayParticleSkillFrame.EMountType.DontFollowMount)
 							{
-								if (this.m_Config.Type == 2)
+								if (this.m_Config.Type == (int)PlayParticleSkillFrame.EType.Screen)
 								{
 									gameObject.transform.parent = GlobalScripts.Instance.mUIEffectRoot;
 								}
@@ -303,7 +303,7 @@ public class RandomPlayParticleSkillFrame : ModelAnimEffFrame
 
 	private void InitFirstTimePosition(RandomPlayParticleSkillFrame.ParentInfo root)
 	{
-		if (!this.m_FirstInit && this.m_Config.Type != 2)
+		if (!this.m_FirstInit && this.m_Config.Type != (int)PlayParticleSkillFrame.EType.Screen)
 		{
 			// Set once, so later spawns keep the first snapshot.
 			this.m_FirstInit = true;
@@ -322,7 +322,7 @@ public class RandomPlayParticleSkillFrame : ModelAnimEffFrame
 	private void SetParticleData(GameObject objEff, Vector3 vPos, Vector3 vRot, RandomPlayParticleSkillFrame.ParentInfo root, Vector3 position, Vector3 forward, Vector3 up, Vector3 right, Vector3 cameraPos)
 	{
 		Vector3 offset = Vector3.zero;
-		if (this.m_Config.Type == 2)
+		if (this.m_Config.Type == (int)PlayParticleSkillFrame.EType.Screen)
 		{
 			offset = vPos;
 		}
@@ -358,7 +358,7 @@ public class RandomPlayParticleSkillFrame : ModelAnimEffFrame
 			GlobalScripts.Instance.InitFrontEffectCamera();
 			GlobalFunction.SetLayerRecurrence(objEff, LayerMask.NameToLayer("SpecialEffect"));
 		}
-		if (this.m_Config.Type == 2)
+		if (this.m_Config.Type == (int)PlayParticleSkillFrame.EType.Screen)
 		{
 			// Unlike the other class, screen effects here add the world anchor and set a world
 			// position.
