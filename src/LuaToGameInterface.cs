@@ -1319,10 +1319,10 @@ public class LuaToGameInterface : Singleton<LuaToGameInterface>
 
 	public string GetDeviceName()
 	{
-		string star = CyritecInterface.GetInstance().GetModelName();
-		if (star.Length > 1)
+		string modelName = CyritecInterface.GetInstance().GetModelName();
+		if (modelName.Length > 1)
 		{
-			return star;
+			return modelName;
 		}
 		return SystemInfo.deviceName;
 	}
