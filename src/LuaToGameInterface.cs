@@ -1576,8 +1576,7 @@ public class LuaToGameInterface : Singleton<LuaToGameInterface>
             arrybyte[i] = (byte)int.Parse(strarry[i]);
         }
 
-        LuaInterface.LuaByteBuffer bbuffer = new LuaInterface.LuaByteBuffer(arrybyte);
-        return bbuffer;
+        return new LuaInterface.LuaByteBuffer(arrybyte);
     }
 
     public void GooglePaySendPostMsg(string _url, string _data)
