@@ -35,10 +35,10 @@ public class ServerTimeManager : Singleton<ServerTimeManager> {
     {
         
 
-        int temp = System.Environment.TickCount / 1000;
+        int nowSeconds = System.Environment.TickCount / 1000;
         // The timestamp is shifted by a fixed constant and by (ServerZone - 5) hours before being
         // read as a wall clock.
-        long localTimeStamp = (temp - localTime) + 946598400 + ServerTime + 3600*(ServerZone - 5);    //Unix时间戳
+        long localTimeStamp = (nowSeconds - localTime) + 946598400 + ServerTime + 3600*(ServerZone - 5);    //Unix时间戳
         System.DateTime timeStamp = GetDateTimeBySeconds(localTimeStamp);    //转换后的时间格式
         return CaculateWeekDay(timeStamp.Year, timeStamp.Month, timeStamp.Day);
     }
@@ -46,8 +46,8 @@ public class ServerTimeManager : Singleton<ServerTimeManager> {
     //获取当天剩余的时间
     public string GetTodayLastTime()
     {
-        int temp = System.Environment.TickCount / 1000;
-        long localTimeStamp = (temp - localTime) + 946598400 + ServerTime + 3600 * (ServerZone - 5);    //Unix时间戳
+        int nowSeconds = System.Environment.TickCount / 1000;
+        long localTimeStamp = (nowSeconds - localTime) + 946598400 + ServerTime + 3600 * (ServerZone - 5);    //Unix时间戳
         System.DateTime timeStamp = GetDateTimeBySeconds(localTimeStamp);    //转换后的时间格式
         // At exactly midnight, lastSec is 86400 and the text is "24:00:00". Example: 23:59:30
         // gives "00:00:30".
@@ -79,8 +79,8 @@ public class ServerTimeManager : Singleton<ServerTimeManager> {
     //获取当天剩余的时间秒数
     public int GetTodayLastSecond()
     {
-        int temp = System.Environment.TickCount / 1000;
-        long localTimeStamp = (temp - localTime) + 946598400 + ServerTime + 3600 * (ServerZone - 5);    //Unix时间戳
+        int nowSeconds = System.Environment.TickCount / 1000;
+        long localTimeStamp = (nowSeconds - localTime) + 946598400 + ServerTime + 3600 * (ServerZone - 5);    //Unix时间戳
         System.DateTime timeStamp = GetDateTimeBySeconds(localTimeStamp);    //转换后的时间格式
         int currentTime = timeStamp.Hour * 60 * 60 + timeStamp.Minute * 60 + timeStamp.Second;
         int lastSec = 24 * 60 * 60 - currentTime;
@@ -127,8 +127,8 @@ public class ServerTimeManager : Singleton<ServerTimeManager> {
     //获取当前是几月
     public int GetCurrentMonth()
     {
-        int temp = System.Environment.TickCount / 1000;
-        long localTimeStamp = (temp - localTime) + 946598400 + ServerTime + 3600 * (ServerZone - 5);    //Unix时间戳
+        int nowSeconds = System.Environment.TickCount / 1000;
+        long localTimeStamp = (nowSeconds - localTime) + 946598400 + ServerTime + 3600 * (ServerZone - 5);    //Unix时间戳
         System.DateTime timeStamp = GetDateTimeBySeconds(localTimeStamp);    //转换后的时间格式
         return timeStamp.Month; 
     }
@@ -144,12 +144,12 @@ public class ServerTimeManager : Singleton<ServerTimeManager> {
         // shifts by the full ServerZone hours.
         long localTimeStamp = second + 946598400 + 3600 * ServerZone;    //Unix时间戳
         System.DateTime timeStamp = GetDateTimeBySeconds(localTimeStamp);    //转换后的时间格式
-        int[] temp = new int[5];
-        temp[0] = timeStamp.Year;
-        temp[1] = timeStamp.Month;
-        temp[2] = timeStamp.Day;
-        temp[3] = timeStamp.Hour;
-        temp[4] = timeStamp.Minute;
-        return temp;
+        int[] dateParts = new int[5];
+        dateParts[0] = timeStamp.Year;
+        dateParts[1] = timeStamp.Month;
+        dateParts[2] = timeStamp.Day;
+        dateParts[3] = timeStamp.Hour;
+        dateParts[4] = timeStamp.Minute;
+        return dateParts;
     }
 }
