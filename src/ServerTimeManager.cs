@@ -27,8 +27,7 @@ public class ServerTimeManager : Singleton<ServerTimeManager> {
 
     public int GetCurrentServerTime()
     {
-        var temp = System.Environment.TickCount / 1000 - localTime;
-        return ServerTime + temp;
+        return ServerTime + (System.Environment.TickCount / 1000 - localTime);
     }
 
     public int GetWeekDay()
@@ -83,9 +82,7 @@ public class ServerTimeManager : Singleton<ServerTimeManager> {
         long localTimeStamp = (nowSeconds - localTime) + 946598400 + ServerTime + 3600 * (ServerZone - 5);    //Unix时间戳
         System.DateTime timeStamp = GetDateTimeBySeconds(localTimeStamp);    //转换后的时间格式
         int currentTime = timeStamp.Hour * 60 * 60 + timeStamp.Minute * 60 + timeStamp.Second;
-        int lastSec = 24 * 60 * 60 - currentTime;
-
-        return lastSec;
+        return 24 * 60 * 60 - currentTime;
     }
 
     //获取当天刷新的时间戳
@@ -109,8 +106,7 @@ public class ServerTimeManager : Singleton<ServerTimeManager> {
         if (m == 1) { m = 13; y--; }
         if (m == 2) { m = 14; y--; }
         // Returns 1 (Monday) to 7 (Sunday). Example: 2024-03-01 gives 2524 % 7 + 1 = 5, a Friday.
-        int week = (d + 2 * m + 3 * (m + 1) / 5 + y + y / 4 - y / 100 + y / 400) % 7 + 1;
-        return week;
+        return (d + 2 * m + 3 * (m + 1) / 5 + y + y / 4 - y / 100 + y / 400) % 7 + 1;
     }
 
     //UTC秒数 ->年月
@@ -120,8 +116,7 @@ public class ServerTimeManager : Singleton<ServerTimeManager> {
         // must already be in the seconds.
         System.DateTime startTime = System.DateTime.Parse(System.DateTime.Now.ToString("1970-01-01 00:00:00"));
         //在时间戳上加上秒数，就得到了时间
-        System.DateTime dt = startTime.AddSeconds(seconds);
-        return dt;
+        return startTime.AddSeconds(seconds);
     }
 
     //获取当前是几月
