@@ -9,7 +9,7 @@ public class ModelAlphaSkillFrame : ModelAnimEffFrame
 {
     private ModelAlphaFrameConfig m_Config = null;
     float m_SrcValue = 0;//初始值
-    float m_AlphaPrecent = 0; //每秒改变值
+    float m_AlphaPerSecond = 0; //每秒改变值
     List<SkinnedMeshRenderer> m_RenderList = new List<SkinnedMeshRenderer>();
 
     public ModelAlphaSkillFrame(ModelAnimEffect skill, AnimationEditor.AniFrameData data, Unit Unit, List<string> strAniNameList)
@@ -96,8 +96,8 @@ public class ModelAlphaSkillFrame : ModelAnimEffFrame
         {
             m_SrcValue = srcColor.a;
             // Rate per second. For example, going from 1 to 0.2 over 2 seconds gives -0.4.
-            m_AlphaPrecent = ((float)m_Config.DesValue - m_SrcValue)/(float)m_Config.DurTime;
-            ModelAlphaData data = new ModelAlphaData(m_SrcUnit, m_RenderList, (float)m_Config.DurTime, m_SrcValue,m_AlphaPrecent);
+            m_AlphaPerSecond = ((float)m_Config.DesValue - m_SrcValue)/(float)m_Config.DurTime;
+            ModelAlphaData data = new ModelAlphaData(m_SrcUnit, m_RenderList, (float)m_Config.DurTime, m_SrcValue,m_AlphaPerSecond);
             Singleton<AniScriptManager>.Instance.PlayModelAlpha(data);
         }
     }
