@@ -5,13 +5,13 @@ public class ModelAlphaData
     private Unit m_Unit;
     private bool m_Playing;
     private float m_SrcValue;
-    private float m_AlphaPrecent;
+    private float m_AlphaPerSecond;
     private float m_BeginTime;
     private float m_TotalTime;
 
     private List<SkinnedMeshRenderer> m_RenderList = new List<SkinnedMeshRenderer>();
 
-    public ModelAlphaData(Unit srcUnit, List<SkinnedMeshRenderer> renderList, float totalTime, float srcValue, float percent)
+    public ModelAlphaData(Unit srcUnit, List<SkinnedMeshRenderer> renderList, float totalTime, float srcValue, float alphaPerSecond)
     {
         m_Unit = srcUnit;
         // Copies the list so later changes to the caller's list do not affect this fade.
@@ -22,7 +22,7 @@ public class ModelAlphaData
         }
         m_TotalTime = totalTime;
         m_SrcValue = srcValue;
-        m_AlphaPrecent = percent;
+        m_AlphaPerSecond = alphaPerSecond;
     }
 
     public void Play()
@@ -45,8 +45,8 @@ public class ModelAlphaData
         {
             return;
         }
-        // Elapsed time is measured from Play(); alpha grows linearly as percent * elapsed +
-        // srcValue, e.g. srcValue 1, percent -0.5, elapsed 1.2 gives 0.4.
+        // Elapsed time is measured from Play(); alpha grows linearly as alphaPerSecond * elapsed
+        // + srcValue, e.g. srcValue 1, alphaPerSecond -0.5, elapsed 1.2 gives 0.4.
         float diffTime = TimeControl.Instance.GetTime() - m_BeginTime;
         // The frame that passes totalTime still writes its alpha, so the final value can overshoot
         // the target slightly.
@@ -57,7 +57,7 @@ public class ModelAlphaData
         for (int i = 0; i < m_RenderList.Count; ++i)
         {
             if (m_RenderList[i]!=null)
-                m_RenderList[i].material.SetColor("_Color", new Color(1, 1, 1, m_AlphaPrecent * diffTime + m_SrcValue));
+                m_RenderList[i].material.SetColor("_Color", new Color(1, 1, 1, m_AlphaPerSecond * diffTime + m_SrcValue));
         }
 
     }
