@@ -58,9 +58,7 @@ public class ScaleSelfFrame : ModelAnimEffFrame
     public override bool IsFinish(float fRealTime)
     {
         float curTime = TimeControl.Instance.GetTime();
-        bool result = (curTime - m_BeginTime) > m_ScaleDurTime;
-
-        return result; 
+        return (curTime - m_BeginTime) > m_ScaleDurTime;
     }
     public override void Execute()
     {
