@@ -58,9 +58,7 @@ public class ScreenDarkFrame : ModelAnimEffFrame
     {
 
         float curTime = TimeControl.Instance.GetTime();
-        bool result = (curTime - m_BeginTime) > m_DarkDurTime;
-
-        return result; 
+        return (curTime - m_BeginTime) > m_DarkDurTime;
     }
     public override void Execute()
     {
