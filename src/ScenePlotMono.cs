@@ -197,8 +197,7 @@ public class ScenePlotMono : MonoBehaviour {
                 animator.enabled = false;
             }
             
-            GameObject t1 = gameObject.transform.FindChild("texture/texture1").gameObject;
-            TweenAlpha tw = t1.GetComponent<TweenAlpha>();
+            TweenAlpha tw = gameObject.transform.FindChild("texture/texture1").gameObject.GetComponent<TweenAlpha>();
             if (tw != null)
             {
                 tw.from = 0;
