@@ -7,9 +7,9 @@ using UnityEngine;
 public class ThiefMonster : Monster
 {
     GameObject boxObj = null;
-    int indexx;
+    int thinkCount;
     int gold;
-    int goldtemp;
+    int goldDropped;
     string boxmodelStr = "gw016zs_modelpkg";
     public ThiefMonster( long _UID,int iMonstetid) : base( _UID,iMonstetid)
     {
@@ -63,7 +63,7 @@ public class ThiefMonster : Monster
         // Picks a new random heading on every second idle think; a target more than 10 units from
         // tempPosition is replaced by a point 4 units from here toward tempPosition, keeping the
         // thief near its anchor.
-        if (m_currentAIBeahvior == EAIBehavior.Idle && indexx % 2 == 0 && getLifeState() != ELifeState.Move)
+        if (m_currentAIBeahvior == EAIBehavior.Idle && thinkCount % 2 == 0 && getLifeState() != ELifeState.Move)
         {
             Rotation = Quaternion.Euler(new Vector3(0, BattleFuncion.GetRandom(-180, 180), 0));
             Vector3 target = RootTrans.TransformPoint(Vector3.forward * 4);
@@ -75,7 +75,7 @@ public class ThiefMonster : Monster
             ChangeAIBehavior(EAIBehavior.Move);
             AIMoveTo(target);
         }
-        indexx ++;
+        thinkCount ++;
     }
     public override void SetThief() //摸到敌人.换个形象变成怪物.
     {
@@ -91,7 +91,7 @@ public class ThiefMonster : Monster
     {
         base.OnDie();
         // Drops only what hits have not paid out, e.g. gold 100 with 70 already dropped leaves 30.
-        int temp = gold - goldtemp;
+        int temp = gold - goldDropped;
         Singleton<BattleLogic>.Instance.CreateDropGold(temp, VBodyPoint.position);
         BattleFuncion.ShowEffect("gw016_die_effectpkg", Position, true, 1f);
     }
@@ -100,7 +100,7 @@ public class ThiefMonster : Monster
         // Share of gold equal to the share of MaxHP lost, truncated: gold 100, MaxHP 1000, a 333
         // hit gives 33. The truncated remainder comes out on death.
         int tempvalue = (int)(gold * value * 1f / MaxHP);
-        goldtemp += tempvalue;
+        goldDropped += tempvalue;
         Singleton<BattleLogic>.Instance.CreateDropGold(tempvalue, VBodyPoint.position);
         BattleFuncion.ShowEffect("gw016_die_effectpkg", Position, true, 1f);
     }
