@@ -91,8 +91,7 @@ public class ThiefMonster : Monster
     {
         base.OnDie();
         // Drops only what hits have not paid out, e.g. gold 100 with 70 already dropped leaves 30.
-        int temp = gold - goldDropped;
-        Singleton<BattleLogic>.Instance.CreateDropGold(temp, VBodyPoint.position);
+        Singleton<BattleLogic>.Instance.CreateDropGold(gold - goldDropped, VBodyPoint.position);
         BattleFuncion.ShowEffect("gw016_die_effectpkg", Position, true, 1f);
     }
     public override void OnDecHp(int value)
