@@ -124,14 +124,14 @@ public class TestNewCam : MonoBehaviour
             m_fCurrDistance = Mathf.Lerp(m_fCurrDistance, m_fDistance, (float)(m_fDistanceDamping * Time.deltaTime));
 
             // The XZ offset is subtracted here and added back below, so the camera position
-            // ignores it. Only the look-at point at clickPoint stays shifted by the offset.
+            // ignores it. Only the look-at point at lookAtPoint stays shifted by the offset.
             transform.position = m_LookTarget.position - new Vector3(m_fOffsetX, 0, m_fOffsetZ);
             transform.position -= LookAngle * m_fCurrDistance;
             transform.position = new Vector3(transform.position.x + m_fOffsetX, currHeight, transform.position.z + m_fOffsetZ);
 
-            Vector3 clickPoint = new Vector3(m_LookTarget.position.x - m_fOffsetX, heigthOffset, m_LookTarget.position.z - m_fOffsetZ);
+            Vector3 lookAtPoint = new Vector3(m_LookTarget.position.x - m_fOffsetX, heigthOffset, m_LookTarget.position.z - m_fOffsetZ);
 
-            transform.LookAt(clickPoint);
+            transform.LookAt(lookAtPoint);
 
         }
    
