@@ -117,11 +117,11 @@ public class TestNewCam : MonoBehaviour
 
             float currHeight = transform.position.y;
 
-            currHeight = Mathf.Lerp(currHeight, wantedHeight, (float)(m_fHeightDamping * Time.deltaTime));
+            currHeight = Mathf.Lerp(currHeight, wantedHeight, m_fHeightDamping * Time.deltaTime);
 
             // m_fCurrDistance starts at 0, so over the first frames the camera eases outward from
             // the target to m_fDistance.
-            m_fCurrDistance = Mathf.Lerp(m_fCurrDistance, m_fDistance, (float)(m_fDistanceDamping * Time.deltaTime));
+            m_fCurrDistance = Mathf.Lerp(m_fCurrDistance, m_fDistance, m_fDistanceDamping * Time.deltaTime);
 
             // The XZ offset is subtracted here and added back below, so the camera position
             // ignores it. Only the look-at point at lookAtPoint stays shifted by the offset.
