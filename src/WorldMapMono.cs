@@ -169,16 +169,16 @@ public class WorldMapMono : MonoBehaviour
 				Camera tempCamera = GlobalScripts.Instance.mGameCamera.GetCamera();
 				// Screen point projected at a depth that grows with distance, e.g. distance 14
 				// gives depth 30, so pan speed tracks the zoom.
-				Vector3 test = tempCamera.ScreenToWorldPoint(Input.mousePosition + new Vector3(0,0,15 * GlobalScripts.Instance.mGameCamera.distance/7f));
+				Vector3 dragWorldPos = tempCamera.ScreenToWorldPoint(Input.mousePosition + new Vector3(0,0,15 * GlobalScripts.Instance.mGameCamera.distance/7f));
 
 				// A zero lastClick means this is the first drag frame; it only sets a reference
 				// point.
 				if(lastClick != Vector3.zero)
 				{
-					CameraTarget.transform.localPosition = new Vector3(CameraTarget.transform.localPosition.x + (-test.x+ lastClick.x),CameraTarget.transform.localPosition.y + (-test.y+ lastClick.y),0);
+					CameraTarget.transform.localPosition = new Vector3(CameraTarget.transform.localPosition.x + (-dragWorldPos.x+ lastClick.x),CameraTarget.transform.localPosition.y + (-dragWorldPos.y+ lastClick.y),0);
 				}
 
-				lastClick = test;
+				lastClick = dragWorldPos;
 			}
 			lastTouchCount = 1;
 		}
