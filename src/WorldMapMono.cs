@@ -166,10 +166,9 @@ public class WorldMapMono : MonoBehaviour
 			isCheck = true;
 			if(lastTouchCount == 1)
 			{
-				Camera tempCamera = GlobalScripts.Instance.mGameCamera.GetCamera();
 				// Screen point projected at a depth that grows with distance, e.g. distance 14
 				// gives depth 30, so pan speed tracks the zoom.
-				Vector3 dragWorldPos = tempCamera.ScreenToWorldPoint(Input.mousePosition + new Vector3(0,0,15 * GlobalScripts.Instance.mGameCamera.distance/7f));
+				Vector3 dragWorldPos = GlobalScripts.Instance.mGameCamera.GetCamera().ScreenToWorldPoint(Input.mousePosition + new Vector3(0,0,15 * GlobalScripts.Instance.mGameCamera.distance/7f));
 
 				// A zero lastClick means this is the first drag frame; it only sets a reference
 				// point.
