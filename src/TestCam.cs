@@ -62,8 +62,8 @@ public class TestCam : MonoBehaviour
         float currRotationAngle = transform.eulerAngles.y;
         float currHeight = transform.position.y;
 
-        currRotationAngle = Mathf.LerpAngle(currRotationAngle, wantedRotationAngle, (float)(m_fRotDamping * Time.deltaTime));
-        currHeight = Mathf.Lerp(currHeight, wantedHeight, (float)(m_fHeightDamping * Time.deltaTime));
+        currRotationAngle = Mathf.LerpAngle(currRotationAngle, wantedRotationAngle, m_fRotDamping * Time.deltaTime);
+        currHeight = Mathf.Lerp(currHeight, wantedHeight, m_fHeightDamping * Time.deltaTime);
 
         // X and Z snap to the diagonal offset every frame, and only the height is eased.
         transform.position = m_LookTarget.position;
