@@ -124,12 +124,12 @@ public class UnitHeadText : MonoBehaviour
         TweenScale ts = TweenScale.Begin(gameObject, fadeOutTime, mVOldScale * ScaleFromFactor);
 
         ts.delay = Alivetime;
-        TweenAlpha tp = TweenAlpha.Begin(gameObject, fadeOutTime, 0);
+        TweenAlpha ta = TweenAlpha.Begin(gameObject, fadeOutTime, 0);
 
-        tp.callWhenFinished = "ColorHeadTopTextWhenFinish";
-        tp.eventReceiver = gameObject;
+        ta.callWhenFinished = "ColorHeadTopTextWhenFinish";
+        ta.eventReceiver = gameObject;
 
-        tp.delay = Alivetime;
+        ta.delay = Alivetime;
     }
 
     void ColorHeadTopTextWhenFinish()
