@@ -176,7 +176,7 @@ public class UIOpenSceneSmallMapMono : MonoBehaviour {
 							Transform child = transform.FindChild(newteamids[i].ToString());
 							if(child != null)
 							{
-								UISprite sprite = child.gameObject.GetComponent<UISprite>() as UISprite;
+								UISprite sprite = child.gameObject.GetComponent<UISprite>();
 								sprite.spriteName = "yewaipvp_icon_12";
 							}
 						}
@@ -193,7 +193,7 @@ public class UIOpenSceneSmallMapMono : MonoBehaviour {
 					Transform child = transform.FindChild(teamids[i].ToString());
 					if(child != null)
 					{
-						UISprite sprite = child.gameObject.GetComponent<UISprite>() as UISprite;
+						UISprite sprite = child.gameObject.GetComponent<UISprite>();
 						sprite.spriteName = "yewaipvp_icon_08";
 					}
 				}
@@ -203,7 +203,7 @@ public class UIOpenSceneSmallMapMono : MonoBehaviour {
 					Transform child = transform.FindChild(newteamids[i].ToString());
 					if(child != null)
 					{
-						UISprite sprite = child.gameObject.GetComponent<UISprite>() as UISprite;
+						UISprite sprite = child.gameObject.GetComponent<UISprite>();
 						sprite.spriteName = "yewaipvp_icon_12";
 					}
 				}
@@ -217,7 +217,7 @@ public class UIOpenSceneSmallMapMono : MonoBehaviour {
 					Transform child = transform.FindChild(teamids[i].ToString());
 					if(child != null)
 					{
-						UISprite sprite = child.gameObject.GetComponent<UISprite>() as UISprite;
+						UISprite sprite = child.gameObject.GetComponent<UISprite>();
 						sprite.spriteName = "yewaipvp_icon_08";
 					}
 				}
