@@ -162,7 +162,7 @@ public class UIRankBattleSmallMapMono : MonoBehaviour {
 							Transform child = transform.FindChild(newteamids[i].ToString());
 							if(child != null)
 							{
-								UISprite sprite = child.gameObject.GetComponent<UISprite>() as UISprite;
+								UISprite sprite = child.gameObject.GetComponent<UISprite>();
 								sprite.spriteName = "yewaipvp_icon_12";
 							}
 						}
@@ -177,7 +177,7 @@ public class UIRankBattleSmallMapMono : MonoBehaviour {
 					Transform child = transform.FindChild(teamids[i].ToString());
 					if(child != null)
 					{
-						UISprite sprite = child.gameObject.GetComponent<UISprite>() as UISprite;
+						UISprite sprite = child.gameObject.GetComponent<UISprite>();
 						sprite.spriteName = "yewaipvp_icon_08";
 					}
 				}
@@ -187,7 +187,7 @@ public class UIRankBattleSmallMapMono : MonoBehaviour {
 					Transform child = transform.FindChild(newteamids[i].ToString());
 					if(child != null)
 					{
-						UISprite sprite = child.gameObject.GetComponent<UISprite>() as UISprite;
+						UISprite sprite = child.gameObject.GetComponent<UISprite>();
 						sprite.spriteName = "yewaipvp_icon_12";
 					}
 				}
@@ -201,7 +201,7 @@ public class UIRankBattleSmallMapMono : MonoBehaviour {
 					Transform child = transform.FindChild(teamids[i].ToString());
 					if(child != null)
 					{
-						UISprite sprite = child.gameObject.GetComponent<UISprite>() as UISprite;
+						UISprite sprite = child.gameObject.GetComponent<UISprite>();
 						sprite.spriteName = "yewaipvp_icon_08";
 					}
 				}
