@@ -220,8 +220,7 @@ public class UpdateManager:Singleton<UpdateManager>
                     Singleton<TimerManager>.Instance.Schedule(0.5f, (Timer timer) =>
                     {
                         Singleton<TimerManager>.Instance.Dispose(timer.onTimerTick);
-                        LuaFramework.LuaManager tmpLuaMgr = AppFacade.Instance.GetManager<LuaFramework.LuaManager>("LuaScriptMgr");
-                        tmpLuaMgr.ReloadVersion();
+                        AppFacade.Instance.GetManager<LuaFramework.LuaManager>("LuaScriptMgr").ReloadVersion();
                         this.CheckClientAndRes();
                     },true);
                     CyritecInterface.GetInstance().ToSdkEvent(32, string.Empty);
@@ -424,8 +423,7 @@ public class UpdateManager:Singleton<UpdateManager>
         if (isRoadedLua)
         {
             isRoadedLua = false;
-            LuaFramework.LuaManager tmpLuaMgr = AppFacade.Instance.GetManager<LuaFramework.LuaManager>("LuaScriptMgr");
-            tmpLuaMgr.ReLoadLuabundle(luaReloadBack);
+            AppFacade.Instance.GetManager<LuaFramework.LuaManager>("LuaScriptMgr").ReLoadLuabundle(luaReloadBack);
         }
         else
         {
