@@ -225,8 +225,7 @@ public class UpdataDataManger : Singleton<UpdataDataManger>
 
     private void sendLoadingEvent(string tip, float progress) {
         Singleton<LuaEventManager>.Instance.SendEvent(GlobalVariable.Event_LoadingUITip, "リソースを更新しています..." + (maxDataNum - updateVersionData.Count) + "/" + maxDataNum);
-        float pro = (maxDataNum - updateVersionData.Count) * 1.0f / maxDataNum;
-        Singleton<LuaEventManager>.Instance.SendEvent(GlobalVariable.Event_LoadingProgressbar, pro);
+        Singleton<LuaEventManager>.Instance.SendEvent(GlobalVariable.Event_LoadingProgressbar, (maxDataNum - updateVersionData.Count) * 1.0f / maxDataNum);
     }
 
     /// <summary>
@@ -250,14 +249,12 @@ public class UpdataDataManger : Singleton<UpdataDataManger>
         try
         {
             url = Singleton<ClientSession>.Instance.FinalUrl(url);
-            var request = new Uri(url); ;
-            HttpWebRequest httpWebRequest = WebRequest.Create(request) as HttpWebRequest;
+            HttpWebRequest httpWebRequest = WebRequest.Create(new Uri(url)) as HttpWebRequest;
             httpWebRequest.Credentials = CredentialCache.DefaultCredentials;
             httpWebRequest.Timeout = 5000; //设置Timeout属性，允许的最大值为Int32.MaxValue，单位为ms
             httpWebRequest.ReadWriteTimeout = 10000; //设置ReadWriteTimeout属性，所允许的最大值为Int32.MaxValue，单位为ms
 			var httpWebResponse = httpWebRequest.GetResponse();
-            string md5Serdata = new StreamReader(httpWebResponse.GetResponseStream(), Encoding.UTF8).ReadToEnd();
-            return md5Serdata;
+            return new StreamReader(httpWebResponse.GetResponseStream(), Encoding.UTF8).ReadToEnd();
         }
         catch(UriFormatException e)
         {
