@@ -1,4 +1,4 @@
--- J2：脚本调用 LuaToGameInterface，并登记 C# 经 GameToLuaInterface 和 LuaEventManager 调用的函数
+-- 脚本调用 LuaToGameInterface，并登记 C# 经 GameToLuaInterface 和 LuaEventManager 调用的函数
 local game = LuaToGameInterface.Instance
 local events = LuaEventManager.Instance
 
