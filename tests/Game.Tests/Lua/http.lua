@@ -1,4 +1,4 @@
--- J22: a panel's HTTP GET with a Lua callback, the error report and the purchase forward,
+-- A panel's HTTP GET with a Lua callback, the error report and the purchase forward,
 -- as the game's Lua calls them.
 HttpTest = {}
 
