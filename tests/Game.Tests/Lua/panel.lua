@@ -1,4 +1,4 @@
--- J3：脚本通过 PanelManager 打开、隐藏、显示、关闭面板 PanelTestUI
+-- 脚本通过 PanelManager 打开、隐藏、显示、关闭面板 PanelTestUI
 require "PanelTestUI"
 
 PanelTest = {}
