@@ -1,4 +1,4 @@
--- J21: the update calls Lua makes at start (CheckUpdateResource, CheckDataUpdate, GonoUpdateRes, LoadAllData)
+-- The update calls Lua makes at start (CheckUpdateResource, CheckDataUpdate, GonoUpdateRes, LoadAllData)
 -- and the UpdateLogic / LoginUI answers C# calls back, kept in UpdateTest for the test to read.
 UpdateTest = { resVersion = 1, tips = {}, progress = {}, clientTips = {}, httpErrors = {} }
 UpdateLogic = UpdateLogic or {}
