@@ -1,4 +1,4 @@
--- J19 from Lua: a chat line with an emoticon and a clickable equipment name on an ELabel.
+-- From Lua: a chat line with an emoticon and a clickable equipment name on an ELabel.
 function WidgetELabelFill(label, text)
     label.wight = 300
     label.isme = true
