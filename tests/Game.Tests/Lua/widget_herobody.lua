@@ -1,4 +1,4 @@
--- J19 from Lua: the hero preview of a panel shows the hero on its HeroBodyRender.
+-- From Lua: the hero preview of a panel shows the hero on its HeroBodyRender.
 function WidgetShowHero(render, heroID)
     render:SetRenderHero(heroID, "", "")
 end
