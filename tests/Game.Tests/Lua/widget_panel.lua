@@ -1,4 +1,4 @@
--- J19 from Lua: a panel's script starts its widgets as soon as the panel opens.
+-- From Lua: a panel's script starts its widgets as soon as the panel opens.
 WidgetPanel = {}
 
 local function widget(panel, path, component)
