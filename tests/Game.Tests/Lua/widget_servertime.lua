@@ -1,4 +1,4 @@
--- J23 and J24 from Lua: server time getters and local pushes through LuaToGameInterface.
+-- From Lua: server time getters and local pushes through LuaToGameInterface.
 local game = LuaToGameInterface.Instance
 -- 2024-03-01 06:00:30 UTC as server seconds (counted from 1999-12-31 00:00 UTC), zone +8.
 local serverNow = 1709272830 - 946598400
