@@ -11,7 +11,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J29: ClientSession against the game-server stand-in, from the game start; Lua listens through
+/// ClientSession against the game-server stand-in, from the game start; Lua listens through
 /// LuaEventManager as the game's Lua does.
 /// </summary>
 [Collection("engine")]
