@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J17 for the guild-war scene (map 7030501) and the rank map (7030301): switched by Lua from the
+/// The guild-war scene (map 7030501) and the rank map (7030301), switched by Lua from the
 /// game start as SceneTests does the city; the map objects the scenes look up are made here,
 /// because the map art is not shipped.
 /// </summary>
