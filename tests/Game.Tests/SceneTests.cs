@@ -28,7 +28,7 @@ internal static class SceneTestGame
 }
 
 /// <summary>
-/// J17: scenes switched by Lua from the game start through GameManager and the LogicSceneBase
+/// Scenes switched by Lua from the game start through GameManager and the LogicSceneBase
 /// lifecycle. The tables are put where the data update leaves them; the login and home maps' objects
 /// come from the host's level load, the pathfinding grid is made here (MapObjects).
 /// </summary>
