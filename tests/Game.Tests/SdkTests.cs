@@ -11,15 +11,15 @@ public class SdkTests
         CyritecInterface sdk = CyritecInterface.GetInstance();
         int sdkEvents = sdk.SdkEvents.Count;
         int adjustEvents = sdk.AdjustEvents.Count;
-        LuaToGameInterface lua = Singleton<LuaToGameInterface>.Instance;
+        LuaToGameInterface game = Singleton<LuaToGameInterface>.Instance;
 
-        lua.ToSdkEvent(5, "level=3");
-        lua.ToAdjustEvent(2, "tutorial");
+        game.ToSdkEvent(5, "level=3");
+        game.ToAdjustEvent(2, "tutorial");
         sdk.ChannelID = "adjust-" + com.adjust.sdk.AdjustEnvironment.Sandbox;
 
         Assert.Equal(new System.Collections.Generic.KeyValuePair<int, string>(5, "level=3"), sdk.SdkEvents[sdkEvents]);
         Assert.Equal("tutorial", sdk.AdjustEvents[adjustEvents].Value);
-        Assert.Equal("adjust-Sandbox", lua.GetChannelID());
+        Assert.Equal("adjust-Sandbox", game.GetChannelID());
 
         TalkingDataManager analytics = TalkingDataManager.GetInstance();
         Assert.Same(analytics, GameObject.Find("AppMain").GetComponent<TalkingDataManager>());
