@@ -14,10 +14,10 @@ public class PushTests
     public void LuaCallsScheduleRepeatAndCancelPushesFromTheClock()
     {
         WidgetGameStart.Ensure();
-        LuaToGameInterface lua = Singleton<LuaToGameInterface>.Instance;
+        LuaToGameInterface game = Singleton<LuaToGameInterface>.Instance;
         NotificationManager.CancelAll();
 
-        lua.SetLocalPush(100, true);
+        game.SetLocalPush(100, true);
         Assert.Equal(9, NotificationManager.Scheduled.Count);
         Assert.Equal(24L * 3600 * 1000, Find(1).IntervalMs);
         Assert.Equal(7L * 24 * 3600 * 1000, Find(4).IntervalMs);
@@ -25,17 +25,17 @@ public class PushTests
         Assert.NotNull(GameObject.Find("AppMain").GetComponent<LocalPushManager>());
 
         DateTime now = DateTime.Now;
-        lua.RegisterRepeatLocalPush(30, "t", "c", (now.Hour + 2) % 24, now.Minute, 0, 60000);
+        game.RegisterRepeatLocalPush(30, "t", "c", (now.Hour + 2) % 24, now.Minute, 0, 60000);
         Assert.InRange(Find(30).DelayMs, (7200 - now.Second - 2) * 1000L, (7200 - now.Second + 1) * 1000L);
         Assert.Equal(60000L, Find(30).IntervalMs);
 
-        lua.RegisterOnceLocalPush(31, "", "offline", 1800);
+        game.RegisterOnceLocalPush(31, "", "offline", 1800);
         Assert.Equal(1800000L, Find(31).DelayMs);
         Assert.Equal(-1L, Find(31).IntervalMs);
 
-        lua.CancelLocalPushById(31);
+        game.CancelLocalPushById(31);
         Assert.Null(Find(31));
-        lua.SetLocalPush(100, false);
+        game.SetLocalPush(100, false);
         Assert.Empty(NotificationManager.Scheduled);
     }
 
