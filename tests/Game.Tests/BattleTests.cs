@@ -83,9 +83,9 @@ public class BattleTests : IDisposable
         }
     }
 
-    private static object Lua(string chunk)
+    private static object Lua(string expression)
     {
-        return lua.DoString("return " + chunk)[0];
+        return lua.DoString("return " + expression)[0];
     }
 
     private static Unit Enemy(BattleLogic battle, int index)
