@@ -45,7 +45,7 @@ public static class Program
     // logic finds by name (LoginSceneLogic, LogicMainScene.OnInit).
     private class MapLevel : MonoBehaviour
     {
-        private static readonly Dictionary<string, string[]> found = new Dictionary<string, string[]>
+        private static readonly Dictionary<string, string[]> levelObjects = new Dictionary<string, string[]>
         {
             { "m009_01", new[] { "GameObject", "xd0077" } },
             { "m004_01", new[] { "m004_01", "chouka", "shashou", "gongyong", "WorldMapUI_uipkg", "juesejiemian", "point/Camera_point" } },
@@ -64,7 +64,7 @@ public static class Program
             camera.transform.parent = root.transform;
             new GameObject("GunPosition").transform.parent = camera.transform;
             string[] paths;
-            if (found.TryGetValue(Application.loadedLevelName, out paths))
+            if (levelObjects.TryGetValue(Application.loadedLevelName, out paths))
             {
                 foreach (string path in paths)
                 {
