@@ -162,8 +162,7 @@ namespace UnityEngine
             }
             try
             {
-                object result = method.Invoke(behaviour, count == 0 ? null : args);
-                IEnumerator routine = result as IEnumerator;
+                IEnumerator routine = method.Invoke(behaviour, count == 0 ? null : args) as IEnumerator;
                 if (routine != null && !behaviour.destroyed)
                 {
                     behaviour.StartCoroutine(routine);
