@@ -112,8 +112,7 @@ namespace UnityEngine
                 return null;
             }
             object[] args = method.GetParameters().Length == 0 ? null : new object[] { value };
-            IEnumerator routine = method.Invoke(this, args) as IEnumerator;
-            return StartCoroutineInternal(routine, methodName);
+            return StartCoroutineInternal(method.Invoke(this, args) as IEnumerator, methodName);
         }
 
         private Coroutine StartCoroutineInternal(IEnumerator routine, string methodName)
