@@ -125,8 +125,7 @@ namespace UnityEngine
             {
                 return;
             }
-            Component[] snapshot = go.components.ToArray();
-            foreach (Component component in snapshot)
+            foreach (Component component in go.components.ToArray())
             {
                 if (component.destroyed || component.go != go)
                 {
@@ -145,8 +144,7 @@ namespace UnityEngine
                     return;
                 }
             }
-            Transform[] children = go.tr.children.ToArray();
-            foreach (Transform child in children)
+            foreach (Transform child in go.tr.children.ToArray())
             {
                 if (child.go.activeSelfFlag && child.parent == go.tr)
                 {
@@ -421,8 +419,7 @@ namespace UnityEngine
                 {
                     continue;
                 }
-                GameObject childCopy = CloneTree(child.go, map);
-                childCopy.tr.AttachCloneChild(copy.tr);
+                CloneTree(child.go, map).tr.AttachCloneChild(copy.tr);
             }
             return copy;
         }
