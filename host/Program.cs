@@ -147,8 +147,7 @@ public static class Program
                 errors++;
             }
         };
-        GameObject main = new GameObject("AppMain");
-        main.AddComponent<AppMain>();
+        new GameObject("AppMain").AddComponent<AppMain>();
         int ran = RunWithScripts(frames, scripts);
         Console.WriteLine("[host] MainGame started on " + MainGame.Instance.MainObject.name);
         string language;
