@@ -81,8 +81,7 @@ public class DebugEditorTextTests
         // As the editor scene holds it: the TextAsset is set on the component before Awake.
         GameObject holder = new GameObject("AniEditStringRes");
         holder.SetActive(false);
-        AniEditStringRes res = holder.AddComponent<AniEditStringRes>();
-        res.text = Resources.Load<TextAsset>("AniEditStringRes");
+        holder.AddComponent<AniEditStringRes>().text = Resources.Load<TextAsset>("AniEditStringRes");
         holder.SetActive(true);
 
         Assert.Equal("技能ID", AniEditStringRes.Get("SkillID").title);
