@@ -233,8 +233,7 @@ public class WidgetLabelTests
 {
     private static ELabel CreateELabel()
     {
-        GameObject root = new GameObject("content");
-        ELabel label = root.AddComponent<ELabel>();
+        ELabel label = new GameObject("content").AddComponent<ELabel>();
         label.mLabel = new GameObject("labeltemplate");
         label.mLabel.AddComponent<UILabel>();
         label.mSprite = new GameObject("spritetemplate");
