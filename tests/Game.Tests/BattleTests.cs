@@ -120,8 +120,7 @@ public class BattleTests : IDisposable
         Assert.True(hero.Damage_Output >= 1000);
         Assert.True(hero.HP < hero.MaxHP);
         Assert.Equal(hero, elite.killUnit);
-        string log = Lua("table.concat(BattleLog, ',')").ToString();
-        Assert.EndsWith("result 1", log);
+        Assert.EndsWith("result 1", Lua("table.concat(BattleLog, ',')").ToString());
         Assert.Equal(3.0, Convert.ToDouble(Lua("BattleSSS[1]")));
         Assert.Equal(2.0, Convert.ToDouble(Lua("BattleSSS[2]")));
     }
@@ -189,8 +188,7 @@ public class BattleTests : IDisposable
         BattleLogic battle = StartBattle("local team = Game.GetMyTeamData\n"
             + "function Game.GetMyTeamData() local ghost = HeroAttribute.New() ghost.UID = 7 ghost.HeroID = 9999 return { ghost, team()[1] } end");
         Assert.DoesNotContain(battle.battleUnitList, u => u.ResID == 9999);
-        Unit hero = battle.m_currentControlHero;
-        Assert.Equal(1001, hero.ResID);
+        Assert.Equal(1001, battle.m_currentControlHero.ResID);
         Run(300);
         Assert.True(Enemy(battle, 0).HP < Enemy(battle, 0).MaxHP);
     }
