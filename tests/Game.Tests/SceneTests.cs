@@ -286,16 +286,16 @@ public class SceneTests
         }
         PlayerPrefs.DeleteKey("EBattleOperationModel");
         Switch(lua, eLogicStep.Logic_City, 20);
-        Assert.Equal(1, PlayerPrefs.GetInt("EBattleOperationModel"));
+        Assert.Equal((int)EBattleOperationModel.EBattleOperationModel_Easyjoy, PlayerPrefs.GetInt("EBattleOperationModel"));
         Assert.True(joystick.activeSelf);
 
-        Assert.Equal(2, Convert.ToInt32(lua.CallFunction("SceneTest.SetControl", 2)[0]));
-        Assert.Equal(2, PlayerPrefs.GetInt("EBattleOperationModel"));
+        Assert.Equal((int)EBattleOperationModel.EBattleOperationModel_Click, Convert.ToInt32(lua.CallFunction("SceneTest.SetControl", (int)EBattleOperationModel.EBattleOperationModel_Click)[0]));
+        Assert.Equal((int)EBattleOperationModel.EBattleOperationModel_Click, PlayerPrefs.GetInt("EBattleOperationModel"));
         Assert.False(joystick.activeSelf);
 
         Switch(lua, eLogicStep.Logic_Login, 5);
-        Assert.Equal(1, Convert.ToInt32(lua.CallFunction("SceneTest.SetControl", 1)[0]));
-        Assert.Equal(1, PlayerPrefs.GetInt("EBattleOperationModel"));
+        Assert.Equal((int)EBattleOperationModel.EBattleOperationModel_Easyjoy, Convert.ToInt32(lua.CallFunction("SceneTest.SetControl", (int)EBattleOperationModel.EBattleOperationModel_Easyjoy)[0]));
+        Assert.Equal((int)EBattleOperationModel.EBattleOperationModel_Easyjoy, PlayerPrefs.GetInt("EBattleOperationModel"));
         UnityEngine.Object.Destroy(joystick.transform.root.gameObject);
     }
 
@@ -328,7 +328,7 @@ public class SceneTests
         Assert.True(Vector3.Distance(point, hero.Position) < 0.3f);
         Assert.Contains("OpenMove 40 0 ", Calls(lua));
 
-        lua.CallFunction("SceneTest.SetControl", 1);
+        lua.CallFunction("SceneTest.SetControl", (int)EBattleOperationModel.EBattleOperationModel_Easyjoy);
         Assert.True(stick.activeSelf);
         Vector3 start = hero.Position;
         joystick.Give(Vector2.up, Vector2.up, Vector2.up, Vector2.up, Vector2.up, Vector2.up, Vector2.up, Vector2.up, Vector2.up, Vector2.up);
@@ -338,7 +338,7 @@ public class SceneTests
         Console.WriteLine("[scene] open map: joystick moved the hero from " + start + " to " + hero.Position + ", then " + hero.getLifeState());
         Assert.True(Vector3.Distance(start, hero.Position) > 0.5f);
         Assert.Equal(ELifeState.Idle, hero.getLifeState());
-        lua.CallFunction("SceneTest.SetControl", 2);
+        lua.CallFunction("SceneTest.SetControl", (int)EBattleOperationModel.EBattleOperationModel_Click);
         Switch(lua, eLogicStep.Logic_Login, 1);
         UnityEngine.Object.Destroy(ground);
         UnityEngine.Object.Destroy(stick.transform.root.gameObject);
@@ -352,7 +352,7 @@ public class SceneTests
         PlayerPrefs.DeleteKey("EBattleOperationModel");
         Switch(lua, eLogicStep.Logic_Open, 30);
         LogicOpenScene open = (LogicOpenScene)Singleton<GameManager>.Instance.CurScene;
-        Assert.Equal(2, PlayerPrefs.GetInt("EBattleOperationModel"));
+        Assert.Equal((int)EBattleOperationModel.EBattleOperationModel_Click, PlayerPrefs.GetInt("EBattleOperationModel"));
         Assert.Contains("OpenOpenSceneMainUI", Calls(lua));
         lua.CallFunction("SceneTest.ForceMyPosition", 0, 0, 0);
 
