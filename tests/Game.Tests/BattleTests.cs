@@ -458,7 +458,7 @@ public class BattleTests : IDisposable
     {
         BattleLogic battle = StartBattle();
         battle.SetUnitListAi(false);
-        lua.DoString("LuaToGameInterface.Instance:SetBattleOperationType(2)");
+        lua.DoString("LuaToGameInterface.Instance:SetBattleOperationType(" + (int)EBattleOperationModel.EBattleOperationModel_Click + ")");
         Unit hero = battle.m_currentControlHero;
         Camera camera = GlobalScripts.Instance.mGameCamera.GetCamera();
         // The camera settles on the leader before the click is aimed.
