@@ -17,8 +17,8 @@ using Xunit;
 [Collection("engine")]
 public class NetworkTests
 {
-    private const int EnterGame = 101;
-    private const int Chat = 124;
+    private const int EnterGame = (int)Proto.MsgID.C2S_EnterGame;
+    private const int Chat = (int)Proto.MsgID.S2C_Chat;
 
     private static LuaManager Lua(int port)
     {
@@ -188,7 +188,7 @@ public class NetworkTests
                     Thread.Sleep(5);
                 }
                 // The reply and the close both arrive before the session's next frame.
-                byte[] reply = Frame(EnterGame + 1, "hello");
+                byte[] reply = Frame((int)Proto.MsgID.S2C_EnterGame, "hello");
                 client.GetStream().Write(reply, 0, reply.Length);
                 client.Close();
                 Thread.Sleep(50);
@@ -215,7 +215,7 @@ public class NetworkTests
             game.ConnectServer(address, "account", "key", 1);
             WaitFor(lua, "connect");
             game.SendMessage(130, new LuaByteBuffer(Encoding.ASCII.GetBytes("mail")));
-            game.SendMessage(123, new LuaByteBuffer(Encoding.ASCII.GetBytes("chat")));
+            game.SendMessage((int)Proto.MsgID.C2S_Chat, new LuaByteBuffer(Encoding.ASCII.GetBytes("chat")));
             Assert.True(game.BHavePairMsg());
             WaitForServer(server, 2);
 
@@ -236,7 +236,7 @@ public class NetworkTests
             }
             Assert.False(game.BHavePairMsg());
             Assert.Equal(0, game.GetPairMsgReSendTimes());
-            Assert.Equal(new ushort[] { 130, 123, 130, 130 }, server.Received.ConvertAll(m => m.Key).ToArray());
+            Assert.Equal(new ushort[] { 130, (ushort)Proto.MsgID.C2S_Chat, 130, 130 }, server.Received.ConvertAll(m => m.Key).ToArray());
 
             // A new connection drops what is still unanswered.
             game.SendMessage(130, new LuaByteBuffer(new byte[0]));
