@@ -7,9 +7,9 @@ using UnityEngine;
 public class ThiefMonster : Monster
 {
     GameObject boxObj = null;
-    int thinkCount;
+    int thinkTick;
     int gold;
-    int goldDropped;
+    int goldPaid;
     string boxmodelStr = "gw016zs_modelpkg";
     public ThiefMonster( long _UID,int iMonstetid) : base( _UID,iMonstetid)
     {
@@ -63,7 +63,7 @@ public class ThiefMonster : Monster
         // Picks a new random heading on every second idle think; a target more than 10 units from
         // tempPosition is replaced by a point 4 units from here toward tempPosition, keeping the
         // thief near its anchor.
-        if (m_currentAIBeahvior == EAIBehavior.Idle && thinkCount % 2 == 0 && getLifeState() != ELifeState.Move)
+        if (m_currentAIBeahvior == EAIBehavior.Idle && thinkTick % 2 == 0 && getLifeState() != ELifeState.Move)
         {
             Rotation = Quaternion.Euler(new Vector3(0, BattleFuncion.GetRandom(-180, 180), 0));
             Vector3 target = RootTrans.TransformPoint(Vector3.forward * 4);
@@ -75,7 +75,7 @@ public class ThiefMonster : Monster
             ChangeAIBehavior(EAIBehavior.Move);
             AIMoveTo(target);
         }
-        thinkCount ++;
+        thinkTick ++;
     }
     public override void SetThief() //摸到敌人.换个形象变成怪物.
     {
@@ -91,7 +91,7 @@ public class ThiefMonster : Monster
     {
         base.OnDie();
         // Drops only what hits have not paid out, e.g. gold 100 with 70 already dropped leaves 30.
-        Singleton<BattleLogic>.Instance.CreateDropGold(gold - goldDropped, VBodyPoint.position);
+        Singleton<BattleLogic>.Instance.CreateDropGold(gold - goldPaid, VBodyPoint.position);
         BattleFuncion.ShowEffect("gw016_die_effectpkg", Position, true, 1f);
     }
     public override void OnDecHp(int value)
@@ -99,7 +99,7 @@ public class ThiefMonster : Monster
         // Share of gold equal to the share of MaxHP lost, truncated: gold 100, MaxHP 1000, a 333
         // hit gives 33. The truncated remainder comes out on death.
         int tempvalue = (int)(gold * value * 1f / MaxHP);
-        goldDropped += tempvalue;
+        goldPaid += tempvalue;
         Singleton<BattleLogic>.Instance.CreateDropGold(tempvalue, VBodyPoint.position);
         BattleFuncion.ShowEffect("gw016_die_effectpkg", Position, true, 1f);
     }
