@@ -95,6 +95,10 @@ public class ScreenDarkFrame : ModelAnimEffFrame
         RestoreScreen();
     }
 
+    /// <summary>
+    /// The white or black flag is cleared by the same branch that set it, so the matching
+    /// background is turned off.
+    /// </summary>
     private void RestoreScreen()
     {
         if (!m_Play)
@@ -138,22 +142,9 @@ public class ScreenDarkFrame : ModelAnimEffFrame
 
         float curTime = TimeControl.Instance.GetTime() - m_BeginTime;
         
-        // The white or black flag is cleared by the same branch that set it, so the matching
-        // background is turned off.
         if(curTime > m_DarkDurTime)
         {
-            if(m_Config.White)
-            {
-                m_sp.whiteBackGround = false;
-            }
-            else
-            {
-                m_sp.blackBackGround = false;
-            }
-
-            GlobalFunction.SetLayerRecurrence(m_unit.RootTrans.gameObject, LayerMask.NameToLayer("Default"));
-
-            m_Play = false;
+            RestoreScreen();
             return;
         }
 
