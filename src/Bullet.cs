@@ -122,8 +122,6 @@ public class Bullet
 		try
 		{	
 			bulletConfig = DataManager.Instance.GetBulletData(id);
-			// Whatever Block_target says, IslockTarget is set true again below, so every bullet
-			// built here homes when it has an aim.
 			IslockTarget = bulletConfig.Block_target == 0 ? false : true;
 			IsPass = bulletConfig.Bpass_destroy == 0 ? false : true;
 			Power = bulletConfig.Power * GlobalVariable.METRE_CHANGE;
@@ -133,7 +131,6 @@ public class Bullet
 			{
 				parabola = true;
 			}
-			IslockTarget = true;
 		}
 		catch(Exception e)
 		{

@@ -80,5 +80,27 @@ public class BulletTests : LeaveBattle
         Assert.Equal(1, hits);
         Assert.False(miss.bulletTransform.gameObject.activeSelf);
         Assert.True(miss.bulletTransform.position.z > inTheWay.Position.z);
+
+        // 配置不锁定目标的子弹即使给了目标也直线飞行, 不拐向 6 米外侧面的敌人
+        BulletConfig config = Singleton<DataManager>.Instance.GetBulletData(1);
+        config.Block_target = 0;
+        Bullet straight;
+        try
+        {
+            straight = Singleton<BulletManager>.Instance.CreateBulletID(hero, inTheWay, 1, inTheWay.Position - new Vector3(6, 0, 0) + Vector3.up);
+        }
+        finally
+        {
+            config.Block_target = 1;
+        }
+        straight.IsHitMust = true;
+        long hp = inTheWay.HP;
+        for (int i = 0; i < 120 && straight.bulletTransform.gameObject.activeSelf; i++)
+        {
+            EngineLoop.Step();
+        }
+        Assert.False(straight.bulletTransform.gameObject.activeSelf);
+        Assert.Equal(inTheWay.Position.x - 6, straight.bulletTransform.position.x, 3);
+        Assert.Equal(hp, inTheWay.HP);
     }
 }
