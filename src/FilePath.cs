@@ -360,11 +360,11 @@ public static class FilePath
                 }
             case EAssetType.Sound:
                 {
-                    return "ResSound";
+                    return string.Empty;
                 }
             case EAssetType.Icon:
                 {
-                    return "ResIcon";
+                    return string.Empty;
                 }
             // Texture and Movie share this case, so their path is the first folder + "/" + name.
             case EAssetType.Texture:

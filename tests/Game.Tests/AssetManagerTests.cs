@@ -58,6 +58,8 @@ public class AssetManagerTests
         Assert.Equal(EAssetType.Effect, FilePath.GetAssetType("st_007_mapclick1_effectpkg"));
         Assert.Equal(EAssetType.Max, FilePath.GetAssetType("noscore"));
         Assert.Equal("ResModel/ModelPKG/point_modelpkg", FilePath.GetResourcePath("point_modelpkg"));
+        Assert.Equal("ResSound/hit_soundpkg", FilePath.GetResourcePath("hit_soundpkg"));
+        Assert.Equal("ResIcon/hero_iconpkg", FilePath.GetResourcePath("hero_iconpkg"));
         Assert.Equal("ResTxt/", GlobalFunction.GetAssetDocumentPath(EAssetType.Txt));
         Assert.Equal(".unity3d", GlobalFunction.GetResourceSuffix(EAssetType.Scene));
         Assert.EndsWith("/android/" + SvnVersion.SvnVersionID + "/ResTxt/a.bytes", FilePath.GetDataFilePath("ResTxt/a.bytes"));
