@@ -325,7 +325,7 @@ public class Skill : SkillBase
                 eventTimes += 1;
             }
         }
-        else if (eventValue2 == 1)
+        else if (eventValue1 == 1)
         {
             if (unit.GetFactionType() != player.GetFactionType())
             {
@@ -694,6 +694,14 @@ public class Skill : SkillBase
             Singleton<GameEventMgr>.Instance.UnRegisterEvent(eventid, HandleSkillEvent);
         }
 
+        if (bPlayChangeSkill)
+        {
+            bPlayChangeSkill = false;
+            // Restores the skill's own config after a swapped cast, before the loop below undoes
+            // what PrePlayLogic registered from it.
+            this.skillConfig = Singleton<DataManager>.Instance.GetSkillData(this.SkillID);
+        }
+
         for (int i = 0; i < skillConfig.Skill_type_list.Count; i++)
         {
             if (skillConfig.Skill_type_list[i] == (int)ESkillType.ESkillType_DieUnitCleanCD)
@@ -736,14 +744,6 @@ public class Skill : SkillBase
             }
             isRandomBlink = false;
             player.State_Blink = false;
-        }
-
-        if (bPlayChangeSkill)
-        {
-            bPlayChangeSkill = false;
-            // Restores the skill's own config after a swapped cast. This must happen after the
-            // loop above, which still reads the swapped entries when ending that cast.
-            this.skillConfig = Singleton<DataManager>.Instance.GetSkillData(this.SkillID);
         }
 
         if (CastType == ECastType.ECast_Normal)
@@ -983,6 +983,7 @@ public class Skill : SkillBase
                         if (typeBuff >= (int)EBuffType.EBuffType_ADDHP || bHASAttr)
                         {
                             player.AttackTarget.buffManager.RemoveBuff(buff.BuffID);
+                            i--;
                         }
                     }
                 }

@@ -128,9 +128,12 @@ public class TraceAttackSkillFrame : ModelAnimEffFrame
                 float fCurOffAngle = fBaseOffAngle + fStepOffAngle * i;
                 Quaternion rotQuaternion = m_SrcUnit.Rotation;
                 rotQuaternion = rotQuaternion * Quaternion.Euler(new Vector3(0, fCurOffAngle, 0));
-                // Each position lies MaxDistance behind the rotated direction, but it is not
-                // stored, and the list is left empty.
+                // Each shot flies at a virtual unit placed MaxDistance behind the rotated direction.
                 Vector3 vNon_LockPosition = m_SrcUnit.Position - (rotQuaternion * Vector3.forward).normalized * (float)m_Config.MaxDistance;
+                Unit virtualUnit = new Unit(0, EUnitType.Virtual);
+                virtualUnit.RootTrans = new GameObject("NonLockTarget").transform;
+                virtualUnit.Position = vNon_LockPosition;
+                m_NonLockVirtualUnitList.Add(virtualUnit);
             }
         }
     }

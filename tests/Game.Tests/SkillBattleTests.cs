@@ -34,10 +34,15 @@ public class SkillBattleTests : LeaveBattle
         Assert.False(hero.skillBagManger.GetSkillByID(10002).IsCanUse());
     }
 
-    // The archer casts skill 10002 at the first enemy 3 m ahead, AI off; watch runs every frame.
-    private static Unit CastAtTheEnemy(Action<Unit> watch)
+    // The archer casts skill 10002 at the first enemy 3 m ahead, AI off; watch runs every frame,
+    // setup once the battle's tables are loaded.
+    private static Unit CastAtTheEnemy(Action<Unit> watch, Action setup = null)
     {
         BattleLogic battle = BattleTests.StartBattle();
+        if (setup != null)
+        {
+            setup();
+        }
         Unit hero = battle.m_currentControlHero;
         Unit enemy = battle.battleUnitList.Find(u => u.GetFactionType() == EFactionType.Faction_enemy);
         hero.SetAiState(false);
@@ -74,6 +79,44 @@ public class SkillBattleTests : LeaveBattle
         Assert.Same(enemy, trace.TargetUnit);
         Assert.Null(GameObject.Find("trace01_effectpkg(Clone)"));
         Assert.NotNull(hit);
+    }
+
+    // Unlocked, the trace frame fans Counter projectiles out, each at a virtual unit of its own.
+    [Fact]
+    public void UnlockedTraceAttackFansItsProjectilesOut()
+    {
+        AnimationEditor.TraceAttactFrameConfig trace = null;
+        AnimationEditor.Trace_NonLock nonLock = null;
+        HashSet<AttackPath> shots = new HashSet<AttackPath>();
+        try
+        {
+            CastAtTheEnemy(target =>
+            {
+                Transform effects = GlobalScripts.Instance.mEffectRoot;
+                for (int i = 0; i < effects.childCount; i++)
+                {
+                    AttackPath shot = effects.GetChild(i).GetComponent<AttackPath>();
+                    if (shot != null)
+                    {
+                        shots.Add(shot);
+                    }
+                }
+            }, () =>
+            {
+                trace = Singleton<DataManager>.Instance.GetAniEditorData(10002).FrameDatalist.Find(f => f.TraceAttackFrame != null).TraceAttackFrame;
+                nonLock = trace.NonLockData;
+                trace.TraceType = (int)TraceAttackSkillFrame.ETraceType.Non_Lock;
+                trace.NonLockData = new AnimationEditor.Trace_NonLock { Angle = 90, Counter = 3, IntervalTime = 0.1 };
+            });
+        }
+        finally
+        {
+            trace.TraceType = (int)TraceAttackSkillFrame.ETraceType.Lock;
+            trace.NonLockData = nonLock;
+        }
+
+        Assert.Equal(3, shots.Count);
+        Assert.All(shots, shot => Assert.Equal(EUnitType.Virtual, shot.TargetUnit.UnitType));
     }
 
     // Skill 10002's attack point repels along its curves: lifted about 1 m half way, set down 2 m
@@ -142,6 +185,85 @@ public class SkillBattleTests : LeaveBattle
         Assert.True(finished);
         Assert.Equal(heroHp + hero.MaxHP / 2, hero.HP);
         Assert.True(enemy.HP < enemyHp);
+    }
+
+    // A normal attack with the cleaning buff strips both of the target's two gains; a death-event
+    // skill with value1 1 charges on enemy deaths only; a cast swapped to another skill ends by
+    // undoing what its own row set (the revive state).
+    [Fact]
+    public void CleaningAttacksEventChargesAndSwappedCastsKeepToTheSkillsOwnRow()
+    {
+        BattleLogic battle = BattleTests.StartBattle("BattleMuscleHero = true");
+        battle.SetUnitListAi(false);
+        Unit hero = battle.m_currentControlHero;
+        Unit muscle = battle.battleUnitList.Find(u => u.GetFactionType() == EFactionType.Faction_hero && u != hero);
+        List<Unit> enemies = battle.battleUnitList.FindAll(u => u.GetFactionType() == EFactionType.Faction_enemy);
+        hero.Position = enemies[0].Position - new Vector3(0, 0, 2);
+        hero.AttackTarget = enemies[0];
+
+        BuffConfig clean = Singleton<DataManager>.Instance.GetBuffData(5);
+        int cleanType = clean.Buff_type;
+        clean.Buff_type = (int)EBuffType.EBuffType_NormalAttackCleanIncBuff;
+        try
+        {
+            hero.buffManager.AddBuff(5);
+        }
+        finally
+        {
+            clean.Buff_type = cleanType;
+        }
+        enemies[0].buffManager.AddBuff(1);
+        enemies[0].buffManager.AddBuff(45002001);
+        hero.skillBagManger.AddAcitveSkill(10001);
+        bool finished = false;
+        hero.skillBagManger.PlaySkill(10001, id => finished = true, true);
+        Assert.Empty(enemies[0].buffManager.buffList);
+        for (int i = 0; i < 100 && !finished; i++)
+        {
+            EngineLoop.Step();
+        }
+
+        SkillConfig config = Singleton<DataManager>.Instance.GetSkillData(10004);
+        List<int> types = config.Skill_type_list;
+        List<int> values = config.Skill_value1;
+        config.Skill_type_list = new List<int> { (int)ESkillType.ESkillType_DieEvent };
+        config.Skill_value1 = new List<int> { 1 };
+        Skill charged;
+        try
+        {
+            charged = hero.skillBagManger.AddAcitveSkill(10004);
+        }
+        finally
+        {
+            config.Skill_type_list = types;
+            config.Skill_value1 = values;
+        }
+        charged.currentCDTime = 0f;
+        muscle.DecHP(100000, false);
+        Assert.True(muscle.isDeath());
+        Assert.False(charged.IsCanUse());
+        enemies[1].DecHP(100000, false);
+        Assert.True(charged.IsCanUse());
+
+        config.Skill_type_list = new List<int> { (int)ESkillType.ESkillType_ReviveSelf, (int)ESkillType.ESkillType_ChangeSKill };
+        config.Skill_value1 = new List<int> { 0, 10001 };
+        finished = false;
+        try
+        {
+            hero.skillBagManger.PlaySkill(10004, id => finished = true, true);
+            Assert.True(hero.BRevival);
+            for (int i = 0; i < 100 && !finished; i++)
+            {
+                EngineLoop.Step();
+            }
+        }
+        finally
+        {
+            config.Skill_type_list = types;
+            config.Skill_value1 = values;
+        }
+        Assert.True(finished);
+        Assert.False(hero.BRevival);
     }
 
     [Fact]
