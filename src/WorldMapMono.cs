@@ -53,8 +53,7 @@ public class WorldMapMono : MonoBehaviour
 		sceneInfoObj.SetActive (false);
 		isShowInfo = false;
 
-		// Registered in Awake but removed in OnDisable, so after a disable and re-enable this
-		// handler is no longer registered.
+		// Removed in OnDisable and registered again in OnEnable; a second registration is ignored.
 		Singleton<GameEventMgr>.Instance.RegisterEvent(GlobalVariable.Event_Show_stage, handleShow);
 
 		#region 增加天气效果预设接口
@@ -74,6 +73,7 @@ public class WorldMapMono : MonoBehaviour
 
 	void OnEnable()
 	{
+		Singleton<GameEventMgr>.Instance.RegisterEvent(GlobalVariable.Event_Show_stage, handleShow);
 		#region 播放地图背景音乐
         AudioTools.PlayMusic("ditu_soundpkg");
 		#endregion

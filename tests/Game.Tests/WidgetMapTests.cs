@@ -175,6 +175,9 @@ public class WidgetMapTests : System.IDisposable
         Assert.Equal(40f, camera.GetCamera().fieldOfView);
         Assert.False(world.transform.FindChild("sceneinfo").gameObject.activeSelf);
 
+        // Hidden and shown again, the map still hears the stage it is to show.
+        world.SetActive(false);
+        world.SetActive(true);
         Singleton<GameEventMgr>.Instance.ExecuteEvent(GlobalVariable.Event_Show_stage, 3);
         Assert.Equal(8f, camera.distance);
         // Distance 8 allows the full 24 x 15 half extent: x 30 is clamped to 24.
