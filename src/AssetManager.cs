@@ -304,6 +304,8 @@ public class AssetManager : Singleton<AssetManager>
                 if (info.www.error != null)
                 {
                     Debug.LogError("load asset error name is " + item.Key + "  error : "+info.www.error);
+                    // The callbacks still run, finding no asset, so callers are not left waiting.
+                    info.HandleFinish();
                     m_mapLocalAssetLoading.Remove(item.Key);
                 }
                 else

@@ -49,6 +49,16 @@ public class AssetManagerTests
         }
         Assert.Null(Singleton<AssetManager>.Instance.GetLocalAssetFinsishInfo("hero_modelpkg"));
         Assert.True(Time.time - info.NullRefTime >= GlobalVariable.g_fAssetKeepTime);
+
+        // A bundle that can't be read still answers its caller, with nothing loaded.
+        int answers = 0;
+        Singleton<ResourceManager>.Instance.CreateResource("missing_txtpkg", (id, param) => answers++);
+        for (int i = 0; i < 5; i++)
+        {
+            Frame();
+        }
+        Assert.Equal(1, answers);
+        Assert.Null(Singleton<ResourceManager>.Instance.GetResource("missing_txtpkg"));
         ResourceManager.isUseBundle = false;
     }
 
