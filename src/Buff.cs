@@ -173,7 +173,7 @@ public class Buff : BuffBase
         switch ((EBufferRangeType)buffConfig.Buffer_range_type)
         {
             case EBufferRangeType.EBRT_Single:
-                // carrier is always null here, because of the early return above.
+                // carrier is always null here, because of the early return above, so no HP changes.
                 setAttributeHP(carrier);
                 break;
             case EBufferRangeType.EBRT_Round:
@@ -285,6 +285,10 @@ public class Buff : BuffBase
 
     void setAttributeHP(Unit unit)
     {
+        if (unit == null)
+        {
+            return;
+        }
         //如果数值 增益代表加血 如果-代表 减血
         for (int i = 0; i < buffConfig.Attribute_id.Count; i++)
         {

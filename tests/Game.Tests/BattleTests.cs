@@ -301,6 +301,24 @@ public class BattleTests : IDisposable
         Assert.Equal(other.MaxHP - 40, other.HP);
         Assert.Equal(350, monster.HP);
 
+        // 单体范围的地图 buff（灼烧, 带上特效）没有承载者, 跳动时谁的血量也不改
+        BuffConfig burn = Singleton<DataManager>.Instance.GetBuffData(2);
+        string burnEffect = burn.Effect_res;
+        burn.Effect_res = "st_061_renzhe_effectpkg";
+        Buff single;
+        try
+        {
+            single = battle.mapBuffManager.AddBuff(2, other.Position);
+            Run(2);
+        }
+        finally
+        {
+            burn.Effect_res = burnEffect;
+        }
+        long otherHp = other.HP;
+        single.TickMapBuffLogic();
+        Assert.Equal(otherHp, other.HP);
+
         // 友方死亡时给血量比例最低的友方回血
         other.buffManager.AddBuff(3);
         other.HP = 100;
