@@ -51,6 +51,8 @@ public class DownLoadHelper : MonoBehaviour
 
     public IEnumerator FPointDownload(string url, string saveFile,string outFile, Action<bool> onCompleteCallback = null, Action<string, float> onProgressCallback = null)
     {
+        onCompleteCallback = onCompleteCallback ?? delegate { };
+        onProgressCallback = onProgressCallback ?? delegate { };
         Stream ns = null;
         HttpWebRequest request = null;
         HttpWebRequest requestGetCount = null;
@@ -83,9 +85,14 @@ public class DownLoadHelper : MonoBehaviour
                     {
                         StartCoroutine(UnGZ(saveFile, outFile, onCompleteCallback,onProgressCallback));
                     }
-                    else
+                    else if (url.EndsWith(".zip"))
                     {
                         StartCoroutine(UnZip(saveFile, outFile, onCompleteCallback,onProgressCallback));
+                    }
+                    else
+                    {
+                        onCompleteCallback(true);
+                        onProgressCallback("ダウンロード完了", 1);
                     }
                     yield break;
                 }
@@ -103,6 +110,12 @@ public class DownLoadHelper : MonoBehaviour
         catch (Exception ex)
         {
             string info = ex.ToString();
+            // The size request failed: report it and keep a partial file for the next try.
+            if (requestGetCount != null)
+            {
+                onCompleteCallback(false);
+                yield break;
+            }
             if (File.Exists(saveFile))
             {
                 System.IO.File.Delete(saveFile);
@@ -117,6 +130,7 @@ public class DownLoadHelper : MonoBehaviour
         catch (Exception ex)
         {
             Debug.Log("Exception url=" + url + " e=" + ex.ToString());
+            fs.Close();
             onCompleteCallback( false);
             yield break;
 
@@ -202,6 +216,8 @@ public class DownLoadHelper : MonoBehaviour
     /// <param name="onProgressCallback"></param>
     public IEnumerator UnGZ(string ZipFile, string outFile, Action<bool> onCompleteCallback = null, Action<string, float> onProgressCallback = null)
     {
+        onCompleteCallback = onCompleteCallback ?? delegate { };
+        onProgressCallback = onProgressCallback ?? delegate { };
         string strZipPath = ZipFile;
 
         int size = BUFF_SIZE;
@@ -278,6 +294,8 @@ public class DownLoadHelper : MonoBehaviour
     
     public IEnumerator UnZip(string ZipFile, string outFile, Action<bool> onCompleteCallback = null, Action<string, float> onProgressCallback = null, bool isUnZipOverRelease=true)
     {
+        onCompleteCallback = onCompleteCallback ?? delegate { };
+        onProgressCallback = onProgressCallback ?? delegate { };
         string strZipPath = ZipFile;
         int curFile = 0;
         int dirCounts = DownLoadHelper.GetDecompressedFileSize(strZipPath, outFile); ;

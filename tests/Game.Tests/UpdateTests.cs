@@ -295,18 +295,31 @@ public class UpdateTests
                 Assert.Equal(table, File.ReadAllBytes(outFile));
                 Assert.False(File.Exists(saveFile));
 
-                // A file the server lacks fails; once it is there the same download goes through.
+                // A file the server lacks fails and keeps the part already fetched; once it is there
+                // the same download resumes and goes through, and again finds it complete.
                 string missing = Path.Combine(folder, "local", "later.txt");
+                File.WriteAllText(missing, "here");
                 status = null;
                 DownLoadHelper.GetInstance().StartDownload(server.Url + "later.txt", missing, missing, ok => status = ok, (tip, progress) => { });
                 Assert.True(PumpUntil(() => status != null));
                 Assert.False(status);
+                Assert.Equal("here", File.ReadAllText(missing));
                 File.WriteAllText(Path.Combine(folder, "later.txt"), "here now");
                 status = null;
                 DownLoadHelper.GetInstance().StartDownload(server.Url + "later.txt", missing, missing, ok => status = ok, (tip, progress) => { });
                 Assert.True(PumpUntil(() => status != null));
                 Assert.True(status);
                 Assert.Equal("here now", File.ReadAllText(missing));
+                status = null;
+                DownLoadHelper.GetInstance().StartDownload(server.Url + "later.txt", missing, missing, ok => status = ok, (tip, progress) => { });
+                Assert.True(PumpUntil(() => status != null));
+                Assert.True(status);
+
+                // Without callbacks the .gz is still fetched, unpacked and cleared.
+                File.Delete(outFile);
+                DownLoadHelper.GetInstance().StartDownload(server.Url + "table.bytes.gz", saveFile, outFile);
+                Assert.True(PumpUntil(() => File.Exists(outFile) && !File.Exists(saveFile)));
+                Assert.Equal(table, File.ReadAllBytes(outFile));
             }
         }
         finally
