@@ -454,8 +454,8 @@ public static class GlobalFunction
 
     public static Boolean IsNumeric(String value)
     {
-        // Accepts an optional sign, digits, at most one dot, then digits, and both digit runs may
-        // be empty. A null value throws ArgumentNullException.
-        return System.Text.RegularExpressions.Regex.IsMatch(value, @"^[+-]?\d*[.]?\d*$");
+        // Accepts an optional sign, digits, at most one dot, then digits, with at least one digit.
+        // A null value throws ArgumentNullException.
+        return System.Text.RegularExpressions.Regex.IsMatch(value, @"^[+-]?(\d+[.]?\d*|[.]\d+)$");
     }
 }

@@ -47,6 +47,9 @@ public class PanelTests
         GameObject panel = GameObject.Find("UIRoot_uipkg/Camera/UIParent/PanelTestUI");
         Assert.NotNull(panel.GetComponent<LuaBehaviour>());
         Assert.Equal("決定", Lua(lua, "PanelTestUI.title"));
+        // Only numbers are kept from translation: a lone sign or dot is text.
+        Assert.True(GlobalFunction.IsNumeric("-1.5") && GlobalFunction.IsNumeric(".5"));
+        Assert.False(GlobalFunction.IsNumeric("-") || GlobalFunction.IsNumeric("."));
         UICamera.Notify(panel.transform.Find("BtnOk").gameObject, "OnClick", null);
         UICamera.Notify(panel.transform.Find("BtnOk").gameObject, "OnPress", true);
         UIInput input = panel.transform.Find("Input").GetComponent<UIInput>();
