@@ -468,7 +468,7 @@ public class PlayParticleSkillFrame : ModelAnimEffFrame
 			this.m_FirstUp = new Vector3(position.x, position.y, position.z);
 			position = root.ParentUnit.RootTrans.right;
 			this.m_FirstRight = new Vector3(position.x, position.y, position.z);
-			// m_FirstCamera takes the right vector, not a camera position.
+			position = GlobalScripts.Instance.mGameCamera.transform.position;
 			this.m_FirstCamera = new Vector3(position.x, position.y, position.z);
 		}
 	}

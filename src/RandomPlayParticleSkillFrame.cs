@@ -315,6 +315,7 @@ public class RandomPlayParticleSkillFrame : ModelAnimEffFrame
 			this.m_FirstUp = new Vector3(position.x, position.y, position.z);
 			position = root.ParentUnit.RootTrans.right;
 			this.m_FirstRight = new Vector3(position.x, position.y, position.z);
+			position = GlobalScripts.Instance.mGameCamera.transform.position;
 			this.m_FirstCamera = new Vector3(position.x, position.y, position.z);
 		}
 	}

@@ -119,6 +119,48 @@ public class SkillBattleTests : LeaveBattle
         Assert.All(shots, shot => Assert.Equal(EUnitType.Virtual, shot.TargetUnit.UnitType));
     }
 
+    // Skill 10001's particle, left where it first appeared on a point_ bone (DontFollowMount) and
+    // NearCamera, comes one metre towards the game camera, which follows behind the hero.
+    [Fact]
+    public void NearCameraParticleLeftBehindComesTowardsTheCamera()
+    {
+        BattleLogic battle = BattleTests.StartBattle();
+        Unit hero = battle.m_currentControlHero;
+        hero.SetAiState(false);
+        hero.Position = new Vector3(0, 0, -5);
+        for (int i = 0; i < 60; i++)
+        {
+            EngineLoop.Step();
+        }
+        new GameObject("point_body").transform.SetParent(hero.RootTrans, false);
+        AnimationEditor.PlayParticleFrameConfig particle = Singleton<DataManager>.Instance.GetAniEditorData(10001).FrameDatalist[0].PlayParticleFrame;
+        string parent = particle.ParentName;
+        int follow = particle.FollowType;
+        particle.ParentName = "point_body";
+        particle.FollowType = (int)PlayParticleSkillFrame.EMountType.DontFollowMount;
+        particle.NearCamera = true;
+        Transform effect = null;
+        try
+        {
+            hero.skillBagManger.AddAcitveSkill(10001);
+            hero.skillBagManger.PlaySkill(10001, id => { }, true);
+            for (int i = 0; i < 30 && effect == null; i++)
+            {
+                EngineLoop.Step();
+                effect = GlobalScripts.Instance.mEffectRoot.Find("attack01_effectpkg");
+            }
+        }
+        finally
+        {
+            particle.ParentName = parent;
+            particle.FollowType = follow;
+            particle.NearCamera = false;
+        }
+
+        Assert.True(GlobalScripts.Instance.mGameCamera.transform.position.z < -6f);
+        Assert.Equal(new Vector3(0, 1, -6), effect.position);
+    }
+
     // Skill 10002's attack point repels along its curves: lifted about 1 m half way, set down 2 m
     // further back.
     [Fact]
