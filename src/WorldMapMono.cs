@@ -53,9 +53,6 @@ public class WorldMapMono : MonoBehaviour
 		sceneInfoObj.SetActive (false);
 		isShowInfo = false;
 
-		// Removed in OnDisable and registered again in OnEnable; a second registration is ignored.
-		Singleton<GameEventMgr>.Instance.RegisterEvent(GlobalVariable.Event_Show_stage, handleShow);
-
 		#region 增加天气效果预设接口
 		Singleton<ResourceManager>.Instance.CreateResource ("jingtou_effectpkg", delegate(int id, object oo) {
 			weather_effectobj = GameObject.Instantiate (Singleton<ResourceManager>.Instance.GetResource ("jingtou_effectpkg")) as GameObject;
@@ -73,6 +70,7 @@ public class WorldMapMono : MonoBehaviour
 
 	void OnEnable()
 	{
+		// Registered on every enable, as OnDisable removes it.
 		Singleton<GameEventMgr>.Instance.RegisterEvent(GlobalVariable.Event_Show_stage, handleShow);
 		#region 播放地图背景音乐
         AudioTools.PlayMusic("ditu_soundpkg");
